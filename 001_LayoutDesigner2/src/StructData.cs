@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace LayoutDesigner2 {
-    public class StructData
+    public partial class StructData
     {
         /// <summary>
         /// Pack = 1 removes padding, so the byte and UInt16 fields after MinorVersion sit back to
@@ -731,7 +731,7 @@ namespace LayoutDesigner2 {
         /// a mismatch only shows up as a failed cast at runtime.
         /// </summary>
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
-        public struct StorageObjectItem
+        public partial struct StorageObjectItem
         {
             public UInt32 type;
             public string name;

@@ -105,5 +105,18 @@ namespace MeldaVan
         /// </summary>
         [DllImport(@"2d_Code_Dll.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern void Free_2dCode(IntPtr po);
+
+        /// <summary>
+        /// プリンタからの応答データ(読み戻し)を扱うDLL
+        /// </summary>
+        public const string RAW_DATA_DLL = @"RawData_Dll.dll";
+        [DllImport(RAW_DATA_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool InitRawData();
+        [DllImport(RAW_DATA_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool ClearRawData();
+        [DllImport(RAW_DATA_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool ReadRawData(string printerName, IntPtr buffer, ref int length);
+        [DllImport(RAW_DATA_DLL, CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool ReadCancel(string printerName);
     }
 }

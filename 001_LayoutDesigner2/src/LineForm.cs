@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace LayoutDesigner2
+{
+    // PENDING: placeholder until the dialog lands.
+    public partial class LineForm : Form
+    {
+        public LineForm()
+        {
+        }
+    }
+}
