@@ -1,0 +1,314 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LayoutDesigner2;
+using Xunit;
+
+namespace LayoutDesigner2.Tests
+{
+    public class ViewTests
+    {
+        // New layout, and the four picture boxes as MainForm.screen_init builds them.
+        internal static void Setup()
+        {
+            GlobalData.SelectLang = "en-US";
+            GlobalData.Lang_Initialize();
+            GlobalData.Initialize();
+            EditData2.HeaderInit();
+            EditData2.NewEdit();
+            GlobalData.EditInfo.edit_bitmap = null;
+            GlobalData.EditInfo.edit_image = null;
+            GlobalData.EditInfo.select_item = "";
+            Panel panel = new Panel { AutoScroll = true, Size = new Size(400, 300) };
+            PictureBox back = new PictureBox { Size = new Size(100, 100), BackColor = Color.Transparent };
+            PictureBox layout = new PictureBox { Size = new Size(100, 100), BackColor = Color.Transparent };
+            back.Parent = panel;
+            layout.Parent = back;
+            PictureBox rx = new PictureBox { Size = new Size(400, 20), Image = new Bitmap(400, 20) };
+            PictureBox ry = new PictureBox { Size = new Size(20, 300), Image = new Bitmap(20, 300) };
+            GlobalData.MouseUI.rule_x_picture = rx;
+            GlobalData.MouseUI.rule_x = Graphics.FromImage(rx.Image);
+            GlobalData.MouseUI.rule_y_picture = ry;
+            GlobalData.MouseUI.rule_y = Graphics.FromImage(ry.Image);
+            back.Image = new Bitmap(100, 100);
+            layout.Image = new Bitmap(100, 100);
+            GlobalData.MouseUI.back_picture = back;
+            GlobalData.MouseUI.back_image = Graphics.FromImage(back.Image);
+            GlobalData.MouseUI.layout_picture = layout;
+            GlobalData.MouseUI.layout_image = Graphics.FromImage(layout.Image);
+            ViewData.ScreenSet((int)GlobalData.HeaderInfo.PageWidth, (int)GlobalData.HeaderInfo.PageHeight);
+        }
+
+        // Each Add* fills the *Info record and the MouseUI geometry as the dialog does, then ItemAdd.
+        internal static string Add(StructData.SOP_COMPONENT_TYPE type, int x, int y, int w, int h, int angle = 0)
+        {
+            GlobalData.MouseUI.rect = new Rectangle(x, y, w, h);
+            GlobalData.TextInfo.compo_angle = angle;
+            GlobalData.RectInfo.compo_angle = angle;
+            GlobalData.FillInfo.compo_angle = angle;
+            GlobalData.ImageInfo.compo_angle = angle;
+            GlobalData.BarcodeInfo.compo_angle = angle;
+            int i = EditData2.ItemAdd((uint)type, "");
+            return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[i]).name;
+        }
+
+        internal static string AddText(int x, int y, string text)
+        {
+            GlobalData.TextInfo.text = text;
+            GlobalData.TextInfo.font_name = "MS Gothic";
+            GlobalData.TextInfo.font_point = 20;
+            GlobalData.TextInfo.font_charset = 1;
+            GlobalData.TextInfo.font_bold = 1;
+            GlobalData.TextInfo.serial_format = "";
+            return Add(StructData.SOP_COMPONENT_TYPE.TEXT, x, y, 120, 60);
+        }
+
+        internal static string AddPText(int x, int y, string text, int angle = 0)
+        {
+            GlobalData.TextInfo.text = text;
+            GlobalData.TextInfo.printer_font = GlobalData.TextInfo.printer_font_type = DefineData.EDIT_PRINTER_FONTA;
+            GlobalData.TextInfo.printer_font_underline = 1;
+            GlobalData.TextInfo.printer_font_width_zoom = GlobalData.TextInfo.printer_font_height_zoom = 1;
+            GlobalData.TextInfo.serial_format = "";
+            int w = 0, h = 0;
+            FontData.GetPrinterStringBitmapSize(24, 1, 1, text, ref w, ref h, false, false, true);
+            return (angle & 1) == 0 ? Add(StructData.SOP_COMPONENT_TYPE.PTEXT, x, y, w, h, angle) : Add(StructData.SOP_COMPONENT_TYPE.PTEXT, x, y, h, w, angle);
+        }
+
+        internal static string AddRect(int x, int y, int w, int h, uint width)
+        {
+            GlobalData.RectInfo.line_width = width;
+            GlobalData.RectInfo.line_type = 0;
+            GlobalData.RectInfo.coner_type = 0;
+            return Add(StructData.SOP_COMPONENT_TYPE.RECT, x, y, w, h);
+        }
+
+        internal static string AddFill(int x, int y, int w, int h, int color)
+        {
+            GlobalData.FillInfo.color = (uint)color;
+            return Add(StructData.SOP_COMPONENT_TYPE.FILL, x, y, w, h);
+        }
+
+        internal static string AddLine(int x1, int y1, int x2, int y2, uint width)
+        {
+            GlobalData.MouseUI.start_point = new Point(x1, y1);
+            GlobalData.MouseUI.end_point = new Point(x2, y2);
+            GlobalData.LineInfo.line_width = width;
+            return Add(StructData.SOP_COMPONENT_TYPE.LINE, 0, 0, 0, 0);
+        }
+
+        // A 2x1 picture, left pixel black and right pixel white (32-bpp BGRA rows).
+        internal static string AddImage(int x, int y, int w, int h, int angle = 0)
+        {
+            GlobalData.ImageInfo.original_width = 2;
+            GlobalData.ImageInfo.original_height = 1;
+            GlobalData.ImageInfo.original_line_size = 8;
+            GlobalData.ImageInfo.original_data = new byte[] { 0, 0, 0, 255, 255, 255, 255, 255 };
+            GlobalData.ImageInfo.original_total_size = 8;
+            return Add(StructData.SOP_COMPONENT_TYPE.IMAGE, x, y, w, h, angle);
+        }
+
+        internal static string AddBar1(int x, int y, int type, string data)
+        {
+            GlobalData.BarcodeInfo.barcode_type = type;
+            GlobalData.BarcodeInfo.barcode_data = data;
+            GlobalData.BarcodeInfo.bar_width = 2;
+            GlobalData.BarcodeInfo.hri_locate = 0;
+            GlobalData.BarcodeInfo.serial_format = "";
+            return Add(StructData.SOP_COMPONENT_TYPE.BARCODE_1D, x, y, 200, 60);
+        }
+
+        internal static byte[] BlackPng(int size)
+        {
+            using (Bitmap b = new Bitmap(size, size))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.Black);
+                b.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
+            }
+        }
+
+        internal static string AddSqrc(int x, int y)
+        {
+            GlobalData.BarcodeInfo.barcode_type = DefineData.BARCODE2D_TYPE_SQRC;
+            GlobalData.BarcodeInfo.barcode_data = "public";
+            GlobalData.BarcodeInfo.hidden_barcode_data = "hidden";
+            GlobalData.BarcodeInfo.sqrc_png = BlackPng(10);
+            GlobalData.BarcodeInfo.cell_size = 4;
+            GlobalData.BarcodeInfo.symbol_size = 2;
+            GlobalData.BarcodeInfo.ecc_level = 1;
+            GlobalData.BarcodeInfo.serial_format = "";
+            return Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, x, y, 10, 10);
+        }
+
+        internal static string AddMacro()
+        {
+            GlobalData.CommandInfo.command_start.Clear();
+            GlobalData.CommandInfo.command_end.Clear();
+            return Add(StructData.SOP_COMPONENT_TYPE.MACRO, 0, 0, 0, 0);
+        }
+
+        static bool Black(int x, int y)
+        {
+            return GlobalData.EditInfo.edit_bitmap.GetPixel(x, y).ToArgb() == Color.Black.ToArgb();
+        }
+
+        static int BlackCount(int x, int y, int w, int h)
+        {
+            int n = 0;
+            for (int i = x; i < x + w; i++)
+                for (int j = y; j < y + h; j++)
+                    if (Black(i, j)) n++;
+            return n;
+        }
+
+        [Fact]
+        public void PlotDataDrawsEachKindAtItsPlace()
+        {
+            Setup();
+            AddText(10, 10, "HH");
+            AddPText(150, 10, "AB");
+            AddRect(300, 10, 80, 50, 3);
+            AddFill(400, 10, 40, 40, DefineData.FILL_COLOR_BLACK);
+            AddLine(10, 100, 200, 100, 2);
+            AddImage(250, 100, 20, 20);
+            AddBar1(300, 100, DefineData.BARCODE1D_TYPE_JAN13, "490123456789");
+            AddSqrc(10, 200);
+            AddMacro();
+            ViewData.PlotData(0);
+
+            Assert.Equal(9, GlobalData.ObjectViewList.Count);
+            Assert.True(BlackCount(10, 10, 120, 60) > 50);                 // text
+            Assert.True(Black(150, 37) && Black(170, 37));                 // printer text underline (row 27)
+            Assert.True(Black(300, 10) && Black(302, 12) && Black(379, 59));
+            Assert.False(Black(303, 13) || Black(340, 35));                // rectangle: 3-dot frame inside the box
+            Assert.True(Black(400, 10) && Black(439, 49) && !Black(440, 50)); // fill
+            Assert.True(Black(10, 100) && Black(200, 101) && !Black(100, 102) && !Black(100, 99)); // line
+            Assert.True(Black(255, 110) && !Black(265, 110));              // image, left half black
+            Assert.True(BlackCount(300, 100, 200, 60) > 500);              // JAN13
+            Assert.True(Black(10, 200) && Black(19, 209) && !Black(20, 210)); // SQRC PNG
+            Assert.Equal(0, BlackCount(0, 300, 576, 100));                 // nothing else
+            // The layout layer shows the page at the zoom.
+            Bitmap shown = (Bitmap)GlobalData.MouseUI.layout_picture.Image;
+            Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(420, 30).ToArgb());
+        }
+
+        [Theory]
+        [InlineData(1, 20, 10, 20, 30)]   // 90 degrees clockwise: the black left half goes to the top
+        [InlineData(2, 30, 20, 10, 20)]   // 180: the black half goes right
+        [InlineData(3, 20, 30, 20, 10)]   // 270: the black half goes to the bottom
+        public void RotatedObjectsTurnClockwise(int angle, int bx, int by, int wx, int wy)
+        {
+            Setup();
+            AddImage(0, 0, 40, 40, angle);
+            AddPText(100, 100, "AB", angle);
+            ViewData.PlotData(0);
+            Assert.True(Black(bx, by));
+            Assert.False(Black(wx, wy));
+            // The printer text's underline turns with it and stays inside the header box.
+            Rectangle r = new Rectangle();
+            EditData2.get_item_rect("PTEXT000000", ref r);
+            Assert.True(BlackCount(r.X, r.Y, r.Width, r.Height) > 0);
+            Assert.Equal(BlackCount(100, 100, 100, 100), BlackCount(r.X, r.Y, r.Width, r.Height));
+        }
+
+        [Fact]
+        public void FillColorsBlackWhiteReverse()
+        {
+            Setup();
+            AddFill(0, 0, 100, 100, DefineData.FILL_COLOR_BLACK);
+            AddFill(10, 10, 20, 20, DefineData.FILL_COLOR_WHITE);
+            AddFill(50, 50, 100, 100, DefineData.FILL_COLOR_REVERSE);
+            ViewData.PlotData(0);
+            Assert.True(Black(5, 5) && !Black(15, 15));
+            Assert.True(!Black(60, 60) && Black(120, 120) && !Black(160, 160));
+        }
+
+        [Fact]
+        public void ViewListHoldsNewestLiveEntriesAndMaskedAreHidden()
+        {
+            Setup();
+            string a = AddFill(0, 0, 10, 10, DefineData.FILL_COLOR_BLACK);
+            string b = AddFill(20, 0, 10, 10, DefineData.FILL_COLOR_BLACK);
+            string c = AddFill(40, 0, 10, 10, DefineData.FILL_COLOR_BLACK);
+            GlobalData.MouseUI.rect = new Rectangle(0, 50, 10, 10);
+            EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.FILL, a);
+            EditData2.ItemDel(b);
+            GlobalData.ViewMaskList.Add(c);
+            ViewData.PlotData(0);
+            Assert.Equal(new[] { c, a }, GlobalData.ObjectViewList.ToArray().Select(o => ((StructData.StorageObjectItem)o).name));
+            Assert.True(Black(5, 55) && !Black(5, 5) && !Black(25, 5) && !Black(45, 5));
+        }
+
+        [Theory]
+        [InlineData(DefineData.BARCODE1D_TYPE_UPCA, "01234567890")]
+        [InlineData(DefineData.BARCODE1D_TYPE_UPCE, "0123456")]
+        [InlineData(DefineData.BARCODE1D_TYPE_JAN13, "490123456789")]
+        [InlineData(DefineData.BARCODE1D_TYPE_JAN8, "4901234")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE39, "ABC-123")]
+        [InlineData(DefineData.BARCODE1D_TYPE_ITF, "123456")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODABAR, "A123456A")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE128, "hABC123")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE93, "ABC123")]
+        public void EachBarcode1dTypeDrawsAndRefusedDataDrawsNothing(int type, string data)
+        {
+            Setup();
+            AddBar1(10, 10, type, data);
+            AddBar1(10, 200, type, "\u00e9\u00e9x");
+            ViewData.PlotData(0);
+            Assert.True(BlackCount(10, 10, 250, 60) > 300);
+            Assert.Equal(0, BlackCount(0, 70, 576, 330));
+        }
+
+        [Fact]
+        public void ZoomRebuildsViewAndSelectionMarks()
+        {
+            Setup();
+            string a = AddFill(10, 10, 20, 20, DefineData.FILL_COLOR_BLACK);
+            GlobalData.EditInfo.select_item = a;
+            GlobalData.HeaderInfo.Zoom = 200;
+            ViewData.PlotData(0);
+            Assert.Equal(new Size(1152, 800), GlobalData.MouseUI.layout_picture.Size);
+            Assert.Equal(new Point(1152, 800), GlobalData.EditInfo.zoom_screen);
+            Bitmap shown = (Bitmap)GlobalData.MouseUI.layout_picture.Image;
+            Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(40, 40).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(20, 40).ToArgb());    // frame of select_item
+            Assert.Equal(0, shown.GetPixel(100, 100).A);                          // empty paper shows the back layer
+        }
+
+        [Fact]
+        public void GridAndRulersFollowZoomAndScroll()
+        {
+            Setup();
+            GlobalData.ConfigInfo.grid = 16;
+            GlobalData.ConfigInfo.grid_view = true;
+            GlobalData.HeaderInfo.Zoom = 50;
+            ViewData.PlotData(0);
+            Bitmap back = (Bitmap)GlobalData.MouseUI.back_picture.Image;
+            Assert.NotEqual(Color.White.ToArgb(), back.GetPixel(8, 8).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), back.GetPixel(4, 4).ToArgb());
+            ViewData.RuleOut(5, 0);
+            ViewData.RuleOut(5, 7);
+            Assert.Equal(10, GlobalData.MouseUI.rule_x_scroll);
+            Assert.Equal(7, GlobalData.MouseUI.rule_y_scroll);
+            GlobalData.ConfigInfo.grid_view = false;
+            ViewData.GridOut();
+            Assert.Equal(Color.White.ToArgb(), back.GetPixel(8, 8).ToArgb());
+        }
+
+        [Fact]
+        public void CursorFollowsHitAttribute()
+        {
+            Setup();
+            ViewData.MouseCursorChange((int)StructData.ProcessingInfo.MOUSE_ATTR.SIZE_SE);
+            Assert.Equal(Cursors.SizeNWSE, GlobalData.MouseUI.layout_picture.Cursor);
+            ViewData.MouseCursorChange((int)StructData.ProcessingInfo.MOUSE_ATTR.MOVE);
+            Assert.Equal(Cursors.SizeAll, GlobalData.MouseUI.layout_picture.Cursor);
+            ViewData.MouseCursorChange(-1);
+            Assert.Equal(Cursors.Default, GlobalData.MouseUI.layout_picture.Cursor);
+        }
+    }
+}
