@@ -29,7 +29,6 @@ stop_pid() { # pidfile, expected command word
 case "${1:-start}" in
 start)
     if ! cups_up; then
-        mkdir -p /run/cups /var/spool/cups/tmp /var/cache/cups /var/log/cups
         setsid cupsd -f < /dev/null >> "$DIR/cupsd.log" 2>&1 &
         echo $! > "$DIR/cupsd.pid"
         for _ in $(seq 200); do cups_up && break; sleep 0.05; done
