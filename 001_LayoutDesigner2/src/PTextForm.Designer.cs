@@ -149,7 +149,7 @@ namespace LayoutDesigner2
             // comboBoxHeightZoom
             // 
             this.comboBoxHeightZoom.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxHeightZoom.Location = new System.Drawing.Point(250, 164);
+            this.comboBoxHeightZoom.Location = new System.Drawing.Point(265, 164);
             this.comboBoxHeightZoom.Name = "comboBoxHeightZoom";
             this.comboBoxHeightZoom.Size = new System.Drawing.Size(60, 20);
             // 
