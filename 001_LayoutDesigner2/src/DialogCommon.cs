@@ -10,7 +10,7 @@ namespace LayoutDesigner2
     internal static class DialogCommon
     {
         //回転角度(DefineData.OBJECT_ANGLE0..270 の順)
-        public static readonly string[] AngleNames = { "0°", "90°", "180°", "270°" };
+        public static readonly string[] AngleNames = { "0", "90", "180", "270" };
 
         public static void ShowError(string ja, string en)
         {
