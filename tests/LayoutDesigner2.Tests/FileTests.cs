@@ -6,14 +6,15 @@ namespace LayoutDesigner2.Tests
 {
     public class FileTests
     {
-        static StructData.StorageObjectItem Item(string name)
+        static object Data(string name)
         {
-            return (StructData.StorageObjectItem)GlobalData.ObjectAllList[EditData2.ObjectNameCheck(name)];
+            return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[EditData2.ObjectNameCheck(name)]).variable_data;
         }
 
-        static StructData.SOP_OBJECT_HEADER Header(string name)
+        static string Geo(string name)
         {
-            return (StructData.SOP_OBJECT_HEADER)Item(name).header_data;
+            var h = (StructData.SOP_OBJECT_HEADER)((StructData.StorageObjectItem)GlobalData.ObjectAllList[EditData2.ObjectNameCheck(name)]).header_data;
+            return string.Join(",", h.ObjectType, h.ObjectStartX, h.ObjectStartY, h.ObjectWidth, h.ObjectHeight, h.ObjectEndX, h.ObjectEndY, h.ObjectAngle);
         }
 
         [Fact]
@@ -30,13 +31,14 @@ namespace LayoutDesigner2.Tests
             string sqrc = ViewTests.AddSqrc(10, 200);
             GlobalData.BarcodeInfo.barcode_type = DefineData.BARCODE2D_TYPE_QRCODE;
             string qr = ViewTests.Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, 100, 200, 50, 50);
-            GlobalData.CommandInfo.compo_name = "";
             string macro = ViewTests.AddMacro();
+            string[] names = { text, ptext, rect, fill, line, image, bar1, sqrc, qr, macro };
+            string[] geo = System.Array.ConvertAll(names, Geo);
             GlobalData.MouseMaskList.Add(rect);
             GlobalData.ViewMaskList.Add(fill);
             GlobalData.HeaderInfo.Zoom = 150;
             GlobalData.HeaderInfo.PageWidth = 600;
-            GlobalData.HeaderInfo.Printer = (ushort)DefineData.PRINTER_SM4_21;
+            GlobalData.HeaderInfo.Printer = DefineData.PRINTER_SM4_21;
             GlobalData.ConfigInfo.grid = 24;
             GlobalData.ConfigInfo.grid_view = true;
             string file = Path.Combine(Path.GetTempPath(), "viewtests.sop");
@@ -50,37 +52,30 @@ namespace LayoutDesigner2.Tests
             GlobalData.ConfigInfo.grid_view = false;
             new FileData().FileLoad(file);
 
-            Assert.Equal(150, GlobalData.HeaderInfo.Zoom);
-            Assert.Equal(600u, GlobalData.HeaderInfo.PageWidth);
-            Assert.Equal((ushort)DefineData.PRINTER_SM4_21, GlobalData.HeaderInfo.Printer);
-            Assert.Equal(24, GlobalData.ConfigInfo.grid);
-            Assert.True(GlobalData.ConfigInfo.grid_view);
+            Assert.Equal(new object[] { 150, 600u, DefineData.PRINTER_SM4_21, 24, true },
+                new object[] { (int)GlobalData.HeaderInfo.Zoom, GlobalData.HeaderInfo.PageWidth, (int)GlobalData.HeaderInfo.Printer, GlobalData.ConfigInfo.grid, GlobalData.ConfigInfo.grid_view });
             Assert.Equal(new[] { rect }, GlobalData.MouseMaskList.ToArray());
             Assert.Equal(new[] { fill }, GlobalData.ViewMaskList.ToArray());
             Assert.Equal(10, GlobalData.ObjectViewList.Count);
-
-            var t = (StructData.SOP_OBJECT_TEXT)Item(text).variable_data;
+            Assert.Equal(geo, System.Array.ConvertAll(names, Geo));
+            var t = (StructData.SOP_OBJECT_TEXT)Data(text);
             Assert.Equal(new object[] { "HH", "MS Gothic", 20u, 1u }, new object[] { t.Text, t.FontName, t.FontSize, t.FontBold });
-            var p = (StructData.SOP_OBJECT_TEXT_PRINTER)Item(ptext).variable_data;
-            Assert.Equal(new object[] { "AB", 1u, 1u }, new object[] { p.Text, p.FontUnderline, Header(ptext).ObjectAngle });
-            var r = (StructData.SOP_OBJECT_RECTANGLE)Item(rect).variable_data;
-            Assert.Equal(3u, r.LinwWidth);
-            Assert.Equal(new uint[] { 300, 10, 80, 50 }, new[] { Header(rect).ObjectStartX, Header(rect).ObjectStartY, Header(rect).ObjectWidth, Header(rect).ObjectHeight });
-            Assert.Equal((uint)DefineData.FILL_COLOR_REVERSE, ((StructData.SOP_OBJECT_FILL)Item(fill).variable_data).FillColor);
-            Assert.Equal(new uint[] { 10, 100, 200, 120 }, new[] { Header(line).ObjectStartX, Header(line).ObjectStartY, Header(line).ObjectEndX, Header(line).ObjectEndY });
-            Assert.Equal(2u, ((StructData.SOP_OBJECT_LINE)Item(line).variable_data).LinwWidth);
-            var im = (StructData.SOP_OBJECT_IMAGE)Item(image).variable_data;
+            var p = (StructData.SOP_OBJECT_TEXT_PRINTER)Data(ptext);
+            Assert.Equal(new object[] { "AB", 1u }, new object[] { p.Text, p.FontUnderline });
+            Assert.Equal(3u, ((StructData.SOP_OBJECT_RECTANGLE)Data(rect)).LinwWidth);
+            Assert.Equal((uint)DefineData.FILL_COLOR_REVERSE, ((StructData.SOP_OBJECT_FILL)Data(fill)).FillColor);
+            Assert.Equal(2u, ((StructData.SOP_OBJECT_LINE)Data(line)).LinwWidth);
+            var im = (StructData.SOP_OBJECT_IMAGE)Data(image);
             Assert.Equal(new byte[] { 0, 0, 0, 255, 255, 255, 255, 255 }, im.OriginalData);
             Assert.Equal(new[] { 2, 1, 8 }, new[] { im.OriginalWidth, im.OriginalHeight, im.OriginalLineSize });
-            var b1 = (StructData.SOP_OBJECT_BARCODE_1D)Item(bar1).variable_data;
+            var b1 = (StructData.SOP_OBJECT_BARCODE_1D)Data(bar1);
             Assert.Equal(new object[] { DefineData.BARCODE1D_TYPE_CODE39, "ABC-123", 2 }, new object[] { b1.BarcodeType, b1.BarcodeData, b1.BarWidth });
-            var s = (StructData.SOP_OBJECT_BARCODE_2D_SQRC)Item(sqrc).variable_data;
+            var s = (StructData.SOP_OBJECT_BARCODE_2D_SQRC)Data(sqrc);
             Assert.Equal(new object[] { DefineData.BARCODE2D_TYPE_SQRC, "public", "hidden", 3, 2, 1 },
                 new object[] { s.BarcodeType, s.BarcodeData, s.HiddenBarcodeData, s.CellSize, s.SymbolSize, s.EccLevel });
             Assert.Equal(ViewTests.BlackPng(10), s.PngData);
-            var q = (StructData.SOP_OBJECT_BARCODE_2D_SQRC)Item(qr).variable_data;
+            var q = (StructData.SOP_OBJECT_BARCODE_2D_SQRC)Data(qr);
             Assert.Equal(new object[] { DefineData.BARCODE2D_TYPE_QRCODE, "public" }, new object[] { q.BarcodeType, q.BarcodeData });
-            Assert.Equal((uint)StructData.SOP_COMPONENT_TYPE.MACRO, Item(macro).type);
             // The opened layout is drawn: the SQRC picture is on the page.
             Assert.Equal(System.Drawing.Color.Black.ToArgb(), GlobalData.EditInfo.edit_bitmap.GetPixel(15, 205).ToArgb());
         }

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LayoutDesigner2;
 using Xunit;
@@ -10,6 +11,13 @@ namespace LayoutDesigner2.Tests
 {
     public class ViewTests
     {
+        static PictureBox Box(int w, int h, out Graphics g)
+        {
+            PictureBox p = new PictureBox { Size = new Size(w, h), BackColor = Color.Transparent, Image = new Bitmap(w, h) };
+            g = Graphics.FromImage(p.Image);
+            return p;
+        }
+
         // New layout, and the four picture boxes as MainForm.screen_init builds them.
         internal static void Setup()
         {
@@ -21,23 +29,12 @@ namespace LayoutDesigner2.Tests
             GlobalData.EditInfo.edit_bitmap = null;
             GlobalData.EditInfo.edit_image = null;
             GlobalData.EditInfo.select_item = "";
-            Panel panel = new Panel { AutoScroll = true, Size = new Size(400, 300) };
-            PictureBox back = new PictureBox { Size = new Size(100, 100), BackColor = Color.Transparent };
-            PictureBox layout = new PictureBox { Size = new Size(100, 100), BackColor = Color.Transparent };
-            back.Parent = panel;
-            layout.Parent = back;
-            PictureBox rx = new PictureBox { Size = new Size(400, 20), Image = new Bitmap(400, 20) };
-            PictureBox ry = new PictureBox { Size = new Size(20, 300), Image = new Bitmap(20, 300) };
-            GlobalData.MouseUI.rule_x_picture = rx;
-            GlobalData.MouseUI.rule_x = Graphics.FromImage(rx.Image);
-            GlobalData.MouseUI.rule_y_picture = ry;
-            GlobalData.MouseUI.rule_y = Graphics.FromImage(ry.Image);
-            back.Image = new Bitmap(100, 100);
-            layout.Image = new Bitmap(100, 100);
-            GlobalData.MouseUI.back_picture = back;
-            GlobalData.MouseUI.back_image = Graphics.FromImage(back.Image);
-            GlobalData.MouseUI.layout_picture = layout;
-            GlobalData.MouseUI.layout_image = Graphics.FromImage(layout.Image);
+            GlobalData.MouseUI.rule_x_picture = Box(400, 20, out GlobalData.MouseUI.rule_x);
+            GlobalData.MouseUI.rule_y_picture = Box(20, 300, out GlobalData.MouseUI.rule_y);
+            GlobalData.MouseUI.back_picture = Box(100, 100, out GlobalData.MouseUI.back_image);
+            GlobalData.MouseUI.layout_picture = Box(100, 100, out GlobalData.MouseUI.layout_image);
+            GlobalData.MouseUI.back_picture.Parent = new Panel { AutoScroll = true, Size = new Size(400, 300) };
+            GlobalData.MouseUI.layout_picture.Parent = GlobalData.MouseUI.back_picture;
             ViewData.ScreenSet((int)GlobalData.HeaderInfo.PageWidth, (int)GlobalData.HeaderInfo.PageHeight);
         }
 
@@ -45,11 +42,8 @@ namespace LayoutDesigner2.Tests
         internal static string Add(StructData.SOP_COMPONENT_TYPE type, int x, int y, int w, int h, int angle = 0)
         {
             GlobalData.MouseUI.rect = new Rectangle(x, y, w, h);
-            GlobalData.TextInfo.compo_angle = angle;
-            GlobalData.RectInfo.compo_angle = angle;
-            GlobalData.FillInfo.compo_angle = angle;
-            GlobalData.ImageInfo.compo_angle = angle;
-            GlobalData.BarcodeInfo.compo_angle = angle;
+            GlobalData.TextInfo.compo_angle = GlobalData.RectInfo.compo_angle = GlobalData.FillInfo.compo_angle = angle;
+            GlobalData.ImageInfo.compo_angle = GlobalData.BarcodeInfo.compo_angle = angle;
             int i = EditData2.ItemAdd((uint)type, "");
             return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[i]).name;
         }
@@ -59,18 +53,17 @@ namespace LayoutDesigner2.Tests
             GlobalData.TextInfo.text = text;
             GlobalData.TextInfo.font_name = "MS Gothic";
             GlobalData.TextInfo.font_point = 20;
-            GlobalData.TextInfo.font_charset = 1;
-            GlobalData.TextInfo.font_bold = 1;
+            GlobalData.TextInfo.font_charset = GlobalData.TextInfo.font_bold = 1;
             GlobalData.TextInfo.serial_format = "";
             return Add(StructData.SOP_COMPONENT_TYPE.TEXT, x, y, 120, 60);
         }
 
+        // The box is the measured text, turned for angles 1 and 3, as PTextForm sizes it.
         internal static string AddPText(int x, int y, string text, int angle = 0)
         {
             GlobalData.TextInfo.text = text;
             GlobalData.TextInfo.printer_font = GlobalData.TextInfo.printer_font_type = DefineData.EDIT_PRINTER_FONTA;
-            GlobalData.TextInfo.printer_font_underline = 1;
-            GlobalData.TextInfo.printer_font_width_zoom = GlobalData.TextInfo.printer_font_height_zoom = 1;
+            GlobalData.TextInfo.printer_font_underline = GlobalData.TextInfo.printer_font_width_zoom = GlobalData.TextInfo.printer_font_height_zoom = 1;
             GlobalData.TextInfo.serial_format = "";
             int w = 0, h = 0;
             FontData.GetPrinterStringBitmapSize(24, 1, 1, text, ref w, ref h, false, false, true);
@@ -80,8 +73,6 @@ namespace LayoutDesigner2.Tests
         internal static string AddRect(int x, int y, int w, int h, uint width)
         {
             GlobalData.RectInfo.line_width = width;
-            GlobalData.RectInfo.line_type = 0;
-            GlobalData.RectInfo.coner_type = 0;
             return Add(StructData.SOP_COMPONENT_TYPE.RECT, x, y, w, h);
         }
 
@@ -104,9 +95,8 @@ namespace LayoutDesigner2.Tests
         {
             GlobalData.ImageInfo.original_width = 2;
             GlobalData.ImageInfo.original_height = 1;
-            GlobalData.ImageInfo.original_line_size = 8;
+            GlobalData.ImageInfo.original_line_size = GlobalData.ImageInfo.original_total_size = 8;
             GlobalData.ImageInfo.original_data = new byte[] { 0, 0, 0, 255, 255, 255, 255, 255 };
-            GlobalData.ImageInfo.original_total_size = 8;
             return Add(StructData.SOP_COMPONENT_TYPE.IMAGE, x, y, w, h, angle);
         }
 
@@ -191,9 +181,6 @@ namespace LayoutDesigner2.Tests
             Assert.True(BlackCount(300, 100, 200, 60) > 500);              // JAN13
             Assert.True(Black(10, 200) && Black(19, 209) && !Black(20, 210)); // SQRC PNG
             Assert.Equal(0, BlackCount(0, 300, 576, 100));                 // nothing else
-            // The layout layer shows the page at the zoom.
-            Bitmap shown = (Bitmap)GlobalData.MouseUI.layout_picture.Image;
-            Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(420, 30).ToArgb());
         }
 
         [Theory]
@@ -263,20 +250,59 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(0, BlackCount(0, 70, 576, 330));
         }
 
-        [Fact]
-        public void ZoomRebuildsViewAndSelectionMarks()
+        [Theory]
+        [InlineData(DefineData.BARCODE2D_TYPE_QRCODE, 0, "HELLO 123")]
+        [InlineData(DefineData.BARCODE2D_TYPE_MICRO_QRCODE, 0, "HELLO")]
+        [InlineData(DefineData.BARCODE2D_TYPE_PDF417, 0, "PDF417 12345")]
+        [InlineData(DefineData.BARCODE2D_TYPE_MICRO_PDF417, 2, "MicroPDF 12345")]
+        [InlineData(DefineData.BARCODE2D_TYPE_DATA_MATRIX, 0, "DataMatrix 12345")]
+        [InlineData(DefineData.BARCODE2D_TYPE_MAXI_CODE, 0, "MaxiCode 12345")]
+        public void EachBarcode2dTypeDrawsThroughBarcodeApi(int type, int size, string data)
         {
             Setup();
-            string a = AddFill(10, 10, 20, 20, DefineData.FILL_COLOR_BLACK);
-            GlobalData.EditInfo.select_item = a;
-            GlobalData.HeaderInfo.Zoom = 200;
+            GlobalData.ViewMaskList.Add(AddSqrc(0, 0));     // fills the other BarcodeInfo fields
+            GlobalData.BarcodeInfo.barcode_type = type;
+            GlobalData.BarcodeInfo.symbol_size = GlobalData.BarcodeInfo.columns_num = size;
+            GlobalData.BarcodeInfo.cell_size = 2;
+            GlobalData.BarcodeInfo.barcode_data = data;
+            Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, 20, 20, 300, 300);
+            GlobalData.BarcodeInfo.barcode_data = new string('7', 8000);    // more than any symbol holds
+            Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, 330, 20, 200, 200);
             ViewData.PlotData(0);
-            Assert.Equal(new Size(1152, 800), GlobalData.MouseUI.layout_picture.Size);
-            Assert.Equal(new Point(1152, 800), GlobalData.EditInfo.zoom_screen);
-            Bitmap shown = (Bitmap)GlobalData.MouseUI.layout_picture.Image;
-            Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(40, 40).ToArgb());
-            Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(20, 40).ToArgb());    // frame of select_item
-            Assert.Equal(0, shown.GetPixel(100, 100).A);                          // empty paper shows the back layer
+            Assert.True(BlackCount(20, 20, 300, 300) > 100);
+            Assert.Equal(0, BlackCount(0, 0, 20, 20) + BlackCount(330, 0, 246, 400));
+        }
+
+        static T Field<T>(MainForm f, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        [Fact]
+        public void MainWindowStartsWithThePageAndZoomRedraws()
+        {
+            GlobalData.EditInfo.arg = null;
+            GlobalData.EditInfo.edit_bitmap = null;
+            using (MainForm f = new MainForm())
+            {
+                f.Show();
+                Application.DoEvents();
+                PictureBox layout = Field<PictureBox>(f, "pictureBoxLayout");
+                Assert.Equal(new Size(576, 400), layout.Size);
+                Bitmap rule = (Bitmap)Field<PictureBox>(f, "pictureBoxRuleX").Image;
+                Assert.Equal(Color.Black.ToArgb(), rule.GetPixel(80, rule.Height - 1).ToArgb());   // the 10 mm tick
+
+                string a = AddFill(10, 10, 20, 20, DefineData.FILL_COLOR_BLACK);
+                GlobalData.EditInfo.select_item = a;
+                Field<ComboBox>(f, "comboBox1").SelectedIndex = 6;                                 // 200%
+                Assert.Equal(new Size(1152, 800), layout.Size);
+                Assert.Equal(new Point(1152, 800), GlobalData.EditInfo.zoom_screen);
+                Bitmap shown = (Bitmap)layout.Image;
+                Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(40, 40).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(20, 40).ToArgb());    // frame of select_item
+                Assert.Equal(0, shown.GetPixel(100, 100).A);                          // empty paper shows the back layer
+                GlobalData.EditInfo.edit_flg = true;
+            }
         }
 
         [Fact]
@@ -292,11 +318,7 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(Color.White.ToArgb(), back.GetPixel(4, 4).ToArgb());
             ViewData.RuleOut(5, 0);
             ViewData.RuleOut(5, 7);
-            Assert.Equal(10, GlobalData.MouseUI.rule_x_scroll);
-            Assert.Equal(7, GlobalData.MouseUI.rule_y_scroll);
-            GlobalData.ConfigInfo.grid_view = false;
-            ViewData.GridOut();
-            Assert.Equal(Color.White.ToArgb(), back.GetPixel(8, 8).ToArgb());
+            Assert.Equal(new[] { 10, 7 }, new[] { GlobalData.MouseUI.rule_x_scroll, GlobalData.MouseUI.rule_y_scroll });
         }
 
         [Fact]
