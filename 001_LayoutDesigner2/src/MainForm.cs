@@ -459,6 +459,7 @@ namespace LayoutDesigner2
                 ViewListOut();
                 this.pictureBoxLayout.Refresh();
                 GlobalData.EditInfo.file_name = GlobalData.EditInfo.arg;
+                GlobalData.EditInfo.edit_flg = true;
                 this.title_out();
             }
             //カーソル
@@ -3630,7 +3631,7 @@ namespace LayoutDesigner2
             else
             {
                 msg_ret = MessageBox.Show(
-                                          "All serial numbers will be initialized.\\nAre you sure you want to run it?",
+                                          "All serial numbers will be initialized.\nAre you sure you want to run it?",
                                           "Initialize all serial numbers",
                                           MessageBoxButtons.YesNo,
                                           MessageBoxIcon.Question);

@@ -55,6 +55,26 @@ namespace LayoutDesigner2.Tests
             return messages;
         }
 
+        /// <summary>
+        /// Runs action; each new form other than a message box that it opens (an object dialog, a
+        /// file dialog) is passed once to drive. Message boxes are answered as by Answer.
+        /// </summary>
+        public static List<string> Drive(Action action, Action<Form> drive, List<string> messages = null, string answer = null)
+        {
+            var seen = Application.OpenForms.Cast<Form>().ToList();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => !seen.Contains(x) && x.Visible && !x.GetType().Name.Contains("MessageBox"));
+                if (f == null) return;
+                seen.Add(f);
+                drive(f);
+            };
+            timer.Start();
+            try { return Answer(action, messages, answer); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
         public static IEnumerable<Control> AllControls(Control root)
         {
             foreach (Control c in root.Controls)
