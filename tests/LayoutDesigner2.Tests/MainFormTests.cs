@@ -224,5 +224,165 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(new Rectangle(32, 48, 65, 33), box);
             Assert.Equal(new[] { new Point(96, 80), new Point(32, 48) }, new[] { start, end });
         }
+
+        static string Last() { return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[GlobalData.ObjectAllList.Count - 1]).name; }
+
+        [Fact]
+        public void SelectToolClicksBandsDragsNudgesCutsPastesAndDeletes()
+        {
+            Start();
+            string a = CoreTests.AddRect(32, 32, 48, 32), b = CoreTests.AddRect(160, 32, 48, 32), c = CoreTests.AddRect(320, 200, 48, 32);
+            Refresh();
+            Click("toolStripButton31");
+            Mouse("Down", 40, 40);
+            Mouse("Up", 40, 40);
+            Assert.Equal(new[] { a }, GlobalData.ObjectSelectList.Cast<string>());
+            Drag(140, 16, 400, 260);
+            Assert.Equal(new[] { a, b, c }, GlobalData.ObjectSelectList.Cast<string>().OrderBy(n => n));
+            Assert.Equal(3, F<CheckedListBox>("checkedListBox1").CheckedItems.Count);
+            // Dragging one of them moves the whole selection.
+            Drag(170, 40, 202, 72);
+            Assert.Equal(new[] { new Point(64, 64), new Point(192, 64), new Point(352, 232) }, new[] { a, b, c }.Select(n => Box(n).Location));
+            Key(Keys.Right);
+            Key(Keys.Up);
+            Assert.Equal(new Point(65, 63), Box(a).Location);
+            Assert.True(F<ToolStripButton>("toolStripButton10").Enabled);
+            // Ctrl+X, then Paste from the context menu at the right-clicked point.
+            Hold(Keys.ControlKey, true);
+            Key(Keys.X);
+            Hold(Keys.ControlKey, false);
+            Mouse("Down", 32, 32, MouseButtons.Right);
+            Mouse("Up", 32, 32, MouseButtons.Right);
+            Click("貼り付けToolStripMenuItem1");
+            Assert.Equal(Rectangle.Empty, Box(a));
+            Assert.Equal(new[] { "RECT000003", "RECT000004", "RECT000005" }, GlobalData.ObjectViewList.Cast<StructData.StorageObjectItem>().Select(i => i.name).OrderBy(n => n));
+            Assert.Equal(new[] { new Point(32, 32), new Point(320, 200), new Point(160, 32) }, new[] { "RECT000003", "RECT000004", "RECT000005" }.Select(n => Box(n).Location));
+            Drag(8, 8, 500, 300);
+            Key(Keys.Delete);
+            Assert.Empty(GlobalData.ObjectViewList);
+            Assert.Equal(0, F<CheckedListBox>("checkedListBox1").Items.Count);
+        }
+
+        [Fact]
+        public void EditCopyCutPasteDeleteAndUndoBackToTheSave()
+        {
+            Start();
+            string a = CoreTests.AddRect(32, 32, 48, 32);
+            Refresh();
+            GlobalData.EditInfo.file_name = Path.Combine(Path.GetTempPath(), "mainform-edit.sop");
+            Click("toolStripButton3");
+            // Right-click makes a the current item; Copy and Paste from the context menu.
+            Mouse("Down", 40, 40, MouseButtons.Right);
+            Assert.Equal(a, GlobalData.EditInfo.select_item);
+            Click("コピーToolStripMenuItem1");
+            Mouse("Down", 200, 96, MouseButtons.Right);
+            Click("貼り付けToolStripMenuItem1");
+            string b = Last();
+            Assert.Equal(new Rectangle(200, 96, 48, 32), Box(b));
+            Assert.True(F<ToolStripMenuItem>("元に戻すToolStripMenuItem").Enabled);
+            // Cut from the toolbar, Paste from the Edit menu (to the page origin).
+            Mouse("Down", 210, 100, MouseButtons.Right);
+            Click("toolStripButton5");
+            Assert.Equal(Rectangle.Empty, Box(b));
+            Click("貼り付けToolStripMenuItem");
+            string c = Last();
+            Assert.Equal(new Rectangle(0, 0, 48, 32), Box(c));
+            // Delete key, then Ctrl+Z, the Undo button and Edit > Undo take the steps back.
+            Mouse("Down", 10, 10, MouseButtons.Right);
+            Key(Keys.Delete);
+            Assert.Equal(Rectangle.Empty, Box(c));
+            Hold(Keys.ControlKey, true);
+            Key(Keys.Z);
+            Hold(Keys.ControlKey, false);
+            Assert.NotEqual(Rectangle.Empty, Box(c));
+            Click("toolStripButton10");
+            Click("元に戻すToolStripMenuItem");
+            Assert.Equal(new Rectangle(200, 96, 48, 32), Box(b));
+            Click("元に戻すToolStripMenuItem");
+            // Undo stops at the last save.
+            Assert.False(F<ToolStripButton>("toolStripButton10").Enabled);
+            Call("toolStripButton10_Click_1", null, EventArgs.Empty);
+            Assert.Equal(new[] { a }, F<CheckedListBox>("checkedListBox1").Items.Cast<string>());
+        }
+
+        [Fact]
+        public void HandleResizesAndAMoveOffThePageIsRefused()
+        {
+            Start();
+            string a = CoreTests.AddRect(32, 32, 48, 32);
+            Refresh();
+            // In a drawing tool Shift+drag works on existing items: the corner handle resizes.
+            Hold(Keys.ShiftKey, true);
+            Drag(79, 63, 111, 95);
+            Assert.Equal(new Rectangle(32, 32, 80, 64), Box(a));
+            // Dragged past the right edge of the page: refused, it stays put.
+            Drag(60, 60, 560, 60);
+            Assert.Equal(new Rectangle(32, 32, 80, 64), Box(a));
+            Drag(60, 60, 92, 60);
+            Assert.Equal(new Rectangle(64, 32, 80, 64), Box(a));
+        }
+
+        [Fact]
+        public void ZoomGridAndResize()
+        {
+            Start();
+            var layout = F<PictureBox>("pictureBoxLayout");
+            Click("toolStripButton18");
+            Assert.Equal(GlobalData.EditZoomList[4], (int)GlobalData.HeaderInfo.Zoom);
+            Assert.Equal(576 * GlobalData.EditZoomList[4] / 100, layout.Width);
+            F<ComboBox>("comboBox1").SelectedIndex = 6;
+            Click("toolStripButton19");
+            Hold(Keys.ControlKey, true);
+            Key(Keys.Up);
+            Hold(Keys.ControlKey, false);
+            Assert.Equal(200, (int)GlobalData.HeaderInfo.Zoom);
+            Assert.Equal(new Size(1152, 800), layout.Size);
+
+            Click("toolStripButton17");
+            Bitmap back = (Bitmap)F<PictureBox>("pictureBoxBack").Image;
+            Assert.NotEqual(Color.White.ToArgb(), back.GetPixel(32, 32).ToArgb());
+            Click("toolStripButton17");
+            Assert.Equal(Color.White.ToArgb(), back.GetPixel(32, 32).ToArgb());
+
+            var panel = F<Panel>("panel1");
+
+            // A larger window: the panel, the list and the rulers grow with it.
+            int w = panel.Width, rule = F<PictureBox>("pictureBoxRuleX").Image.Width;
+            form.Size = new Size(form.Width + 100, form.Height + 50);
+            Application.DoEvents();
+            Assert.Equal(new[] { w + 100, rule + 100 }, new[] { panel.Width, F<PictureBox>("pictureBoxRuleX").Image.Width });
+        }
+
+        [Fact]
+        public void MaskListLocksHidesAndListsTheSelection()
+        {
+            Start();
+            string a = CoreTests.AddRect(32, 32, 48, 32), b = CoreTests.AddRect(160, 32, 48, 32);
+            Refresh();
+            var list = F<CheckedListBox>("checkedListBox1");
+            var mode = F<ComboBox>("comboBox2");
+            Assert.Equal(0, mode.SelectedIndex);
+            list.SelectedIndex = 0;
+            list.SetItemChecked(0, true);
+            Assert.Equal(new[] { a }, GlobalData.MouseMaskList.Cast<string>());
+            // Locked: the mouse no longer reaches it.
+            Mouse("Down", 40, 40, MouseButtons.Right);
+            Assert.Equal("", GlobalData.EditInfo.select_item);
+
+            mode.SelectedIndex = 1;
+            Assert.Equal(0, list.CheckedItems.Count);
+            Assert.Equal(Color.Black.ToArgb(), Shown(160, 40).ToArgb());
+            list.SelectedIndex = 1;
+            list.SetItemChecked(1, true);
+            Assert.Equal(new[] { b }, GlobalData.ViewMaskList.Cast<string>());
+            Assert.NotEqual(Color.Black.ToArgb(), Shown(160, 40).ToArgb());
+
+            // The select tool lists the selection; the locked item is left out of a band.
+            Click("toolStripButton31");
+            Assert.Equal(2, mode.SelectedIndex);
+            Drag(8, 8, 300, 100);
+            Assert.Equal(new[] { b }, GlobalData.ObjectSelectList.Cast<string>());
+            Assert.Equal(new[] { b }, list.CheckedItems.Cast<string>());
+        }
     }
 }
