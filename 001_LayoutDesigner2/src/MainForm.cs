@@ -3291,7 +3291,8 @@ namespace LayoutDesigner2
             //水平方向へのスクロールの時は、目盛りを更新
             if (e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.HorizontalScroll)
             {
-                ViewData.RuleOut(move, 0);
+                // Mono's scroll bars report OldValue -1 and always HorizontalScroll: both rulers follow the panel's position
+                ViewData.RuleOut(-panel1.AutoScrollPosition.X - GlobalData.MouseUI.rule_x_scroll, -panel1.AutoScrollPosition.Y - GlobalData.MouseUI.rule_y_scroll);
             }
             //垂直方向へのスクロールの時は、目盛りを更新
             else if (e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.VerticalScroll)

@@ -323,7 +323,7 @@ namespace LayoutDesigner2.Tests
         }
 
         [Fact]
-        public void ZoomGridAndResize()
+        public void ZoomGridRulersAndResize()
         {
             Start();
             var layout = F<PictureBox>("pictureBoxLayout");
@@ -344,7 +344,12 @@ namespace LayoutDesigner2.Tests
             Click("toolStripButton17");
             Assert.Equal(Color.White.ToArgb(), back.GetPixel(32, 32).ToArgb());
 
+            // The rulers follow the panel's scroll bars.
             var panel = F<Panel>("panel1");
+            foreach (string bar in new[] { "hscrollbar", "vscrollbar" })
+                typeof(ScrollBar).GetMethod("LargeIncrement", Any).Invoke(typeof(ScrollableControl).GetField(bar, Any).GetValue(panel), null);
+            Assert.NotEqual(0, panel.AutoScrollPosition.X);
+            Assert.Equal(new[] { -panel.AutoScrollPosition.X, -panel.AutoScrollPosition.Y }, new[] { GlobalData.MouseUI.rule_x_scroll, GlobalData.MouseUI.rule_y_scroll });
 
             // A larger window: the panel, the list and the rulers grow with it.
             int w = panel.Width, rule = F<PictureBox>("pictureBoxRuleX").Image.Width;
