@@ -1,0 +1,245 @@
+namespace LayoutDesigner2
+{
+    partial class FillForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.Label labelName;
+
+        private System.Windows.Forms.TextBox textBoxCompoName;
+
+        private System.Windows.Forms.Label labelX;
+
+        private System.Windows.Forms.TextBox textBoxX;
+
+        private System.Windows.Forms.Label labelY;
+
+        private System.Windows.Forms.TextBox textBoxY;
+
+        private System.Windows.Forms.Label labelWidth;
+
+        private System.Windows.Forms.TextBox textBoxWidth;
+
+        private System.Windows.Forms.Label labelHeight;
+
+        private System.Windows.Forms.TextBox textBoxHeight;
+
+        private System.Windows.Forms.Label labelAngle;
+
+        private System.Windows.Forms.ComboBox comboBoxAngle;
+
+        private System.Windows.Forms.Label labelColor;
+
+        private System.Windows.Forms.ComboBox comboBoxColor;
+
+        private System.Windows.Forms.Label labelCorner;
+
+        private System.Windows.Forms.ComboBox comboBoxCorner;
+
+        private System.Windows.Forms.Button buttonOK;
+
+        private System.Windows.Forms.Button buttonCANCEL;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.labelName = new System.Windows.Forms.Label();
+            this.textBoxCompoName = new System.Windows.Forms.TextBox();
+            this.labelX = new System.Windows.Forms.Label();
+            this.textBoxX = new System.Windows.Forms.TextBox();
+            this.labelY = new System.Windows.Forms.Label();
+            this.textBoxY = new System.Windows.Forms.TextBox();
+            this.labelWidth = new System.Windows.Forms.Label();
+            this.textBoxWidth = new System.Windows.Forms.TextBox();
+            this.labelHeight = new System.Windows.Forms.Label();
+            this.textBoxHeight = new System.Windows.Forms.TextBox();
+            this.labelAngle = new System.Windows.Forms.Label();
+            this.comboBoxAngle = new System.Windows.Forms.ComboBox();
+            this.labelColor = new System.Windows.Forms.Label();
+            this.comboBoxColor = new System.Windows.Forms.ComboBox();
+            this.labelCorner = new System.Windows.Forms.Label();
+            this.comboBoxCorner = new System.Windows.Forms.ComboBox();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonCANCEL = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // labelName
+            // 
+            this.labelName.Location = new System.Drawing.Point(12, 15);
+            this.labelName.Name = "labelName";
+            this.labelName.Size = new System.Drawing.Size(110, 15);
+            this.labelName.AutoSize = false;
+            // 
+            // textBoxCompoName
+            // 
+            this.textBoxCompoName.Location = new System.Drawing.Point(127, 12);
+            this.textBoxCompoName.Name = "textBoxCompoName";
+            this.textBoxCompoName.Size = new System.Drawing.Size(150, 21);
+            this.textBoxCompoName.ReadOnly = true;
+            this.textBoxCompoName.TabStop = false;
+            // 
+            // labelX
+            // 
+            this.labelX.Location = new System.Drawing.Point(12, 42);
+            this.labelX.Name = "labelX";
+            this.labelX.Size = new System.Drawing.Size(110, 15);
+            this.labelX.AutoSize = false;
+            // 
+            // textBoxX
+            // 
+            this.textBoxX.Location = new System.Drawing.Point(127, 39);
+            this.textBoxX.Name = "textBoxX";
+            this.textBoxX.Size = new System.Drawing.Size(60, 21);
+            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelY
+            // 
+            this.labelY.Location = new System.Drawing.Point(12, 69);
+            this.labelY.Name = "labelY";
+            this.labelY.Size = new System.Drawing.Size(110, 15);
+            this.labelY.AutoSize = false;
+            // 
+            // textBoxY
+            // 
+            this.textBoxY.Location = new System.Drawing.Point(127, 66);
+            this.textBoxY.Name = "textBoxY";
+            this.textBoxY.Size = new System.Drawing.Size(60, 21);
+            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelWidth
+            // 
+            this.labelWidth.Location = new System.Drawing.Point(12, 96);
+            this.labelWidth.Name = "labelWidth";
+            this.labelWidth.Size = new System.Drawing.Size(110, 15);
+            this.labelWidth.AutoSize = false;
+            // 
+            // textBoxWidth
+            // 
+            this.textBoxWidth.Location = new System.Drawing.Point(127, 93);
+            this.textBoxWidth.Name = "textBoxWidth";
+            this.textBoxWidth.Size = new System.Drawing.Size(60, 21);
+            this.textBoxWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelHeight
+            // 
+            this.labelHeight.Location = new System.Drawing.Point(12, 123);
+            this.labelHeight.Name = "labelHeight";
+            this.labelHeight.Size = new System.Drawing.Size(110, 15);
+            this.labelHeight.AutoSize = false;
+            // 
+            // textBoxHeight
+            // 
+            this.textBoxHeight.Location = new System.Drawing.Point(127, 120);
+            this.textBoxHeight.Name = "textBoxHeight";
+            this.textBoxHeight.Size = new System.Drawing.Size(60, 21);
+            this.textBoxHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelAngle
+            // 
+            this.labelAngle.Location = new System.Drawing.Point(12, 150);
+            this.labelAngle.Name = "labelAngle";
+            this.labelAngle.Size = new System.Drawing.Size(110, 15);
+            this.labelAngle.AutoSize = false;
+            // 
+            // comboBoxAngle
+            // 
+            this.comboBoxAngle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxAngle.FormattingEnabled = true;
+            this.comboBoxAngle.Location = new System.Drawing.Point(127, 147);
+            this.comboBoxAngle.Name = "comboBoxAngle";
+            this.comboBoxAngle.Size = new System.Drawing.Size(80, 21);
+            // 
+            // labelColor
+            // 
+            this.labelColor.Location = new System.Drawing.Point(12, 177);
+            this.labelColor.Name = "labelColor";
+            this.labelColor.Size = new System.Drawing.Size(110, 15);
+            this.labelColor.AutoSize = false;
+            // 
+            // comboBoxColor
+            // 
+            this.comboBoxColor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxColor.FormattingEnabled = true;
+            this.comboBoxColor.Location = new System.Drawing.Point(127, 174);
+            this.comboBoxColor.Name = "comboBoxColor";
+            this.comboBoxColor.Size = new System.Drawing.Size(110, 21);
+            // 
+            // labelCorner
+            // 
+            this.labelCorner.Location = new System.Drawing.Point(12, 204);
+            this.labelCorner.Name = "labelCorner";
+            this.labelCorner.Size = new System.Drawing.Size(110, 15);
+            this.labelCorner.AutoSize = false;
+            // 
+            // comboBoxCorner
+            // 
+            this.comboBoxCorner.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxCorner.FormattingEnabled = true;
+            this.comboBoxCorner.Location = new System.Drawing.Point(127, 201);
+            this.comboBoxCorner.Name = "comboBoxCorner";
+            this.comboBoxCorner.Size = new System.Drawing.Size(110, 21);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(112, 236);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(80, 25);
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // buttonCANCEL
+            // 
+            this.buttonCANCEL.Location = new System.Drawing.Point(202, 236);
+            this.buttonCANCEL.Name = "buttonCANCEL";
+            this.buttonCANCEL.Size = new System.Drawing.Size(80, 25);
+            this.buttonCANCEL.UseVisualStyleBackColor = true;
+            this.buttonCANCEL.Click += new System.EventHandler(this.buttonCANCEL_Click);
+            // 
+            // FillForm
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.CancelButton = this.buttonCANCEL;
+            this.ClientSize = new System.Drawing.Size(302, 273);
+            this.Controls.Add(this.buttonCANCEL);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.comboBoxCorner);
+            this.Controls.Add(this.labelCorner);
+            this.Controls.Add(this.comboBoxColor);
+            this.Controls.Add(this.labelColor);
+            this.Controls.Add(this.comboBoxAngle);
+            this.Controls.Add(this.labelAngle);
+            this.Controls.Add(this.textBoxHeight);
+            this.Controls.Add(this.labelHeight);
+            this.Controls.Add(this.textBoxWidth);
+            this.Controls.Add(this.labelWidth);
+            this.Controls.Add(this.textBoxY);
+            this.Controls.Add(this.labelY);
+            this.Controls.Add(this.textBoxX);
+            this.Controls.Add(this.labelX);
+            this.Controls.Add(this.textBoxCompoName);
+            this.Controls.Add(this.labelName);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "FillForm";
+            this.Load += new System.EventHandler(this.FillForm_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FillForm_KeyDown);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}
