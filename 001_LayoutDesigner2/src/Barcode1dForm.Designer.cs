@@ -1,0 +1,411 @@
+namespace LayoutDesigner2
+{
+    partial class Barcode1dForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.Label labelName;
+
+        private System.Windows.Forms.TextBox textBoxCompoName;
+
+        private System.Windows.Forms.Label labelX;
+
+        private System.Windows.Forms.TextBox textBoxX;
+
+        private System.Windows.Forms.Label labelY;
+
+        private System.Windows.Forms.TextBox textBoxY;
+
+        private System.Windows.Forms.Label labelAngle;
+
+        private System.Windows.Forms.ComboBox comboBoxAngle;
+
+        private System.Windows.Forms.Label labelType;
+
+        private System.Windows.Forms.ComboBox comboBoxType;
+
+        private System.Windows.Forms.Label labelBarWidth;
+
+        private System.Windows.Forms.ComboBox comboBoxBarWidth;
+
+        private System.Windows.Forms.Label labelBarHeight;
+
+        private System.Windows.Forms.TextBox textBoxBarHeight;
+
+        private System.Windows.Forms.Label labelHri;
+
+        private System.Windows.Forms.ComboBox comboBoxHri;
+
+        private System.Windows.Forms.Label labelHriSize;
+
+        private System.Windows.Forms.ComboBox comboBoxHriSize;
+
+        private System.Windows.Forms.CheckBox checkBoxSerial;
+
+        private System.Windows.Forms.Label labelSerialInit;
+
+        private System.Windows.Forms.TextBox textBoxSerialInit;
+
+        private System.Windows.Forms.Label labelSerialStep;
+
+        private System.Windows.Forms.TextBox textBoxSerialStep;
+
+        private System.Windows.Forms.Label labelSerialMax;
+
+        private System.Windows.Forms.TextBox textBoxSerialMax;
+
+        private System.Windows.Forms.Label labelSerialDir;
+
+        private System.Windows.Forms.ComboBox comboBoxSerialDir;
+
+        private System.Windows.Forms.Label labelSerialFormat;
+
+        private System.Windows.Forms.TextBox textBoxSerialFormat;
+
+        private System.Windows.Forms.Label labelData;
+
+        private System.Windows.Forms.TextBox textBoxData;
+
+        private System.Windows.Forms.Button buttonOK;
+
+        private System.Windows.Forms.Button buttonCANCEL;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.labelName = new System.Windows.Forms.Label();
+            this.textBoxCompoName = new System.Windows.Forms.TextBox();
+            this.labelX = new System.Windows.Forms.Label();
+            this.textBoxX = new System.Windows.Forms.TextBox();
+            this.labelY = new System.Windows.Forms.Label();
+            this.textBoxY = new System.Windows.Forms.TextBox();
+            this.labelAngle = new System.Windows.Forms.Label();
+            this.comboBoxAngle = new System.Windows.Forms.ComboBox();
+            this.labelType = new System.Windows.Forms.Label();
+            this.comboBoxType = new System.Windows.Forms.ComboBox();
+            this.labelBarWidth = new System.Windows.Forms.Label();
+            this.comboBoxBarWidth = new System.Windows.Forms.ComboBox();
+            this.labelBarHeight = new System.Windows.Forms.Label();
+            this.textBoxBarHeight = new System.Windows.Forms.TextBox();
+            this.labelHri = new System.Windows.Forms.Label();
+            this.comboBoxHri = new System.Windows.Forms.ComboBox();
+            this.labelHriSize = new System.Windows.Forms.Label();
+            this.comboBoxHriSize = new System.Windows.Forms.ComboBox();
+            this.checkBoxSerial = new System.Windows.Forms.CheckBox();
+            this.labelSerialInit = new System.Windows.Forms.Label();
+            this.textBoxSerialInit = new System.Windows.Forms.TextBox();
+            this.labelSerialStep = new System.Windows.Forms.Label();
+            this.textBoxSerialStep = new System.Windows.Forms.TextBox();
+            this.labelSerialMax = new System.Windows.Forms.Label();
+            this.textBoxSerialMax = new System.Windows.Forms.TextBox();
+            this.labelSerialDir = new System.Windows.Forms.Label();
+            this.comboBoxSerialDir = new System.Windows.Forms.ComboBox();
+            this.labelSerialFormat = new System.Windows.Forms.Label();
+            this.textBoxSerialFormat = new System.Windows.Forms.TextBox();
+            this.labelData = new System.Windows.Forms.Label();
+            this.textBoxData = new System.Windows.Forms.TextBox();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonCANCEL = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // labelName
+            // 
+            this.labelName.Location = new System.Drawing.Point(12, 15);
+            this.labelName.Name = "labelName";
+            this.labelName.Size = new System.Drawing.Size(110, 15);
+            this.labelName.AutoSize = false;
+            // 
+            // textBoxCompoName
+            // 
+            this.textBoxCompoName.Location = new System.Drawing.Point(127, 12);
+            this.textBoxCompoName.Name = "textBoxCompoName";
+            this.textBoxCompoName.Size = new System.Drawing.Size(150, 21);
+            this.textBoxCompoName.ReadOnly = true;
+            this.textBoxCompoName.TabStop = false;
+            // 
+            // labelX
+            // 
+            this.labelX.Location = new System.Drawing.Point(12, 42);
+            this.labelX.Name = "labelX";
+            this.labelX.Size = new System.Drawing.Size(110, 15);
+            this.labelX.AutoSize = false;
+            // 
+            // textBoxX
+            // 
+            this.textBoxX.Location = new System.Drawing.Point(127, 39);
+            this.textBoxX.Name = "textBoxX";
+            this.textBoxX.Size = new System.Drawing.Size(60, 21);
+            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelY
+            // 
+            this.labelY.Location = new System.Drawing.Point(12, 69);
+            this.labelY.Name = "labelY";
+            this.labelY.Size = new System.Drawing.Size(110, 15);
+            this.labelY.AutoSize = false;
+            // 
+            // textBoxY
+            // 
+            this.textBoxY.Location = new System.Drawing.Point(127, 66);
+            this.textBoxY.Name = "textBoxY";
+            this.textBoxY.Size = new System.Drawing.Size(60, 21);
+            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelAngle
+            // 
+            this.labelAngle.Location = new System.Drawing.Point(12, 96);
+            this.labelAngle.Name = "labelAngle";
+            this.labelAngle.Size = new System.Drawing.Size(110, 15);
+            this.labelAngle.AutoSize = false;
+            // 
+            // comboBoxAngle
+            // 
+            this.comboBoxAngle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxAngle.FormattingEnabled = true;
+            this.comboBoxAngle.Location = new System.Drawing.Point(127, 93);
+            this.comboBoxAngle.Name = "comboBoxAngle";
+            this.comboBoxAngle.Size = new System.Drawing.Size(80, 21);
+            // 
+            // labelType
+            // 
+            this.labelType.Location = new System.Drawing.Point(12, 123);
+            this.labelType.Name = "labelType";
+            this.labelType.Size = new System.Drawing.Size(110, 15);
+            this.labelType.AutoSize = false;
+            // 
+            // comboBoxType
+            // 
+            this.comboBoxType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxType.FormattingEnabled = true;
+            this.comboBoxType.Location = new System.Drawing.Point(127, 120);
+            this.comboBoxType.Name = "comboBoxType";
+            this.comboBoxType.Size = new System.Drawing.Size(110, 21);
+            // 
+            // labelBarWidth
+            // 
+            this.labelBarWidth.Location = new System.Drawing.Point(12, 150);
+            this.labelBarWidth.Name = "labelBarWidth";
+            this.labelBarWidth.Size = new System.Drawing.Size(110, 15);
+            this.labelBarWidth.AutoSize = false;
+            // 
+            // comboBoxBarWidth
+            // 
+            this.comboBoxBarWidth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxBarWidth.FormattingEnabled = true;
+            this.comboBoxBarWidth.Location = new System.Drawing.Point(127, 147);
+            this.comboBoxBarWidth.Name = "comboBoxBarWidth";
+            this.comboBoxBarWidth.Size = new System.Drawing.Size(60, 21);
+            // 
+            // labelBarHeight
+            // 
+            this.labelBarHeight.Location = new System.Drawing.Point(12, 177);
+            this.labelBarHeight.Name = "labelBarHeight";
+            this.labelBarHeight.Size = new System.Drawing.Size(110, 15);
+            this.labelBarHeight.AutoSize = false;
+            // 
+            // textBoxBarHeight
+            // 
+            this.textBoxBarHeight.Location = new System.Drawing.Point(127, 174);
+            this.textBoxBarHeight.Name = "textBoxBarHeight";
+            this.textBoxBarHeight.Size = new System.Drawing.Size(60, 21);
+            this.textBoxBarHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelHri
+            // 
+            this.labelHri.Location = new System.Drawing.Point(12, 204);
+            this.labelHri.Name = "labelHri";
+            this.labelHri.Size = new System.Drawing.Size(110, 15);
+            this.labelHri.AutoSize = false;
+            // 
+            // comboBoxHri
+            // 
+            this.comboBoxHri.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxHri.FormattingEnabled = true;
+            this.comboBoxHri.Location = new System.Drawing.Point(127, 201);
+            this.comboBoxHri.Name = "comboBoxHri";
+            this.comboBoxHri.Size = new System.Drawing.Size(110, 21);
+            // 
+            // labelHriSize
+            // 
+            this.labelHriSize.Location = new System.Drawing.Point(12, 231);
+            this.labelHriSize.Name = "labelHriSize";
+            this.labelHriSize.Size = new System.Drawing.Size(110, 15);
+            this.labelHriSize.AutoSize = false;
+            // 
+            // comboBoxHriSize
+            // 
+            this.comboBoxHriSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxHriSize.FormattingEnabled = true;
+            this.comboBoxHriSize.Location = new System.Drawing.Point(127, 228);
+            this.comboBoxHriSize.Name = "comboBoxHriSize";
+            this.comboBoxHriSize.Size = new System.Drawing.Size(110, 21);
+            // 
+            // checkBoxSerial
+            // 
+            this.checkBoxSerial.Location = new System.Drawing.Point(302, 12);
+            this.checkBoxSerial.Name = "checkBoxSerial";
+            this.checkBoxSerial.Size = new System.Drawing.Size(150, 20);
+            this.checkBoxSerial.UseVisualStyleBackColor = true;
+            // 
+            // labelSerialInit
+            // 
+            this.labelSerialInit.Location = new System.Drawing.Point(302, 42);
+            this.labelSerialInit.Name = "labelSerialInit";
+            this.labelSerialInit.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialInit.AutoSize = false;
+            // 
+            // textBoxSerialInit
+            // 
+            this.textBoxSerialInit.Location = new System.Drawing.Point(417, 39);
+            this.textBoxSerialInit.Name = "textBoxSerialInit";
+            this.textBoxSerialInit.Size = new System.Drawing.Size(80, 21);
+            this.textBoxSerialInit.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelSerialStep
+            // 
+            this.labelSerialStep.Location = new System.Drawing.Point(302, 69);
+            this.labelSerialStep.Name = "labelSerialStep";
+            this.labelSerialStep.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialStep.AutoSize = false;
+            // 
+            // textBoxSerialStep
+            // 
+            this.textBoxSerialStep.Location = new System.Drawing.Point(417, 66);
+            this.textBoxSerialStep.Name = "textBoxSerialStep";
+            this.textBoxSerialStep.Size = new System.Drawing.Size(80, 21);
+            this.textBoxSerialStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelSerialMax
+            // 
+            this.labelSerialMax.Location = new System.Drawing.Point(302, 96);
+            this.labelSerialMax.Name = "labelSerialMax";
+            this.labelSerialMax.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialMax.AutoSize = false;
+            // 
+            // textBoxSerialMax
+            // 
+            this.textBoxSerialMax.Location = new System.Drawing.Point(417, 93);
+            this.textBoxSerialMax.Name = "textBoxSerialMax";
+            this.textBoxSerialMax.Size = new System.Drawing.Size(80, 21);
+            this.textBoxSerialMax.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            // 
+            // labelSerialDir
+            // 
+            this.labelSerialDir.Location = new System.Drawing.Point(302, 123);
+            this.labelSerialDir.Name = "labelSerialDir";
+            this.labelSerialDir.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialDir.AutoSize = false;
+            // 
+            // comboBoxSerialDir
+            // 
+            this.comboBoxSerialDir.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxSerialDir.FormattingEnabled = true;
+            this.comboBoxSerialDir.Location = new System.Drawing.Point(417, 120);
+            this.comboBoxSerialDir.Name = "comboBoxSerialDir";
+            this.comboBoxSerialDir.Size = new System.Drawing.Size(100, 21);
+            // 
+            // labelSerialFormat
+            // 
+            this.labelSerialFormat.Location = new System.Drawing.Point(302, 150);
+            this.labelSerialFormat.Name = "labelSerialFormat";
+            this.labelSerialFormat.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialFormat.AutoSize = false;
+            // 
+            // textBoxSerialFormat
+            // 
+            this.textBoxSerialFormat.Location = new System.Drawing.Point(417, 147);
+            this.textBoxSerialFormat.Name = "textBoxSerialFormat";
+            this.textBoxSerialFormat.Size = new System.Drawing.Size(80, 21);
+            // 
+            // labelData
+            // 
+            this.labelData.Location = new System.Drawing.Point(12, 258);
+            this.labelData.Name = "labelData";
+            this.labelData.Size = new System.Drawing.Size(110, 15);
+            this.labelData.AutoSize = false;
+            // 
+            // textBoxData
+            // 
+            this.textBoxData.Location = new System.Drawing.Point(127, 255);
+            this.textBoxData.Name = "textBoxData";
+            this.textBoxData.Size = new System.Drawing.Size(450, 21);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Location = new System.Drawing.Point(402, 290);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(80, 25);
+            this.buttonOK.UseVisualStyleBackColor = true;
+            this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
+            // 
+            // buttonCANCEL
+            // 
+            this.buttonCANCEL.Location = new System.Drawing.Point(492, 290);
+            this.buttonCANCEL.Name = "buttonCANCEL";
+            this.buttonCANCEL.Size = new System.Drawing.Size(80, 25);
+            this.buttonCANCEL.UseVisualStyleBackColor = true;
+            this.buttonCANCEL.Click += new System.EventHandler(this.buttonCANCEL_Click);
+            // 
+            // Barcode1dForm
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.CancelButton = this.buttonCANCEL;
+            this.ClientSize = new System.Drawing.Size(592, 327);
+            this.Controls.Add(this.buttonCANCEL);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.textBoxData);
+            this.Controls.Add(this.labelData);
+            this.Controls.Add(this.textBoxSerialFormat);
+            this.Controls.Add(this.labelSerialFormat);
+            this.Controls.Add(this.comboBoxSerialDir);
+            this.Controls.Add(this.labelSerialDir);
+            this.Controls.Add(this.textBoxSerialMax);
+            this.Controls.Add(this.labelSerialMax);
+            this.Controls.Add(this.textBoxSerialStep);
+            this.Controls.Add(this.labelSerialStep);
+            this.Controls.Add(this.textBoxSerialInit);
+            this.Controls.Add(this.labelSerialInit);
+            this.Controls.Add(this.checkBoxSerial);
+            this.Controls.Add(this.comboBoxHriSize);
+            this.Controls.Add(this.labelHriSize);
+            this.Controls.Add(this.comboBoxHri);
+            this.Controls.Add(this.labelHri);
+            this.Controls.Add(this.textBoxBarHeight);
+            this.Controls.Add(this.labelBarHeight);
+            this.Controls.Add(this.comboBoxBarWidth);
+            this.Controls.Add(this.labelBarWidth);
+            this.Controls.Add(this.comboBoxType);
+            this.Controls.Add(this.labelType);
+            this.Controls.Add(this.comboBoxAngle);
+            this.Controls.Add(this.labelAngle);
+            this.Controls.Add(this.textBoxY);
+            this.Controls.Add(this.labelY);
+            this.Controls.Add(this.textBoxX);
+            this.Controls.Add(this.labelX);
+            this.Controls.Add(this.textBoxCompoName);
+            this.Controls.Add(this.labelName);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "Barcode1dForm";
+            this.Load += new System.EventHandler(this.Barcode1dForm_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Barcode1dForm_KeyDown);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+    }
+}
