@@ -120,9 +120,9 @@ namespace LayoutDesigner2
             // 
             // labelName
             // 
-            this.labelName.Location = new System.Drawing.Point(12, 15);
+            this.labelName.Location = new System.Drawing.Point(12, 14);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new System.Drawing.Size(110, 15);
+            this.labelName.Size = new System.Drawing.Size(110, 20);
             this.labelName.AutoSize = false;
             // 
             // textBoxCompoName
@@ -135,9 +135,9 @@ namespace LayoutDesigner2
             // 
             // labelX
             // 
-            this.labelX.Location = new System.Drawing.Point(12, 42);
+            this.labelX.Location = new System.Drawing.Point(12, 41);
             this.labelX.Name = "labelX";
-            this.labelX.Size = new System.Drawing.Size(110, 15);
+            this.labelX.Size = new System.Drawing.Size(110, 20);
             this.labelX.AutoSize = false;
             // 
             // textBoxX
@@ -149,9 +149,9 @@ namespace LayoutDesigner2
             // 
             // labelY
             // 
-            this.labelY.Location = new System.Drawing.Point(12, 69);
+            this.labelY.Location = new System.Drawing.Point(12, 68);
             this.labelY.Name = "labelY";
-            this.labelY.Size = new System.Drawing.Size(110, 15);
+            this.labelY.Size = new System.Drawing.Size(110, 20);
             this.labelY.AutoSize = false;
             // 
             // textBoxY
@@ -163,9 +163,9 @@ namespace LayoutDesigner2
             // 
             // labelAngle
             // 
-            this.labelAngle.Location = new System.Drawing.Point(12, 96);
+            this.labelAngle.Location = new System.Drawing.Point(12, 95);
             this.labelAngle.Name = "labelAngle";
-            this.labelAngle.Size = new System.Drawing.Size(110, 15);
+            this.labelAngle.Size = new System.Drawing.Size(110, 20);
             this.labelAngle.AutoSize = false;
             // 
             // comboBoxAngle
@@ -178,9 +178,9 @@ namespace LayoutDesigner2
             // 
             // labelType
             // 
-            this.labelType.Location = new System.Drawing.Point(12, 123);
+            this.labelType.Location = new System.Drawing.Point(12, 122);
             this.labelType.Name = "labelType";
-            this.labelType.Size = new System.Drawing.Size(110, 15);
+            this.labelType.Size = new System.Drawing.Size(110, 20);
             this.labelType.AutoSize = false;
             // 
             // comboBoxType
@@ -193,9 +193,9 @@ namespace LayoutDesigner2
             // 
             // labelBarWidth
             // 
-            this.labelBarWidth.Location = new System.Drawing.Point(12, 150);
+            this.labelBarWidth.Location = new System.Drawing.Point(12, 149);
             this.labelBarWidth.Name = "labelBarWidth";
-            this.labelBarWidth.Size = new System.Drawing.Size(110, 15);
+            this.labelBarWidth.Size = new System.Drawing.Size(110, 20);
             this.labelBarWidth.AutoSize = false;
             // 
             // comboBoxBarWidth
@@ -208,9 +208,9 @@ namespace LayoutDesigner2
             // 
             // labelBarHeight
             // 
-            this.labelBarHeight.Location = new System.Drawing.Point(12, 177);
+            this.labelBarHeight.Location = new System.Drawing.Point(12, 176);
             this.labelBarHeight.Name = "labelBarHeight";
-            this.labelBarHeight.Size = new System.Drawing.Size(110, 15);
+            this.labelBarHeight.Size = new System.Drawing.Size(110, 20);
             this.labelBarHeight.AutoSize = false;
             // 
             // textBoxBarHeight
@@ -222,9 +222,9 @@ namespace LayoutDesigner2
             // 
             // labelHri
             // 
-            this.labelHri.Location = new System.Drawing.Point(12, 204);
+            this.labelHri.Location = new System.Drawing.Point(12, 203);
             this.labelHri.Name = "labelHri";
-            this.labelHri.Size = new System.Drawing.Size(110, 15);
+            this.labelHri.Size = new System.Drawing.Size(110, 20);
             this.labelHri.AutoSize = false;
             // 
             // comboBoxHri
@@ -237,9 +237,9 @@ namespace LayoutDesigner2
             // 
             // labelHriSize
             // 
-            this.labelHriSize.Location = new System.Drawing.Point(12, 231);
+            this.labelHriSize.Location = new System.Drawing.Point(12, 230);
             this.labelHriSize.Name = "labelHriSize";
-            this.labelHriSize.Size = new System.Drawing.Size(110, 15);
+            this.labelHriSize.Size = new System.Drawing.Size(110, 20);
             this.labelHriSize.AutoSize = false;
             // 
             // comboBoxHriSize
@@ -259,9 +259,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialInit
             // 
-            this.labelSerialInit.Location = new System.Drawing.Point(302, 42);
+            this.labelSerialInit.Location = new System.Drawing.Point(302, 41);
             this.labelSerialInit.Name = "labelSerialInit";
-            this.labelSerialInit.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialInit.Size = new System.Drawing.Size(110, 20);
             this.labelSerialInit.AutoSize = false;
             // 
             // textBoxSerialInit
@@ -273,9 +273,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialStep
             // 
-            this.labelSerialStep.Location = new System.Drawing.Point(302, 69);
+            this.labelSerialStep.Location = new System.Drawing.Point(302, 68);
             this.labelSerialStep.Name = "labelSerialStep";
-            this.labelSerialStep.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialStep.Size = new System.Drawing.Size(110, 20);
             this.labelSerialStep.AutoSize = false;
             // 
             // textBoxSerialStep
@@ -287,9 +287,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialMax
             // 
-            this.labelSerialMax.Location = new System.Drawing.Point(302, 96);
+            this.labelSerialMax.Location = new System.Drawing.Point(302, 95);
             this.labelSerialMax.Name = "labelSerialMax";
-            this.labelSerialMax.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialMax.Size = new System.Drawing.Size(110, 20);
             this.labelSerialMax.AutoSize = false;
             // 
             // textBoxSerialMax
@@ -301,9 +301,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialDir
             // 
-            this.labelSerialDir.Location = new System.Drawing.Point(302, 123);
+            this.labelSerialDir.Location = new System.Drawing.Point(302, 122);
             this.labelSerialDir.Name = "labelSerialDir";
-            this.labelSerialDir.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialDir.Size = new System.Drawing.Size(110, 20);
             this.labelSerialDir.AutoSize = false;
             // 
             // comboBoxSerialDir
@@ -316,9 +316,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialFormat
             // 
-            this.labelSerialFormat.Location = new System.Drawing.Point(302, 150);
+            this.labelSerialFormat.Location = new System.Drawing.Point(302, 149);
             this.labelSerialFormat.Name = "labelSerialFormat";
-            this.labelSerialFormat.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialFormat.Size = new System.Drawing.Size(110, 20);
             this.labelSerialFormat.AutoSize = false;
             // 
             // textBoxSerialFormat
@@ -329,9 +329,9 @@ namespace LayoutDesigner2
             // 
             // labelData
             // 
-            this.labelData.Location = new System.Drawing.Point(12, 258);
+            this.labelData.Location = new System.Drawing.Point(12, 257);
             this.labelData.Name = "labelData";
-            this.labelData.Size = new System.Drawing.Size(110, 15);
+            this.labelData.Size = new System.Drawing.Size(110, 20);
             this.labelData.AutoSize = false;
             // 
             // textBoxData

@@ -120,9 +120,9 @@ namespace LayoutDesigner2
             // 
             // labelName
             // 
-            this.labelName.Location = new System.Drawing.Point(12, 15);
+            this.labelName.Location = new System.Drawing.Point(12, 14);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new System.Drawing.Size(110, 15);
+            this.labelName.Size = new System.Drawing.Size(110, 20);
             this.labelName.AutoSize = false;
             // 
             // textBoxCompoName
@@ -135,9 +135,9 @@ namespace LayoutDesigner2
             // 
             // labelX
             // 
-            this.labelX.Location = new System.Drawing.Point(12, 42);
+            this.labelX.Location = new System.Drawing.Point(12, 41);
             this.labelX.Name = "labelX";
-            this.labelX.Size = new System.Drawing.Size(110, 15);
+            this.labelX.Size = new System.Drawing.Size(110, 20);
             this.labelX.AutoSize = false;
             // 
             // textBoxX
@@ -149,9 +149,9 @@ namespace LayoutDesigner2
             // 
             // labelY
             // 
-            this.labelY.Location = new System.Drawing.Point(12, 69);
+            this.labelY.Location = new System.Drawing.Point(12, 68);
             this.labelY.Name = "labelY";
-            this.labelY.Size = new System.Drawing.Size(110, 15);
+            this.labelY.Size = new System.Drawing.Size(110, 20);
             this.labelY.AutoSize = false;
             // 
             // textBoxY
@@ -163,9 +163,9 @@ namespace LayoutDesigner2
             // 
             // labelAngle
             // 
-            this.labelAngle.Location = new System.Drawing.Point(12, 96);
+            this.labelAngle.Location = new System.Drawing.Point(12, 95);
             this.labelAngle.Name = "labelAngle";
-            this.labelAngle.Size = new System.Drawing.Size(110, 15);
+            this.labelAngle.Size = new System.Drawing.Size(110, 20);
             this.labelAngle.AutoSize = false;
             // 
             // comboBoxAngle
@@ -178,9 +178,9 @@ namespace LayoutDesigner2
             // 
             // labelType
             // 
-            this.labelType.Location = new System.Drawing.Point(12, 123);
+            this.labelType.Location = new System.Drawing.Point(12, 122);
             this.labelType.Name = "labelType";
-            this.labelType.Size = new System.Drawing.Size(110, 15);
+            this.labelType.Size = new System.Drawing.Size(110, 20);
             this.labelType.AutoSize = false;
             // 
             // comboBoxType
@@ -194,9 +194,9 @@ namespace LayoutDesigner2
             // 
             // labelCellSize
             // 
-            this.labelCellSize.Location = new System.Drawing.Point(12, 150);
+            this.labelCellSize.Location = new System.Drawing.Point(12, 149);
             this.labelCellSize.Name = "labelCellSize";
-            this.labelCellSize.Size = new System.Drawing.Size(110, 15);
+            this.labelCellSize.Size = new System.Drawing.Size(110, 20);
             this.labelCellSize.AutoSize = false;
             // 
             // comboBoxCellSize
@@ -209,9 +209,9 @@ namespace LayoutDesigner2
             // 
             // labelSymbolSize
             // 
-            this.labelSymbolSize.Location = new System.Drawing.Point(12, 177);
+            this.labelSymbolSize.Location = new System.Drawing.Point(12, 176);
             this.labelSymbolSize.Name = "labelSymbolSize";
-            this.labelSymbolSize.Size = new System.Drawing.Size(110, 15);
+            this.labelSymbolSize.Size = new System.Drawing.Size(110, 20);
             this.labelSymbolSize.AutoSize = false;
             // 
             // textBoxSymbolSize
@@ -223,9 +223,9 @@ namespace LayoutDesigner2
             // 
             // labelEcc
             // 
-            this.labelEcc.Location = new System.Drawing.Point(12, 204);
+            this.labelEcc.Location = new System.Drawing.Point(12, 203);
             this.labelEcc.Name = "labelEcc";
-            this.labelEcc.Size = new System.Drawing.Size(110, 15);
+            this.labelEcc.Size = new System.Drawing.Size(110, 20);
             this.labelEcc.AutoSize = false;
             // 
             // comboBoxEcc
@@ -245,9 +245,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialInit
             // 
-            this.labelSerialInit.Location = new System.Drawing.Point(302, 42);
+            this.labelSerialInit.Location = new System.Drawing.Point(302, 41);
             this.labelSerialInit.Name = "labelSerialInit";
-            this.labelSerialInit.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialInit.Size = new System.Drawing.Size(110, 20);
             this.labelSerialInit.AutoSize = false;
             // 
             // textBoxSerialInit
@@ -259,9 +259,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialStep
             // 
-            this.labelSerialStep.Location = new System.Drawing.Point(302, 69);
+            this.labelSerialStep.Location = new System.Drawing.Point(302, 68);
             this.labelSerialStep.Name = "labelSerialStep";
-            this.labelSerialStep.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialStep.Size = new System.Drawing.Size(110, 20);
             this.labelSerialStep.AutoSize = false;
             // 
             // textBoxSerialStep
@@ -273,9 +273,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialMax
             // 
-            this.labelSerialMax.Location = new System.Drawing.Point(302, 96);
+            this.labelSerialMax.Location = new System.Drawing.Point(302, 95);
             this.labelSerialMax.Name = "labelSerialMax";
-            this.labelSerialMax.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialMax.Size = new System.Drawing.Size(110, 20);
             this.labelSerialMax.AutoSize = false;
             // 
             // textBoxSerialMax
@@ -287,9 +287,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialDir
             // 
-            this.labelSerialDir.Location = new System.Drawing.Point(302, 123);
+            this.labelSerialDir.Location = new System.Drawing.Point(302, 122);
             this.labelSerialDir.Name = "labelSerialDir";
-            this.labelSerialDir.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialDir.Size = new System.Drawing.Size(110, 20);
             this.labelSerialDir.AutoSize = false;
             // 
             // comboBoxSerialDir
@@ -302,9 +302,9 @@ namespace LayoutDesigner2
             // 
             // labelSerialFormat
             // 
-            this.labelSerialFormat.Location = new System.Drawing.Point(302, 150);
+            this.labelSerialFormat.Location = new System.Drawing.Point(302, 149);
             this.labelSerialFormat.Name = "labelSerialFormat";
-            this.labelSerialFormat.Size = new System.Drawing.Size(110, 15);
+            this.labelSerialFormat.Size = new System.Drawing.Size(110, 20);
             this.labelSerialFormat.AutoSize = false;
             // 
             // textBoxSerialFormat
@@ -315,9 +315,9 @@ namespace LayoutDesigner2
             // 
             // labelData
             // 
-            this.labelData.Location = new System.Drawing.Point(12, 231);
+            this.labelData.Location = new System.Drawing.Point(12, 230);
             this.labelData.Name = "labelData";
-            this.labelData.Size = new System.Drawing.Size(110, 15);
+            this.labelData.Size = new System.Drawing.Size(110, 20);
             this.labelData.AutoSize = false;
             // 
             // textBoxData
@@ -328,9 +328,9 @@ namespace LayoutDesigner2
             // 
             // labelHidden
             // 
-            this.labelHidden.Location = new System.Drawing.Point(12, 258);
+            this.labelHidden.Location = new System.Drawing.Point(12, 257);
             this.labelHidden.Name = "labelHidden";
-            this.labelHidden.Size = new System.Drawing.Size(110, 15);
+            this.labelHidden.Size = new System.Drawing.Size(110, 20);
             this.labelHidden.AutoSize = false;
             // 
             // textBoxHidden

@@ -75,9 +75,9 @@ namespace LayoutDesigner2
             // 
             // labelName
             // 
-            this.labelName.Location = new System.Drawing.Point(12, 15);
+            this.labelName.Location = new System.Drawing.Point(12, 14);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new System.Drawing.Size(110, 15);
+            this.labelName.Size = new System.Drawing.Size(110, 20);
             this.labelName.AutoSize = false;
             // 
             // textBoxCompoName
@@ -90,9 +90,9 @@ namespace LayoutDesigner2
             // 
             // labelX
             // 
-            this.labelX.Location = new System.Drawing.Point(12, 42);
+            this.labelX.Location = new System.Drawing.Point(12, 41);
             this.labelX.Name = "labelX";
-            this.labelX.Size = new System.Drawing.Size(110, 15);
+            this.labelX.Size = new System.Drawing.Size(110, 20);
             this.labelX.AutoSize = false;
             // 
             // textBoxX
@@ -104,9 +104,9 @@ namespace LayoutDesigner2
             // 
             // labelY
             // 
-            this.labelY.Location = new System.Drawing.Point(12, 69);
+            this.labelY.Location = new System.Drawing.Point(12, 68);
             this.labelY.Name = "labelY";
-            this.labelY.Size = new System.Drawing.Size(110, 15);
+            this.labelY.Size = new System.Drawing.Size(110, 20);
             this.labelY.AutoSize = false;
             // 
             // textBoxY
@@ -118,9 +118,9 @@ namespace LayoutDesigner2
             // 
             // labelWidth
             // 
-            this.labelWidth.Location = new System.Drawing.Point(12, 96);
+            this.labelWidth.Location = new System.Drawing.Point(12, 95);
             this.labelWidth.Name = "labelWidth";
-            this.labelWidth.Size = new System.Drawing.Size(110, 15);
+            this.labelWidth.Size = new System.Drawing.Size(110, 20);
             this.labelWidth.AutoSize = false;
             // 
             // textBoxWidth
@@ -132,9 +132,9 @@ namespace LayoutDesigner2
             // 
             // labelHeight
             // 
-            this.labelHeight.Location = new System.Drawing.Point(12, 123);
+            this.labelHeight.Location = new System.Drawing.Point(12, 122);
             this.labelHeight.Name = "labelHeight";
-            this.labelHeight.Size = new System.Drawing.Size(110, 15);
+            this.labelHeight.Size = new System.Drawing.Size(110, 20);
             this.labelHeight.AutoSize = false;
             // 
             // textBoxHeight
@@ -146,9 +146,9 @@ namespace LayoutDesigner2
             // 
             // labelAngle
             // 
-            this.labelAngle.Location = new System.Drawing.Point(12, 150);
+            this.labelAngle.Location = new System.Drawing.Point(12, 149);
             this.labelAngle.Name = "labelAngle";
-            this.labelAngle.Size = new System.Drawing.Size(110, 15);
+            this.labelAngle.Size = new System.Drawing.Size(110, 20);
             this.labelAngle.AutoSize = false;
             // 
             // comboBoxAngle
@@ -161,9 +161,9 @@ namespace LayoutDesigner2
             // 
             // labelColor
             // 
-            this.labelColor.Location = new System.Drawing.Point(12, 177);
+            this.labelColor.Location = new System.Drawing.Point(12, 176);
             this.labelColor.Name = "labelColor";
-            this.labelColor.Size = new System.Drawing.Size(110, 15);
+            this.labelColor.Size = new System.Drawing.Size(110, 20);
             this.labelColor.AutoSize = false;
             // 
             // comboBoxColor
@@ -176,9 +176,9 @@ namespace LayoutDesigner2
             // 
             // labelCorner
             // 
-            this.labelCorner.Location = new System.Drawing.Point(12, 204);
+            this.labelCorner.Location = new System.Drawing.Point(12, 203);
             this.labelCorner.Name = "labelCorner";
-            this.labelCorner.Size = new System.Drawing.Size(110, 15);
+            this.labelCorner.Size = new System.Drawing.Size(110, 20);
             this.labelCorner.AutoSize = false;
             // 
             // comboBoxCorner
