@@ -174,7 +174,8 @@ namespace LayoutDesigner2
             if (type == DefineData.BARCODE2D_TYPE_SQRC)
             {
                 hidden = textBoxHidden.Text;
-                buttonOK.Enabled = false;
+                // 応答待ちの間は操作させない
+                this.Enabled = false;
                 try
                 {
                     string jwt = JsonValue(await SqrcData.GetJWT(), "token");
@@ -200,7 +201,7 @@ namespace LayoutDesigner2
                 }
                 finally
                 {
-                    buttonOK.Enabled = true;
+                    this.Enabled = true;
                 }
                 if (bmp == null)
                 {

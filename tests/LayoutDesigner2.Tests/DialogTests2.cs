@@ -177,7 +177,7 @@ namespace LayoutDesigner2.Tests
                 Set(f, "textBoxHidden", "SECRET");
                 Ok(f);
                 var until = DateTime.Now.AddSeconds(20);
-                while (!Ctl<Button>(f, "buttonOK").Enabled && DateTime.Now < until) Application.DoEvents();
+                while (!f.Enabled && DateTime.Now < until) Application.DoEvents();
             }, new Rectangle(0, 0, 100, 100));
             Assert.Equal(new[] { "There is no SQRC licence." }, messages);
             Assert.Equal(0, GlobalData.ObjectAllList.Count);
