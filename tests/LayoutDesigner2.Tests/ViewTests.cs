@@ -22,6 +22,13 @@ namespace LayoutDesigner2.Tests
         internal static void Setup()
         {
             GlobalData.SelectLang = "en-US";
+            GlobalData.CURRENT_DPI = (int)GlobalData.CURRENT_RESOLUTION.COMPATIBILITY;
+            GlobalData.TextInfo = new StructData._TextInfo();
+            GlobalData.LineInfo = new StructData._LineInfo();
+            GlobalData.RectInfo = new StructData._RectInfo();
+            GlobalData.FillInfo = new StructData._FillInfo();
+            GlobalData.BarcodeInfo = new StructData._BarcodeInfo();
+            GlobalData.ConfigInfo = new StructData._ConfigInfo();
             GlobalData.Lang_Initialize();
             GlobalData.Initialize();
             EditData2.HeaderInit();
@@ -294,12 +301,14 @@ namespace LayoutDesigner2.Tests
 
                 string a = AddFill(10, 10, 20, 20, DefineData.FILL_COLOR_BLACK);
                 GlobalData.EditInfo.select_item = a;
+                GlobalData.ObjectSelectList.Add(AddFill(50, 10, 20, 20, DefineData.FILL_COLOR_BLACK));
                 Field<ComboBox>(f, "comboBox1").SelectedIndex = 6;                                 // 200%
                 Assert.Equal(new Size(1152, 800), layout.Size);
                 Assert.Equal(new Point(1152, 800), GlobalData.EditInfo.zoom_screen);
                 Bitmap shown = (Bitmap)layout.Image;
                 Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(40, 40).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(20, 40).ToArgb());    // frame of select_item
+                Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(100, 40).ToArgb());  // frame of ObjectSelectList
                 Assert.Equal(0, shown.GetPixel(100, 100).A);                          // empty paper shows the back layer
                 GlobalData.EditInfo.edit_flg = true;
             }
