@@ -1,6 +1,8 @@
 using System.IO;
 using LayoutDesigner2;
 using Xunit;
+using static LayoutDesigner2.GlobalData;
+using Kind = LayoutDesigner2.StructData.SOP_COMPONENT_TYPE;
 
 namespace LayoutDesigner2.Tests
 {
@@ -8,12 +10,12 @@ namespace LayoutDesigner2.Tests
     {
         static object Data(string name)
         {
-            return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[EditData2.ObjectNameCheck(name)]).variable_data;
+            return ((StructData.StorageObjectItem)ObjectAllList[EditData2.ObjectNameCheck(name)]).variable_data;
         }
 
         static string Geo(string name)
         {
-            var h = (StructData.SOP_OBJECT_HEADER)((StructData.StorageObjectItem)GlobalData.ObjectAllList[EditData2.ObjectNameCheck(name)]).header_data;
+            var h = (StructData.SOP_OBJECT_HEADER)((StructData.StorageObjectItem)ObjectAllList[EditData2.ObjectNameCheck(name)]).header_data;
             return string.Join(",", h.ObjectType, h.ObjectStartX, h.ObjectStartY, h.ObjectWidth, h.ObjectHeight, h.ObjectEndX, h.ObjectEndY, h.ObjectAngle);
         }
 
@@ -29,34 +31,34 @@ namespace LayoutDesigner2.Tests
             string image = ViewTests.AddImage(250, 100, 20, 20);
             string bar1 = ViewTests.AddBar1(300, 100, DefineData.BARCODE1D_TYPE_CODE39, "ABC-123");
             string sqrc = ViewTests.AddSqrc(10, 200);
-            GlobalData.BarcodeInfo.barcode_type = DefineData.BARCODE2D_TYPE_QRCODE;
-            string qr = ViewTests.Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, 100, 200, 50, 50);
+            BarcodeInfo.barcode_type = DefineData.BARCODE2D_TYPE_QRCODE;
+            string qr = ViewTests.Add(Kind.BARCODE_2D_SQRC, 100, 200, 50, 50);
             string macro = ViewTests.AddMacro();
             string[] names = { text, ptext, rect, fill, line, image, bar1, sqrc, qr, macro };
             string[] geo = System.Array.ConvertAll(names, Geo);
-            GlobalData.MouseMaskList.Add(rect);
-            GlobalData.ViewMaskList.Add(fill);
-            GlobalData.HeaderInfo.Zoom = 150;
-            GlobalData.HeaderInfo.PageWidth = 600;
-            GlobalData.HeaderInfo.Printer = DefineData.PRINTER_SM4_21;
-            GlobalData.ConfigInfo.grid = 24;
-            GlobalData.ConfigInfo.grid_view = true;
+            MouseMaskList.Add(rect);
+            ViewMaskList.Add(fill);
+            HeaderInfo.Zoom = 150;
+            HeaderInfo.PageWidth = 600;
+            HeaderInfo.Printer = DefineData.PRINTER_SM4_21;
+            ConfigInfo.grid = 24;
+            ConfigInfo.grid_view = true;
             string file = Path.Combine(Path.GetTempPath(), "viewtests.sop");
             File.Delete(file);
-            GlobalData.EditInfo.file_name = file;
+            EditInfo.file_name = file;
             new FileData().OverWrite();   // File > Save
             new FileData().OverWrite();   // and again over the existing file
 
             EditData2.NewEdit();
-            GlobalData.ConfigInfo.grid = 16;
-            GlobalData.ConfigInfo.grid_view = false;
+            ConfigInfo.grid = 16;
+            ConfigInfo.grid_view = false;
             new FileData().FileLoad(file);
 
             Assert.Equal(new object[] { 150, 600u, DefineData.PRINTER_SM4_21, 24, true },
-                new object[] { (int)GlobalData.HeaderInfo.Zoom, GlobalData.HeaderInfo.PageWidth, (int)GlobalData.HeaderInfo.Printer, GlobalData.ConfigInfo.grid, GlobalData.ConfigInfo.grid_view });
-            Assert.Equal(new[] { rect }, GlobalData.MouseMaskList.ToArray());
-            Assert.Equal(new[] { fill }, GlobalData.ViewMaskList.ToArray());
-            Assert.Equal(10, GlobalData.ObjectViewList.Count);
+                new object[] { (int)HeaderInfo.Zoom, HeaderInfo.PageWidth, (int)HeaderInfo.Printer, ConfigInfo.grid, ConfigInfo.grid_view });
+            Assert.Equal(new[] { rect }, MouseMaskList.ToArray());
+            Assert.Equal(new[] { fill }, ViewMaskList.ToArray());
+            Assert.Equal(10, ObjectViewList.Count);
             Assert.Equal(geo, System.Array.ConvertAll(names, Geo));
             var t = (StructData.SOP_OBJECT_TEXT)Data(text);
             Assert.Equal(new object[] { "HH", "MS Gothic", 20u, 1u }, new object[] { t.Text, t.FontName, t.FontSize, t.FontBold });
@@ -77,7 +79,7 @@ namespace LayoutDesigner2.Tests
             var q = (StructData.SOP_OBJECT_BARCODE_2D_SQRC)Data(qr);
             Assert.Equal(new object[] { DefineData.BARCODE2D_TYPE_QRCODE, "public" }, new object[] { q.BarcodeType, q.BarcodeData });
             // The opened layout is drawn: the SQRC picture is on the page.
-            Assert.Equal(System.Drawing.Color.Black.ToArgb(), GlobalData.EditInfo.edit_bitmap.GetPixel(15, 205).ToArgb());
+            Assert.Equal(System.Drawing.Color.Black.ToArgb(), EditInfo.edit_bitmap.GetPixel(15, 205).ToArgb());
         }
     }
 }

@@ -6,6 +6,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using LayoutDesigner2;
 using Xunit;
+using static LayoutDesigner2.GlobalData;
+using Kind = LayoutDesigner2.StructData.SOP_COMPONENT_TYPE;
 
 namespace LayoutDesigner2.Tests
 {
@@ -21,100 +23,100 @@ namespace LayoutDesigner2.Tests
         // New layout, and the four picture boxes as MainForm.screen_init builds them.
         internal static void Setup()
         {
-            GlobalData.SelectLang = "en-US";
-            GlobalData.CURRENT_DPI = (int)GlobalData.CURRENT_RESOLUTION.COMPATIBILITY;
-            GlobalData.TextInfo = new StructData._TextInfo();
-            GlobalData.LineInfo = new StructData._LineInfo();
-            GlobalData.RectInfo = new StructData._RectInfo();
-            GlobalData.FillInfo = new StructData._FillInfo();
-            GlobalData.BarcodeInfo = new StructData._BarcodeInfo();
-            GlobalData.ConfigInfo = new StructData._ConfigInfo();
-            GlobalData.Lang_Initialize();
-            GlobalData.Initialize();
+            SelectLang = "en-US";
+            CURRENT_DPI = (int)GlobalData.CURRENT_RESOLUTION.COMPATIBILITY;
+            TextInfo = new StructData._TextInfo();
+            LineInfo = new StructData._LineInfo();
+            RectInfo = new StructData._RectInfo();
+            FillInfo = new StructData._FillInfo();
+            BarcodeInfo = new StructData._BarcodeInfo();
+            ConfigInfo = new StructData._ConfigInfo();
+            Lang_Initialize();
+            Initialize();
             EditData2.HeaderInit();
             EditData2.NewEdit();
-            GlobalData.EditInfo.edit_bitmap = null;
-            GlobalData.EditInfo.edit_image = null;
-            GlobalData.EditInfo.select_item = "";
-            GlobalData.MouseUI.rule_x_picture = Box(400, 20, out GlobalData.MouseUI.rule_x);
-            GlobalData.MouseUI.rule_y_picture = Box(20, 300, out GlobalData.MouseUI.rule_y);
-            GlobalData.MouseUI.back_picture = Box(100, 100, out GlobalData.MouseUI.back_image);
-            GlobalData.MouseUI.layout_picture = Box(100, 100, out GlobalData.MouseUI.layout_image);
-            GlobalData.MouseUI.back_picture.Parent = new Panel { AutoScroll = true, Size = new Size(400, 300) };
-            GlobalData.MouseUI.layout_picture.Parent = GlobalData.MouseUI.back_picture;
-            ViewData.ScreenSet((int)GlobalData.HeaderInfo.PageWidth, (int)GlobalData.HeaderInfo.PageHeight);
+            EditInfo.edit_bitmap = null;
+            EditInfo.edit_image = null;
+            EditInfo.select_item = "";
+            MouseUI.rule_x_picture = Box(400, 20, out MouseUI.rule_x);
+            MouseUI.rule_y_picture = Box(20, 300, out MouseUI.rule_y);
+            MouseUI.back_picture = Box(100, 100, out MouseUI.back_image);
+            MouseUI.layout_picture = Box(100, 100, out MouseUI.layout_image);
+            MouseUI.back_picture.Parent = new Panel { AutoScroll = true, Size = new Size(400, 300) };
+            MouseUI.layout_picture.Parent = MouseUI.back_picture;
+            ViewData.ScreenSet((int)HeaderInfo.PageWidth, (int)HeaderInfo.PageHeight);
         }
 
         // Each Add* fills the *Info record and the MouseUI geometry as the dialog does, then ItemAdd.
-        internal static string Add(StructData.SOP_COMPONENT_TYPE type, int x, int y, int w, int h, int angle = 0)
+        internal static string Add(Kind type, int x, int y, int w, int h, int angle = 0)
         {
-            GlobalData.MouseUI.rect = new Rectangle(x, y, w, h);
-            GlobalData.TextInfo.compo_angle = GlobalData.RectInfo.compo_angle = GlobalData.FillInfo.compo_angle = angle;
-            GlobalData.ImageInfo.compo_angle = GlobalData.BarcodeInfo.compo_angle = angle;
+            MouseUI.rect = new Rectangle(x, y, w, h);
+            TextInfo.compo_angle = RectInfo.compo_angle = FillInfo.compo_angle = angle;
+            ImageInfo.compo_angle = BarcodeInfo.compo_angle = angle;
             int i = EditData2.ItemAdd((uint)type, "");
-            return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[i]).name;
+            return ((StructData.StorageObjectItem)ObjectAllList[i]).name;
         }
 
         internal static string AddText(int x, int y, string text)
         {
-            GlobalData.TextInfo.text = text;
-            GlobalData.TextInfo.font_name = "MS Gothic";
-            GlobalData.TextInfo.font_point = 20;
-            GlobalData.TextInfo.font_charset = GlobalData.TextInfo.font_bold = 1;
-            GlobalData.TextInfo.serial_format = "";
-            return Add(StructData.SOP_COMPONENT_TYPE.TEXT, x, y, 120, 60);
+            TextInfo.text = text;
+            TextInfo.font_name = "MS Gothic";
+            TextInfo.font_point = 20;
+            TextInfo.font_charset = TextInfo.font_bold = 1;
+            TextInfo.serial_format = "";
+            return Add(Kind.TEXT, x, y, 120, 60);
         }
 
         // The box is the measured text, turned for angles 1 and 3, as PTextForm sizes it.
         internal static string AddPText(int x, int y, string text, int angle = 0)
         {
-            GlobalData.TextInfo.text = text;
-            GlobalData.TextInfo.printer_font = GlobalData.TextInfo.printer_font_type = DefineData.EDIT_PRINTER_FONTA;
-            GlobalData.TextInfo.printer_font_underline = GlobalData.TextInfo.printer_font_width_zoom = GlobalData.TextInfo.printer_font_height_zoom = 1;
-            GlobalData.TextInfo.serial_format = "";
+            TextInfo.text = text;
+            TextInfo.printer_font = TextInfo.printer_font_type = DefineData.EDIT_PRINTER_FONTA;
+            TextInfo.printer_font_underline = TextInfo.printer_font_width_zoom = TextInfo.printer_font_height_zoom = 1;
+            TextInfo.serial_format = "";
             int w = 0, h = 0;
             FontData.GetPrinterStringBitmapSize(24, 1, 1, text, ref w, ref h, false, false, true);
-            return (angle & 1) == 0 ? Add(StructData.SOP_COMPONENT_TYPE.PTEXT, x, y, w, h, angle) : Add(StructData.SOP_COMPONENT_TYPE.PTEXT, x, y, h, w, angle);
+            return (angle & 1) == 0 ? Add(Kind.PTEXT, x, y, w, h, angle) : Add(Kind.PTEXT, x, y, h, w, angle);
         }
 
         internal static string AddRect(int x, int y, int w, int h, uint width)
         {
-            GlobalData.RectInfo.line_width = width;
-            return Add(StructData.SOP_COMPONENT_TYPE.RECT, x, y, w, h);
+            RectInfo.line_width = width;
+            return Add(Kind.RECT, x, y, w, h);
         }
 
         internal static string AddFill(int x, int y, int w, int h, int color)
         {
-            GlobalData.FillInfo.color = (uint)color;
-            return Add(StructData.SOP_COMPONENT_TYPE.FILL, x, y, w, h);
+            FillInfo.color = (uint)color;
+            return Add(Kind.FILL, x, y, w, h);
         }
 
         internal static string AddLine(int x1, int y1, int x2, int y2, uint width)
         {
-            GlobalData.MouseUI.start_point = new Point(x1, y1);
-            GlobalData.MouseUI.end_point = new Point(x2, y2);
-            GlobalData.LineInfo.line_width = width;
-            return Add(StructData.SOP_COMPONENT_TYPE.LINE, 0, 0, 0, 0);
+            MouseUI.start_point = new Point(x1, y1);
+            MouseUI.end_point = new Point(x2, y2);
+            LineInfo.line_width = width;
+            return Add(Kind.LINE, 0, 0, 0, 0);
         }
 
         // A 2x1 picture, left pixel black and right pixel white (32-bpp BGRA rows).
         internal static string AddImage(int x, int y, int w, int h, int angle = 0)
         {
-            GlobalData.ImageInfo.original_width = 2;
-            GlobalData.ImageInfo.original_height = 1;
-            GlobalData.ImageInfo.original_line_size = GlobalData.ImageInfo.original_total_size = 8;
-            GlobalData.ImageInfo.original_data = new byte[] { 0, 0, 0, 255, 255, 255, 255, 255 };
-            return Add(StructData.SOP_COMPONENT_TYPE.IMAGE, x, y, w, h, angle);
+            ImageInfo.original_width = 2;
+            ImageInfo.original_height = 1;
+            ImageInfo.original_line_size = ImageInfo.original_total_size = 8;
+            ImageInfo.original_data = new byte[] { 0, 0, 0, 255, 255, 255, 255, 255 };
+            return Add(Kind.IMAGE, x, y, w, h, angle);
         }
 
         internal static string AddBar1(int x, int y, int type, string data)
         {
-            GlobalData.BarcodeInfo.barcode_type = type;
-            GlobalData.BarcodeInfo.barcode_data = data;
-            GlobalData.BarcodeInfo.bar_width = 2;
-            GlobalData.BarcodeInfo.hri_locate = 0;
-            GlobalData.BarcodeInfo.serial_format = "";
-            return Add(StructData.SOP_COMPONENT_TYPE.BARCODE_1D, x, y, 200, 60);
+            BarcodeInfo.barcode_type = type;
+            BarcodeInfo.barcode_data = data;
+            BarcodeInfo.bar_width = 2;
+            BarcodeInfo.hri_locate = 0;
+            BarcodeInfo.serial_format = "";
+            return Add(Kind.BARCODE_1D, x, y, 200, 60);
         }
 
         internal static byte[] BlackPng(int size)
@@ -130,27 +132,27 @@ namespace LayoutDesigner2.Tests
 
         internal static string AddSqrc(int x, int y)
         {
-            GlobalData.BarcodeInfo.barcode_type = DefineData.BARCODE2D_TYPE_SQRC;
-            GlobalData.BarcodeInfo.barcode_data = "public";
-            GlobalData.BarcodeInfo.hidden_barcode_data = "hidden";
-            GlobalData.BarcodeInfo.sqrc_png = BlackPng(10);
-            GlobalData.BarcodeInfo.cell_size = 4;
-            GlobalData.BarcodeInfo.symbol_size = 2;
-            GlobalData.BarcodeInfo.ecc_level = 1;
-            GlobalData.BarcodeInfo.serial_format = "";
-            return Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, x, y, 10, 10);
+            BarcodeInfo.barcode_type = DefineData.BARCODE2D_TYPE_SQRC;
+            BarcodeInfo.barcode_data = "public";
+            BarcodeInfo.hidden_barcode_data = "hidden";
+            BarcodeInfo.sqrc_png = BlackPng(10);
+            BarcodeInfo.cell_size = 4;
+            BarcodeInfo.symbol_size = 2;
+            BarcodeInfo.ecc_level = 1;
+            BarcodeInfo.serial_format = "";
+            return Add(Kind.BARCODE_2D_SQRC, x, y, 10, 10);
         }
 
         internal static string AddMacro()
         {
-            GlobalData.CommandInfo.command_start.Clear();
-            GlobalData.CommandInfo.command_end.Clear();
-            return Add(StructData.SOP_COMPONENT_TYPE.MACRO, 0, 0, 0, 0);
+            CommandInfo.command_start.Clear();
+            CommandInfo.command_end.Clear();
+            return Add(Kind.MACRO, 0, 0, 0, 0);
         }
 
         static bool Black(int x, int y)
         {
-            return GlobalData.EditInfo.edit_bitmap.GetPixel(x, y).ToArgb() == Color.Black.ToArgb();
+            return EditInfo.edit_bitmap.GetPixel(x, y).ToArgb() == Color.Black.ToArgb();
         }
 
         static int BlackCount(int x, int y, int w, int h)
@@ -177,7 +179,7 @@ namespace LayoutDesigner2.Tests
             AddMacro();
             ViewData.PlotData(0);
 
-            Assert.Equal(9, GlobalData.ObjectViewList.Count);
+            Assert.Equal(9, ObjectViewList.Count);
             Assert.True(BlackCount(10, 10, 120, 60) > 50);                 // text
             Assert.True(Black(150, 37) && Black(170, 37));                 // printer text underline (row 27)
             Assert.True(Black(300, 10) && Black(302, 12) && Black(379, 59));
@@ -228,12 +230,12 @@ namespace LayoutDesigner2.Tests
             string a = AddFill(0, 0, 10, 10, DefineData.FILL_COLOR_BLACK);
             string b = AddFill(20, 0, 10, 10, DefineData.FILL_COLOR_BLACK);
             string c = AddFill(40, 0, 10, 10, DefineData.FILL_COLOR_BLACK);
-            GlobalData.MouseUI.rect = new Rectangle(0, 50, 10, 10);
-            EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.FILL, a);
+            MouseUI.rect = new Rectangle(0, 50, 10, 10);
+            EditData2.ItemChg((uint)Kind.FILL, a);
             EditData2.ItemDel(b);
-            GlobalData.ViewMaskList.Add(c);
+            ViewMaskList.Add(c);
             ViewData.PlotData(0);
-            Assert.Equal(new[] { c, a }, GlobalData.ObjectViewList.ToArray().Select(o => ((StructData.StorageObjectItem)o).name));
+            Assert.Equal(new[] { c, a }, ObjectViewList.ToArray().Select(o => ((StructData.StorageObjectItem)o).name));
             Assert.True(Black(5, 55) && !Black(5, 5) && !Black(25, 5) && !Black(45, 5));
         }
 
@@ -267,14 +269,14 @@ namespace LayoutDesigner2.Tests
         public void EachBarcode2dTypeDrawsThroughBarcodeApi(int type, int size, string data)
         {
             Setup();
-            GlobalData.ViewMaskList.Add(AddSqrc(0, 0));     // fills the other BarcodeInfo fields
-            GlobalData.BarcodeInfo.barcode_type = type;
-            GlobalData.BarcodeInfo.symbol_size = GlobalData.BarcodeInfo.columns_num = size;
-            GlobalData.BarcodeInfo.cell_size = 2;
-            GlobalData.BarcodeInfo.barcode_data = data;
-            Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, 20, 20, 300, 300);
-            GlobalData.BarcodeInfo.barcode_data = new string('7', 8000);    // more than any symbol holds
-            Add(StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, 330, 20, 200, 200);
+            ViewMaskList.Add(AddSqrc(0, 0));     // fills the other BarcodeInfo fields
+            BarcodeInfo.barcode_type = type;
+            BarcodeInfo.symbol_size = BarcodeInfo.columns_num = size;
+            BarcodeInfo.cell_size = 2;
+            BarcodeInfo.barcode_data = data;
+            Add(Kind.BARCODE_2D_SQRC, 20, 20, 300, 300);
+            BarcodeInfo.barcode_data = new string('7', 8000);    // more than any symbol holds
+            Add(Kind.BARCODE_2D_SQRC, 330, 20, 200, 200);
             ViewData.PlotData(0);
             Assert.True(BlackCount(20, 20, 300, 300) > 100);
             Assert.Equal(0, BlackCount(0, 0, 20, 20) + BlackCount(330, 0, 246, 400));
@@ -288,8 +290,8 @@ namespace LayoutDesigner2.Tests
         [Fact]
         public void MainWindowStartsWithThePageAndZoomRedraws()
         {
-            GlobalData.EditInfo.arg = null;
-            GlobalData.EditInfo.edit_bitmap = null;
+            EditInfo.arg = null;
+            EditInfo.edit_bitmap = null;
             using (MainForm f = new MainForm())
             {
                 f.Show();
@@ -300,17 +302,17 @@ namespace LayoutDesigner2.Tests
                 Assert.Equal(Color.Black.ToArgb(), rule.GetPixel(80, rule.Height - 1).ToArgb());   // the 10 mm tick
 
                 string a = AddFill(10, 10, 20, 20, DefineData.FILL_COLOR_BLACK);
-                GlobalData.EditInfo.select_item = a;
-                GlobalData.ObjectSelectList.Add(AddFill(50, 10, 20, 20, DefineData.FILL_COLOR_BLACK));
+                EditInfo.select_item = a;
+                ObjectSelectList.Add(AddFill(50, 10, 20, 20, DefineData.FILL_COLOR_BLACK));
                 Field<ComboBox>(f, "comboBox1").SelectedIndex = 6;                                 // 200%
                 Assert.Equal(new Size(1152, 800), layout.Size);
-                Assert.Equal(new Point(1152, 800), GlobalData.EditInfo.zoom_screen);
+                Assert.Equal(new Point(1152, 800), EditInfo.zoom_screen);
                 Bitmap shown = (Bitmap)layout.Image;
                 Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(40, 40).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(20, 40).ToArgb());    // frame of select_item
                 Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(100, 40).ToArgb());  // frame of ObjectSelectList
                 Assert.Equal(0, shown.GetPixel(100, 100).A);                          // empty paper shows the back layer
-                GlobalData.EditInfo.edit_flg = true;
+                EditInfo.edit_flg = true;
             }
         }
 
@@ -318,16 +320,16 @@ namespace LayoutDesigner2.Tests
         public void GridAndRulersFollowZoomAndScroll()
         {
             Setup();
-            GlobalData.ConfigInfo.grid = 16;
-            GlobalData.ConfigInfo.grid_view = true;
-            GlobalData.HeaderInfo.Zoom = 50;
+            ConfigInfo.grid = 16;
+            ConfigInfo.grid_view = true;
+            HeaderInfo.Zoom = 50;
             ViewData.PlotData(0);
-            Bitmap back = (Bitmap)GlobalData.MouseUI.back_picture.Image;
+            Bitmap back = (Bitmap)MouseUI.back_picture.Image;
             Assert.NotEqual(Color.White.ToArgb(), back.GetPixel(8, 8).ToArgb());
             Assert.Equal(Color.White.ToArgb(), back.GetPixel(4, 4).ToArgb());
             ViewData.RuleOut(5, 0);
             ViewData.RuleOut(5, 7);
-            Assert.Equal(new[] { 10, 7 }, new[] { GlobalData.MouseUI.rule_x_scroll, GlobalData.MouseUI.rule_y_scroll });
+            Assert.Equal(new[] { 10, 7 }, new[] { MouseUI.rule_x_scroll, MouseUI.rule_y_scroll });
         }
 
         [Fact]
@@ -335,11 +337,11 @@ namespace LayoutDesigner2.Tests
         {
             Setup();
             ViewData.MouseCursorChange((int)StructData.ProcessingInfo.MOUSE_ATTR.SIZE_SE);
-            Assert.Equal(Cursors.SizeNWSE, GlobalData.MouseUI.layout_picture.Cursor);
+            Assert.Equal(Cursors.SizeNWSE, MouseUI.layout_picture.Cursor);
             ViewData.MouseCursorChange((int)StructData.ProcessingInfo.MOUSE_ATTR.MOVE);
-            Assert.Equal(Cursors.SizeAll, GlobalData.MouseUI.layout_picture.Cursor);
+            Assert.Equal(Cursors.SizeAll, MouseUI.layout_picture.Cursor);
             ViewData.MouseCursorChange(-1);
-            Assert.Equal(Cursors.Default, GlobalData.MouseUI.layout_picture.Cursor);
+            Assert.Equal(Cursors.Default, MouseUI.layout_picture.Cursor);
         }
     }
 }
