@@ -177,9 +177,9 @@ namespace LayoutDesigner2
             // 
             // textBoxTop
             // 
-            this.textBoxTop.Location = new System.Drawing.Point(50, 21);
+            this.textBoxTop.Location = new System.Drawing.Point(48, 21);
             this.textBoxTop.Name = "textBoxTop";
-            this.textBoxTop.Size = new System.Drawing.Size(45, 19);
+            this.textBoxTop.Size = new System.Drawing.Size(40, 19);
             this.textBoxTop.TabIndex = 1;
             this.textBoxTop.MaxLength = 3;
             this.textBoxTop.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
@@ -187,16 +187,16 @@ namespace LayoutDesigner2
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(105, 24);
+            this.label5.Location = new System.Drawing.Point(98, 24);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(35, 12);
             this.label5.TabIndex = 2;
             // 
             // textBoxBottom
             // 
-            this.textBoxBottom.Location = new System.Drawing.Point(145, 21);
+            this.textBoxBottom.Location = new System.Drawing.Point(150, 21);
             this.textBoxBottom.Name = "textBoxBottom";
-            this.textBoxBottom.Size = new System.Drawing.Size(45, 19);
+            this.textBoxBottom.Size = new System.Drawing.Size(40, 19);
             this.textBoxBottom.TabIndex = 3;
             this.textBoxBottom.MaxLength = 3;
             this.textBoxBottom.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
@@ -211,9 +211,9 @@ namespace LayoutDesigner2
             // 
             // textBoxLeft
             // 
-            this.textBoxLeft.Location = new System.Drawing.Point(50, 49);
+            this.textBoxLeft.Location = new System.Drawing.Point(48, 49);
             this.textBoxLeft.Name = "textBoxLeft";
-            this.textBoxLeft.Size = new System.Drawing.Size(45, 19);
+            this.textBoxLeft.Size = new System.Drawing.Size(40, 19);
             this.textBoxLeft.TabIndex = 5;
             this.textBoxLeft.MaxLength = 3;
             this.textBoxLeft.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
@@ -221,16 +221,16 @@ namespace LayoutDesigner2
             // label7
             // 
             this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(105, 52);
+            this.label7.Location = new System.Drawing.Point(98, 52);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(35, 12);
             this.label7.TabIndex = 6;
             // 
             // textBoxRight
             // 
-            this.textBoxRight.Location = new System.Drawing.Point(145, 49);
+            this.textBoxRight.Location = new System.Drawing.Point(150, 49);
             this.textBoxRight.Name = "textBoxRight";
-            this.textBoxRight.Size = new System.Drawing.Size(45, 19);
+            this.textBoxRight.Size = new System.Drawing.Size(40, 19);
             this.textBoxRight.TabIndex = 7;
             this.textBoxRight.MaxLength = 3;
             this.textBoxRight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
