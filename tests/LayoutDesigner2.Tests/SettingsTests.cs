@@ -81,7 +81,7 @@ namespace LayoutDesigner2.Tests
             };
             check();
             Assert.False(GlobalData.EditInfo.edit_flg);
-            if (GlobalData.EditInfo.edit_bitmap != null)
+            if (GlobalData.EditInfo.edit_bitmap != null) // null while ViewData is the placeholder
             {
                 Assert.Equal(new Size(640, 960), GlobalData.EditInfo.edit_bitmap.Size);
             }
