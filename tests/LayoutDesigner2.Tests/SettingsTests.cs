@@ -81,10 +81,7 @@ namespace LayoutDesigner2.Tests
             };
             check();
             Assert.False(GlobalData.EditInfo.edit_flg);
-            if (GlobalData.EditInfo.edit_bitmap != null) // null while ViewData is the placeholder
-            {
-                Assert.Equal(new Size(640, 960), GlobalData.EditInfo.edit_bitmap.Size);
-            }
+            Assert.Equal(new Size(640, 960), GlobalData.EditInfo.edit_bitmap.Size);
             // A printer change limits printer-font zoom to 2x; SANEI to SANEI keeps the macro.
             Assert.Equal(2u, ((StructData.SOP_OBJECT_TEXT_PRINTER)EditData2.ItemGet(ptext)).WidthZoom);
             Assert.NotEqual(-1, EditData2.ObjectNameCheck(macro));
