@@ -145,7 +145,7 @@ namespace LayoutDesigner2
             this.textBoxX.Location = new System.Drawing.Point(127, 39);
             this.textBoxX.Name = "textBoxX";
             this.textBoxX.Size = new System.Drawing.Size(60, 21);
-            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelY
             // 
@@ -159,7 +159,7 @@ namespace LayoutDesigner2
             this.textBoxY.Location = new System.Drawing.Point(127, 66);
             this.textBoxY.Name = "textBoxY";
             this.textBoxY.Size = new System.Drawing.Size(60, 21);
-            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelAngle
             // 
@@ -218,7 +218,7 @@ namespace LayoutDesigner2
             this.textBoxBarHeight.Location = new System.Drawing.Point(127, 174);
             this.textBoxBarHeight.Name = "textBoxBarHeight";
             this.textBoxBarHeight.Size = new System.Drawing.Size(60, 21);
-            this.textBoxBarHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxBarHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelHri
             // 
@@ -269,7 +269,7 @@ namespace LayoutDesigner2
             this.textBoxSerialInit.Location = new System.Drawing.Point(417, 39);
             this.textBoxSerialInit.Name = "textBoxSerialInit";
             this.textBoxSerialInit.Size = new System.Drawing.Size(80, 21);
-            this.textBoxSerialInit.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxSerialInit.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelSerialStep
             // 
@@ -283,7 +283,7 @@ namespace LayoutDesigner2
             this.textBoxSerialStep.Location = new System.Drawing.Point(417, 66);
             this.textBoxSerialStep.Name = "textBoxSerialStep";
             this.textBoxSerialStep.Size = new System.Drawing.Size(80, 21);
-            this.textBoxSerialStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxSerialStep.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelSerialMax
             // 
@@ -297,7 +297,7 @@ namespace LayoutDesigner2
             this.textBoxSerialMax.Location = new System.Drawing.Point(417, 93);
             this.textBoxSerialMax.Name = "textBoxSerialMax";
             this.textBoxSerialMax.Size = new System.Drawing.Size(80, 21);
-            this.textBoxSerialMax.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxSerialMax.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelSerialDir
             // 

@@ -21,30 +21,29 @@ namespace LayoutDesigner2
 
         private void Barcode1dForm_Load(object sender, EventArgs e)
         {
-            bool ja = (GlobalData.SelectLang == "ja-JP");
             Rectangle rect = GlobalData.MouseUI.rect;
             int angle = 0;
             int bar_height = 162;
 
-            this.Text = ja ? "１次元バーコード" : "1D barcode";
-            labelName.Text = ja ? "名前" : "Name";
+            this.Text = DialogCommon.Lang("１次元バーコード", "1D barcode");
+            labelName.Text = DialogCommon.Lang("名前", "Name");
             labelX.Text = "X";
             labelY.Text = "Y";
-            labelAngle.Text = ja ? "角度" : "Angle";
-            labelType.Text = ja ? "種類" : "Type";
-            labelBarWidth.Text = ja ? "バー幅" : "Bar width";
-            labelBarHeight.Text = ja ? "バーの高さ" : "Bar height";
-            labelHri.Text = ja ? "HRI位置" : "HRI position";
-            labelHriSize.Text = ja ? "HRIサイズ" : "HRI size";
-            labelData.Text = ja ? "データ" : "Data";
+            labelAngle.Text = DialogCommon.Lang("角度", "Angle");
+            labelType.Text = DialogCommon.Lang("種類", "Type");
+            labelBarWidth.Text = DialogCommon.Lang("バー幅", "Bar width");
+            labelBarHeight.Text = DialogCommon.Lang("バーの高さ", "Bar height");
+            labelHri.Text = DialogCommon.Lang("HRI位置", "HRI position");
+            labelHriSize.Text = DialogCommon.Lang("HRIサイズ", "HRI size");
+            labelData.Text = DialogCommon.Lang("データ", "Data");
             buttonOK.Text = "OK";
-            buttonCANCEL.Text = ja ? "キャンセル" : "Cancel";
-            comboBoxAngle.Items.AddRange(new object[] { "0", "90", "180", "270" });
+            buttonCANCEL.Text = DialogCommon.Lang("キャンセル", "Cancel");
+            comboBoxAngle.Items.AddRange(DialogCommon.AngleNames);
             // 並びは DefineData.BARCODE1D_TYPE_* (1～9) の順
             comboBoxType.Items.AddRange(new object[] { "UPC-A", "UPC-E", "JAN13", "JAN8", "CODE39", "ITF", "CODABAR", "CODE128", "CODE93" });
             comboBoxBarWidth.Items.AddRange(new object[] { "1", "2", "3", "4" });
-            comboBoxHri.Items.AddRange(ja ? new object[] { "なし", "上", "下", "上下" } : new object[] { "None", "Above", "Below", "Both" });
-            comboBoxHriSize.Items.AddRange(ja ? new object[] { "小", "大" } : new object[] { "Small", "Large" });
+            comboBoxHri.Items.AddRange(GlobalData.SelectLang == "ja-JP" ? new object[] { "なし", "上", "下", "上下" } : new object[] { "None", "Above", "Below", "Both" });
+            comboBoxHriSize.Items.AddRange(GlobalData.SelectLang == "ja-JP" ? new object[] { "小", "大" } : new object[] { "Small", "Large" });
             textBoxX.MaxLength = 4;
             textBoxY.MaxLength = 4;
             textBoxBarHeight.MaxLength = 3;
@@ -107,7 +106,6 @@ namespace LayoutDesigner2
         /// </summary>
         internal static void SerialTexts(Form form)
         {
-            bool ja = (GlobalData.SelectLang == "ja-JP");
             Control[] c;
             string[,] texts = {
                 { "checkBoxSerial", "シリアル番号", "Serial number" },
@@ -119,10 +117,10 @@ namespace LayoutDesigner2
             for (int i = 0; i < texts.GetLength(0); i++)
             {
                 c = form.Controls.Find(texts[i, 0], true);
-                c[0].Text = ja ? texts[i, 1] : texts[i, 2];
+                c[0].Text = DialogCommon.Lang(texts[i, 1], texts[i, 2]);
             }
             c = form.Controls.Find("comboBoxSerialDir", true);
-            ((ComboBox)c[0]).Items.AddRange(ja ? new object[] { "増加", "減少" } : new object[] { "Up", "Down" });
+            ((ComboBox)c[0]).Items.AddRange(GlobalData.SelectLang == "ja-JP" ? new object[] { "増加", "減少" } : new object[] { "Up", "Down" });
             ((TextBox)form.Controls.Find("textBoxSerialInit", true)[0]).MaxLength = 9;
             ((TextBox)form.Controls.Find("textBoxSerialStep", true)[0]).MaxLength = 9;
             ((TextBox)form.Controls.Find("textBoxSerialMax", true)[0]).MaxLength = 9;
@@ -168,18 +166,6 @@ namespace LayoutDesigner2
             return true;
         }
 
-        internal static void Error(string ja, string en)
-        {
-            MessageBox.Show((GlobalData.SelectLang == "ja-JP") ? ja : en, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-        }
-
-        static int ToInt(string s)
-        {
-            int v;
-            int.TryParse(s, out v);
-            return v;
-        }
-
         private void buttonOK_Click(object sender, EventArgs e)
         {
             int type = comboBoxType.SelectedIndex + 1;
@@ -191,12 +177,12 @@ namespace LayoutDesigner2
 
             if (!SerialSet(this, ref text, data.SerialNumberType, data.ObjectIncDec, data.PrintObject))
             {
-                Error("シリアル番号の書式が正しくありません。", "The serial number format is invalid.");
+                DialogCommon.ShowError("シリアル番号の書式が正しくありません。", "The serial number format is invalid.");
                 return;
             }
-            if (!api.SetBarcodeHeight(ToInt(textBoxBarHeight.Text)))
+            if (!api.SetBarcodeHeight(DialogCommon.ToInt(textBoxBarHeight)))
             {
-                Error("バーの高さは1～255にしてください。", "The bar height must be 1 to 255.");
+                DialogCommon.ShowError("バーの高さは1～255にしてください。", "The bar height must be 1 to 255.");
                 return;
             }
             api.SetBarcodeWidth(comboBoxBarWidth.SelectedIndex + 1);
@@ -234,16 +220,16 @@ namespace LayoutDesigner2
             }
             if (bmp == null)
             {
-                Error("このバーコードの種類では使えないデータです。", "The data cannot be used for this barcode type.");
+                DialogCommon.ShowError("このバーコードの種類では使えないデータです。", "The data cannot be used for this barcode type.");
                 return;
             }
-            Rectangle rect = new Rectangle(ToInt(textBoxX.Text), ToInt(textBoxY.Text), bmp.Width, bmp.Height);
+            Rectangle rect = new Rectangle(DialogCommon.ToInt(textBoxX), DialogCommon.ToInt(textBoxY), bmp.Width, bmp.Height);
             bmp.Dispose();
             if (angle % 2 == 1)
             {
                 rect.Size = new Size(rect.Height, rect.Width);
             }
-            if (!RectForm.RectCheck(ref rect, "", 0, 0))
+            if (!DialogCommon.RectCheck(rect))
             {
                 return;
             }
@@ -271,14 +257,6 @@ namespace LayoutDesigner2
         private void buttonCANCEL_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private void textBox_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
-            {
-                e.Handled = true;
-            }
         }
 
         private void Barcode1dForm_KeyDown(object sender, KeyEventArgs e)

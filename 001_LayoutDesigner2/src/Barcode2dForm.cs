@@ -24,24 +24,23 @@ namespace LayoutDesigner2
 
         private void Barcode2dForm_Load(object sender, EventArgs e)
         {
-            bool ja = (GlobalData.SelectLang == "ja-JP");
             Rectangle rect = GlobalData.MouseUI.rect;
             int angle = 0;
 
-            this.Text = ja ? "２次元バーコード" : "2D barcode";
-            labelName.Text = ja ? "名前" : "Name";
+            this.Text = DialogCommon.Lang("２次元バーコード", "2D barcode");
+            labelName.Text = DialogCommon.Lang("名前", "Name");
             labelX.Text = "X";
             labelY.Text = "Y";
-            labelAngle.Text = ja ? "角度" : "Angle";
-            labelType.Text = ja ? "種類" : "Type";
-            labelCellSize.Text = ja ? "セルサイズ" : "Cell size";
-            labelSymbolSize.Text = ja ? "シンボル/列数" : "Symbol/columns";
-            labelEcc.Text = ja ? "誤り訂正" : "ECC level";
-            labelData.Text = ja ? "データ" : "Data";
-            labelHidden.Text = ja ? "非公開データ" : "Hidden data";
+            labelAngle.Text = DialogCommon.Lang("角度", "Angle");
+            labelType.Text = DialogCommon.Lang("種類", "Type");
+            labelCellSize.Text = DialogCommon.Lang("セルサイズ", "Cell size");
+            labelSymbolSize.Text = DialogCommon.Lang("シンボル/列数", "Symbol/columns");
+            labelEcc.Text = DialogCommon.Lang("誤り訂正", "ECC level");
+            labelData.Text = DialogCommon.Lang("データ", "Data");
+            labelHidden.Text = DialogCommon.Lang("非公開データ", "Hidden data");
             buttonOK.Text = "OK";
-            buttonCANCEL.Text = ja ? "キャンセル" : "Cancel";
-            comboBoxAngle.Items.AddRange(new object[] { "0", "90", "180", "270" });
+            buttonCANCEL.Text = DialogCommon.Lang("キャンセル", "Cancel");
+            comboBoxAngle.Items.AddRange(DialogCommon.AngleNames);
             // 並びは DefineData.BARCODE2D_TYPE_* (1～7) の順
             comboBoxType.Items.AddRange(new object[] { "QR Code", "MicroQR", "PDF417", "MicroPDF417", "DataMatrix", "MaxiCode", "SQRC" });
             comboBoxCellSize.Items.AddRange(new object[] { "1", "2", "3", "4", "5", "6", "7", "8" });
@@ -104,13 +103,6 @@ namespace LayoutDesigner2
             comboBoxEcc.Enabled = (type == DefineData.BARCODE2D_TYPE_QRCODE || type == DefineData.BARCODE2D_TYPE_MICRO_QRCODE || type == DefineData.BARCODE2D_TYPE_SQRC);
         }
 
-        static int ToInt(string s)
-        {
-            int v;
-            int.TryParse(s, out v);
-            return v;
-        }
-
         /// <summary>
         /// BarcodeAPI で描く(SQRC 以外)。使えない値・データなら null。
         /// </summary>
@@ -159,7 +151,7 @@ namespace LayoutDesigner2
             int type = comboBoxType.SelectedIndex + 1;
             int angle = comboBoxAngle.SelectedIndex;
             int cell = comboBoxCellSize.SelectedIndex + 1;
-            int symbol = ToInt(textBoxSymbolSize.Text);
+            int symbol = DialogCommon.ToInt(textBoxSymbolSize);
             int ecc = comboBoxEcc.SelectedIndex + 1;
             string text = textBoxData.Text;
             string hidden = "";
@@ -168,7 +160,7 @@ namespace LayoutDesigner2
 
             if (!Barcode1dForm.SerialSet(this, ref text, data.SerialNumberType, data.ObjectIncDec, data.PrintObject))
             {
-                Barcode1dForm.Error("シリアル番号の書式が正しくありません。", "The serial number format is invalid.");
+                DialogCommon.ShowError("シリアル番号の書式が正しくありません。", "The serial number format is invalid.");
                 return;
             }
             if (type == DefineData.BARCODE2D_TYPE_SQRC)
@@ -181,12 +173,12 @@ namespace LayoutDesigner2
                     string jwt = JsonValue(await SqrcData.GetJWT(), "token");
                     if (jwt == "")
                     {
-                        Barcode1dForm.Error("SQRCサーバーに接続できません。", "The SQRC server cannot be reached.");
+                        DialogCommon.ShowError("SQRCサーバーに接続できません。", "The SQRC server cannot be reached.");
                         return;
                     }
                     if (JsonValue(await SqrcData.GetLicense(), "license") != "OK")
                     {
-                        Barcode1dForm.Error("SQRCのライセンスがありません。", "There is no SQRC licence.");
+                        DialogCommon.ShowError("SQRCのライセンスがありません。", "There is no SQRC licence.");
                         return;
                     }
                     png = await SqrcData.GetSqrc(text, hidden, jwt, symbol, cell, ecc);
@@ -205,7 +197,7 @@ namespace LayoutDesigner2
                 }
                 if (bmp == null)
                 {
-                    Barcode1dForm.Error("SQRCを作成できませんでした。", "The SQRC could not be made.");
+                    DialogCommon.ShowError("SQRCを作成できませんでした。", "The SQRC could not be made.");
                     return;
                 }
             }
@@ -214,17 +206,17 @@ namespace LayoutDesigner2
                 bmp = Draw(type, cell, symbol, ecc, text);
                 if (bmp == null)
                 {
-                    Barcode1dForm.Error("この種類・設定では使えないデータです。", "The data or settings cannot be used for this barcode type.");
+                    DialogCommon.ShowError("この種類・設定では使えないデータです。", "The data or settings cannot be used for this barcode type.");
                     return;
                 }
             }
-            Rectangle rect = new Rectangle(ToInt(textBoxX.Text), ToInt(textBoxY.Text), bmp.Width, bmp.Height);
+            Rectangle rect = new Rectangle(DialogCommon.ToInt(textBoxX), DialogCommon.ToInt(textBoxY), bmp.Width, bmp.Height);
             bmp.Dispose();
             if (angle % 2 == 1)
             {
                 rect.Size = new Size(rect.Height, rect.Width);
             }
-            if (!RectForm.RectCheck(ref rect, "", 0, 0))
+            if (!DialogCommon.RectCheck(rect))
             {
                 return;
             }
@@ -255,14 +247,6 @@ namespace LayoutDesigner2
         private void buttonCANCEL_Click(object sender, EventArgs e)
         {
             this.Close();
-        }
-
-        private void textBox_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!char.IsDigit(e.KeyChar) && e.KeyChar != 8)
-            {
-                e.Handled = true;
-            }
         }
 
         private void Barcode2dForm_KeyDown(object sender, KeyEventArgs e)

@@ -100,7 +100,7 @@ namespace LayoutDesigner2
             this.textBoxX.Location = new System.Drawing.Point(127, 39);
             this.textBoxX.Name = "textBoxX";
             this.textBoxX.Size = new System.Drawing.Size(60, 21);
-            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelY
             // 
@@ -114,7 +114,7 @@ namespace LayoutDesigner2
             this.textBoxY.Location = new System.Drawing.Point(127, 66);
             this.textBoxY.Name = "textBoxY";
             this.textBoxY.Size = new System.Drawing.Size(60, 21);
-            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelWidth
             // 
@@ -128,7 +128,7 @@ namespace LayoutDesigner2
             this.textBoxWidth.Location = new System.Drawing.Point(127, 93);
             this.textBoxWidth.Name = "textBoxWidth";
             this.textBoxWidth.Size = new System.Drawing.Size(60, 21);
-            this.textBoxWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelHeight
             // 
@@ -142,7 +142,7 @@ namespace LayoutDesigner2
             this.textBoxHeight.Location = new System.Drawing.Point(127, 120);
             this.textBoxHeight.Name = "textBoxHeight";
             this.textBoxHeight.Size = new System.Drawing.Size(60, 21);
-            this.textBoxHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelAngle
             // 
@@ -158,6 +158,7 @@ namespace LayoutDesigner2
             this.comboBoxAngle.Location = new System.Drawing.Point(127, 147);
             this.comboBoxAngle.Name = "comboBoxAngle";
             this.comboBoxAngle.Size = new System.Drawing.Size(80, 21);
+            this.comboBoxAngle.SelectedIndexChanged += new System.EventHandler(this.comboBoxAngle_SelectedIndexChanged);
             // 
             // labelColor
             // 

@@ -106,7 +106,7 @@ namespace LayoutDesigner2
             this.textBoxX.Location = new System.Drawing.Point(127, 39);
             this.textBoxX.Name = "textBoxX";
             this.textBoxX.Size = new System.Drawing.Size(60, 21);
-            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxX.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelY
             // 
@@ -120,7 +120,7 @@ namespace LayoutDesigner2
             this.textBoxY.Location = new System.Drawing.Point(127, 66);
             this.textBoxY.Name = "textBoxY";
             this.textBoxY.Size = new System.Drawing.Size(60, 21);
-            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxY.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelWidth
             // 
@@ -134,7 +134,7 @@ namespace LayoutDesigner2
             this.textBoxWidth.Location = new System.Drawing.Point(127, 93);
             this.textBoxWidth.Name = "textBoxWidth";
             this.textBoxWidth.Size = new System.Drawing.Size(60, 21);
-            this.textBoxWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelHeight
             // 
@@ -148,7 +148,7 @@ namespace LayoutDesigner2
             this.textBoxHeight.Location = new System.Drawing.Point(127, 120);
             this.textBoxHeight.Name = "textBoxHeight";
             this.textBoxHeight.Size = new System.Drawing.Size(60, 21);
-            this.textBoxHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxHeight.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelAngle
             // 
@@ -164,6 +164,7 @@ namespace LayoutDesigner2
             this.comboBoxAngle.Location = new System.Drawing.Point(127, 147);
             this.comboBoxAngle.Name = "comboBoxAngle";
             this.comboBoxAngle.Size = new System.Drawing.Size(80, 21);
+            this.comboBoxAngle.SelectedIndexChanged += new System.EventHandler(this.comboBoxAngle_SelectedIndexChanged);
             // 
             // labelLineType
             // 
@@ -192,7 +193,7 @@ namespace LayoutDesigner2
             this.textBoxLineWidth.Location = new System.Drawing.Point(127, 201);
             this.textBoxLineWidth.Name = "textBoxLineWidth";
             this.textBoxLineWidth.Size = new System.Drawing.Size(60, 21);
-            this.textBoxLineWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
+            this.textBoxLineWidth.KeyPress += new System.Windows.Forms.KeyPressEventHandler(DialogCommon.Digit_KeyPress);
             // 
             // labelCorner
             // 

@@ -85,8 +85,8 @@ namespace LayoutDesigner2.Tests
         }
 
         [Theory]
-        [InlineData("en-US", "The position or size does not fit on the page.")]
-        [InlineData("ja-JP", "位置またはサイズがページに収まりません。")]
+        [InlineData("en-US", "The object does not fit on the page.")]
+        [InlineData("ja-JP", "オブジェクトが用紙に収まりません。")]
         public void BoxOffThePageIsRefusedAndTheDialogStaysOpen(string lang, string message)
         {
             CoreTests.NewLayout(lang);
