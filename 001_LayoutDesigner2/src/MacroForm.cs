@@ -797,11 +797,11 @@ namespace LayoutDesigner2
 
             if(PrintData.isDATECS() == true)
             {
-                num = GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].num;
+                num = GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].num;
             }
             else
             {
-                num = GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].num;
+                num = GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].num;
             }
 
             if(num > 0)
@@ -811,12 +811,12 @@ namespace LayoutDesigner2
                 if(PrintData.isDATECS() == true)
                 {
                     comboBox12.Text =
-                        GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].parameter[0].ToString();
+                        GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].parameter[0].ToString();
                 }
                 else
                 {
                     comboBox12.Text =
-                        GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].parameter[0].ToString();
+                        GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].parameter[0].ToString();
                 }
             }
             else
