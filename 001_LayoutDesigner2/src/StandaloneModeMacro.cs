@@ -839,7 +839,7 @@ namespace LayoutDesigner2
         {
             if (param_change_flag)
             {
-                param_view_update(listBoxLeft.SelectedIndex, true);
+                param_view_update(listBoxRight.SelectedIndex, true);
             }
 
             param_change_flag = true;
