@@ -232,32 +232,40 @@ namespace LayoutDesigner2.Tests
             new FileData().OverWrite();
             CoreTests.NewLayout();
             new FileData().FileLoad(Path.Combine(dir, "label.sop"));
+            object[] startList = null, endList = null;
             EditMacro(f =>
             {
-                Assert.Equal(new object[] { "ESC @", "GS |,9" }, C<ListBox>(f, "listBoxStartLeft").Items.Cast<object>());
-                Assert.Equal(new object[] { "GS V 0", "ESC J,24" }, C<ListBox>(f, "listBoxEndLeft").Items.Cast<object>());
+                startList = C<ListBox>(f, "listBoxStartLeft").Items.Cast<object>().ToArray();
+                endList = C<ListBox>(f, "listBoxEndLeft").Items.Cast<object>().ToArray();
             });
+            Assert.Equal(new object[] { "ESC @", "GS |,9" }, startList);
+            Assert.Equal(new object[] { "GS V 0", "ESC J,24" }, endList);
             Print("2");
             List<byte[]> jobs = Jobs();
             Assert.Equal(2, jobs.Count);
             foreach (byte[] job in jobs)
-                Assert.Equal(Cat(start, RasterHeader, new byte[RasterSize], end).Length, job.Length);
-            Assert.All(jobs, job => Assert.Equal(start, job.Take(start.Length)));
-            Assert.All(jobs, job => Assert.Equal(end, job.Skip(job.Length - end.Length)));
+            {
+                Assert.Equal(start.Length + RasterHeader.Length + RasterSize + end.Length, job.Length);
+                Assert.Equal(Cat(start, RasterHeader), job.Take(start.Length + RasterHeader.Length));
+                Assert.Equal(end, job.Skip(job.Length - end.Length));
+            }
         }
 
         [Fact]
         public void StandaloneMacroIsComposedSavedLoadedAndSentToThePrinter()
         {
             var messages = new List<string>();
+            object printer = null;
+            string qrDefault = null;
+            int loaded = 0;
             using (StandaloneModeMacro sm = new StandaloneModeMacro())
             {
                 UiHelper.ShowDialog(sm, f =>
                 {
                     ListBox right = C<ListBox>(f, "listBoxRight"), left = C<ListBox>(f, "listBoxLeft");
-                    Assert.Equal(Queue, C<ComboBox>(f, "comboBox_printer_name").SelectedItem);
+                    printer = C<ComboBox>(f, "comboBox_printer_name").SelectedItem;
                     right.SelectedIndex = 15;                           // QR code: its default text shows
-                    Assert.Equal("QRCODE", C<TextBox>(f, "textBox_qrdata").Text);
+                    qrDefault = C<TextBox>(f, "textBox_qrdata").Text;
                     C<Button>(f, "buttonStartAdd").PerformClick();
                     right.SelectedIndex = 2;                            // ESC J 24, twice
                     C<TextBox>(f, "textBox_quant").Text = "2";
@@ -269,10 +277,13 @@ namespace LayoutDesigner2.Tests
                     left.SelectedIndex = 0;
                     C<Button>(f, "buttonStartDel").PerformClick();
                     C<Button>(f, "buttonLOAD").PerformClick();
-                    Assert.Equal(2, left.Items.Count);
+                    loaded = left.Items.Count;
                     C<Button>(f, "buttonREGIST").PerformClick();
                 }, messages);
             }
+            Assert.Equal(Queue, printer);
+            Assert.Equal("QRCODE", qrDefault);
+            Assert.Equal(2, loaded);
             Assert.Empty(messages);
             Assert.True(File.Exists(Path.Combine(dir, "standalone_macro.dat")));
 
