@@ -320,7 +320,7 @@ namespace LayoutDesigner2
         }
 
         /// <summary>
-        /// ﾍﾟｰｼﾞを 1:1 で描き(ViewData.PlotData(SELECT_VIEW_PRINT) → EditInfo.print_bitmap)、
+        /// ﾍﾟｰｼﾞを描き(ViewData.PlotData → EditInfo.edit_bitmap、1ﾄﾞｯﾄ=1ﾋﾟｸｾﾙ、選択枠なし)、
         /// 1ﾄﾞｯﾄ1ﾋﾞｯﾄ(1:黒、左端が MSB)の行の並びにする
         /// </summary>
         static byte[] PageRaster(out int width, out int height)
@@ -330,8 +330,8 @@ namespace LayoutDesigner2
             int row = (width + 7) / 8;
             byte[] raster = new byte[row * height];
 
-            ViewData.PlotData(DefineData.SELECT_VIEW_PRINT);
-            Bitmap page = GlobalData.EditInfo.print_bitmap;
+            ViewData.PlotData(0);
+            Bitmap page = GlobalData.EditInfo.edit_bitmap;
             if (page == null)
             {
                 return raster;

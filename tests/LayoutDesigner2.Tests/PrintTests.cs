@@ -28,7 +28,7 @@ namespace LayoutDesigner2.Tests
             Directory.CreateDirectory(dir);
             Directory.CreateDirectory(Path.Combine(StandIn, "jobs"));
             foreach (string f in Directory.GetFiles(Path.Combine(StandIn, "jobs"))) File.Delete(f);
-            CoreTests.NewLayout();
+            ViewTests.Setup();
             GlobalData.Debug_Language = "";
             GlobalData.UsePrinterName = "";
             GlobalData.EditInfo.auto_save = 0;
@@ -70,7 +70,7 @@ namespace LayoutDesigner2.Tests
             return parts.SelectMany(p => p).ToArray();
         }
 
-        // A text with a serial number (5, 6, ... format 000) and a CODE128 barcode, as their dialogs store them.
+        // A text with a serial number (5, 6, ... format 000) and a CODE39 barcode, as their dialogs store them.
         static void AddTextAndBarcode()
         {
             GlobalData.TextInfo = new StructData._TextInfo
@@ -82,9 +82,7 @@ namespace LayoutDesigner2.Tests
             };
             GlobalData.MouseUI.rect = new Rectangle(10, 10, 200, 60);
             EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.TEXT, "");
-            GlobalData.BarcodeInfo = new StructData._BarcodeInfo { barcode_type = DefineData.BARCODE1D_TYPE_CODE128, barcode_data = "12345", bar_width = 2 };
-            GlobalData.MouseUI.rect = new Rectangle(10, 200, 300, 100);
-            EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.BARCODE_1D, "");
+            ViewTests.AddBar1(10, 200, DefineData.BARCODE1D_TYPE_CODE39, "ABC-123");
         }
 
         static string SerialText()
@@ -142,9 +140,14 @@ namespace LayoutDesigner2.Tests
                 Assert.Equal(Hex("1B40"), job.Take(2));
                 Assert.Equal(RasterHeader, job.Skip(2).Take(8));
                 Assert.Equal(Hex("1D5600"), job.Skip(job.Length - 3));
+                // The barcode (rows 200-259) is on the page.
+                Assert.Contains(job.Skip(10 + 230 * 72).Take(72), b => b != 0);
             }
             Assert.Equal(Queue, GlobalData.UsePrinterName);
-            // Each copy steps the serial: the next label shows 007; the auto-saved layout holds it.
+            // Each copy steps the serial: the text rows (10-69) differ, the next label shows 007;
+            // the auto-saved layout holds it.
+            Assert.NotEqual(jobs[0].Skip(10 + 10 * 72).Take(60 * 72), jobs[1].Skip(10 + 10 * 72).Take(60 * 72));
+            Assert.Contains(jobs[1].Skip(10 + 10 * 72).Take(60 * 72), b => b != 0);
             Assert.Equal("007", SerialText());
             CoreTests.NewLayout();
             new FileData().FileLoad(Path.Combine(dir, "label.sop"));
