@@ -124,10 +124,6 @@ namespace LayoutDesigner2.Tests
         {
             CoreTests.NewLayout();
             string macro = AddMacro();
-            GlobalData.HeaderInfo.Printer = (int)StructData.SopHeader.PrinterType.BL2_58;
-            bool datecs = PrintData.isDATECS();
-            GlobalData.HeaderInfo.Printer = (int)StructData.SopHeader.PrinterType.HS96;
-            if (!datecs) return; // PrintData still the placeholder
 
             Paper(f =>
             {

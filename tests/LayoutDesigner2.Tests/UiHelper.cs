@@ -21,12 +21,17 @@ namespace LayoutDesigner2.Tests
         /// </summary>
         public static DialogResult ShowDialog(Form form, Action<Form> drive, List<string> messages = null)
         {
+            Exception failed = null;
             form.Shown += (s, e) => form.BeginInvoke(new Action(() =>
             {
-                Answer(() => drive(form), messages);
+                // A failing assert inside the driver closes the dialog and fails the test.
+                try { Answer(() => drive(form), messages); }
+                catch (Exception ex) { failed = ex; }
                 if (form.Visible) form.Close();
             }));
-            return form.ShowDialog();
+            DialogResult result = form.ShowDialog();
+            if (failed != null) throw new Exception("dialog driver failed", failed);
+            return result;
         }
 
         /// <summary>
