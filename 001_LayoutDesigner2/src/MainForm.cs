@@ -3131,7 +3131,6 @@ namespace LayoutDesigner2
                 ViewData.RuleOut(0, 0);
                 this.panel1.AutoScrollPosition = new Point(0, 0);
                 this.panel1.VerticalScroll.Maximum = pictureBoxLayout.Height - 1;
-                this.panel1.VerticalScroll.Minimum = -this.pictureBoxLayout.Height + 1;
                 this.panel1.VerticalScroll.LargeChange = this.panel1.Height;
                 ViewData.PlotData(0);
                 ViewListOut();

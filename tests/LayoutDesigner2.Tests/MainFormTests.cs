@@ -327,29 +327,31 @@ namespace LayoutDesigner2.Tests
         {
             Start();
             var layout = F<PictureBox>("pictureBoxLayout");
-            Click("toolStripButton18");
-            Assert.Equal(GlobalData.EditZoomList[4], (int)GlobalData.HeaderInfo.Zoom);
-            Assert.Equal(576 * GlobalData.EditZoomList[4] / 100, layout.Width);
+            var panel = F<Panel>("panel1");
             F<ComboBox>("comboBox1").SelectedIndex = 6;
+            Application.DoEvents();
+            Assert.Equal(new Size(1152, 800), layout.Size);
+            // The page scrolls up and left, and the rulers follow the panel's scroll bars.
+            foreach (string bar in new[] { "hscrollbar", "vscrollbar" })
+                typeof(ScrollBar).GetMethod("SmallIncrement", Any).Invoke(typeof(ScrollableControl).GetField(bar, Any).GetValue(panel), null);
+            Assert.True(panel.AutoScrollPosition.X < 0 && panel.AutoScrollPosition.Y < 0);
+            Assert.Equal(new[] { -panel.AutoScrollPosition.X, -panel.AutoScrollPosition.Y }, new[] { GlobalData.MouseUI.rule_x_scroll, GlobalData.MouseUI.rule_y_scroll });
+
+            Click("toolStripButton18");
+            Assert.Equal(GlobalData.EditZoomList[7], (int)GlobalData.HeaderInfo.Zoom);
+            Assert.Equal(576 * GlobalData.EditZoomList[7] / 100, layout.Width);
+            Click("toolStripButton19");
             Click("toolStripButton19");
             Hold(Keys.ControlKey, true);
             Key(Keys.Up);
             Hold(Keys.ControlKey, false);
             Assert.Equal(200, (int)GlobalData.HeaderInfo.Zoom);
-            Assert.Equal(new Size(1152, 800), layout.Size);
 
             Click("toolStripButton17");
             Bitmap back = (Bitmap)F<PictureBox>("pictureBoxBack").Image;
             Assert.NotEqual(Color.White.ToArgb(), back.GetPixel(32, 32).ToArgb());
             Click("toolStripButton17");
             Assert.Equal(Color.White.ToArgb(), back.GetPixel(32, 32).ToArgb());
-
-            // The rulers follow the panel's scroll bars.
-            var panel = F<Panel>("panel1");
-            foreach (string bar in new[] { "hscrollbar", "vscrollbar" })
-                typeof(ScrollBar).GetMethod("LargeIncrement", Any).Invoke(typeof(ScrollableControl).GetField(bar, Any).GetValue(panel), null);
-            Assert.NotEqual(0, panel.AutoScrollPosition.X);
-            Assert.Equal(new[] { -panel.AutoScrollPosition.X, -panel.AutoScrollPosition.Y }, new[] { GlobalData.MouseUI.rule_x_scroll, GlobalData.MouseUI.rule_y_scroll });
 
             // A larger window: the panel, the list and the rulers grow with it.
             int w = panel.Width, rule = F<PictureBox>("pictureBoxRuleX").Image.Width;
