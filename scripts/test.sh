@@ -6,4 +6,10 @@ cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build tests/LayoutDesigner2.Tests -nologo -v q
 bash stubs/services.sh start
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/LayoutDesigner2.Tests --no-build -nologo
+log=$(mktemp)
+status=0
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test tests/LayoutDesigner2.Tests --no-build -nologo | tee "$log" || status=$?
+# The summary in the plain form: "N passed, N failed".
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\),.*/tests: \2 passed, \1 failed/p' "$log"
+rm -f "$log"
+exit $status
