@@ -65,7 +65,7 @@ namespace LayoutDesigner2
                     data = (StructData.SOP_OBJECT_BARCODE_1D)item.variable_data;
                     EditData2.get_item_rect(name, ref rect);
                     // 描画画像の高さ = バーの高さ + HRI段数 × 28
-                    bar_height = ((angle % 2 == 0) ? rect.Height : rect.Width) - 28 * ((data.HriLocate == 3) ? 2 : (data.HriLocate == 0 ? 0 : 1));
+                    bar_height = ((angle % 2 == 0) ? rect.Height : rect.Width) - ViewData.HriHeight(data.HriLocate);
                 }
             }
             else
@@ -171,22 +171,21 @@ namespace LayoutDesigner2
             int type = comboBoxType.SelectedIndex + 1;
             int angle = comboBoxAngle.SelectedIndex;
             int hri = comboBoxHri.SelectedIndex;
+            int bar_height = DialogCommon.ToInt(textBoxBarHeight);
             string text = textBoxData.Text;
-            Bitmap bmp = null;
-            MeldaVan.BarcodeAPI api = new MeldaVan.BarcodeAPI();
+            StructData.SOP_OBJECT_BARCODE_1D d = data;
 
             if (!SerialSet(this, ref text, data.SerialNumberType, data.ObjectIncDec, data.PrintObject))
             {
                 DialogCommon.ShowError("シリアル番号の書式が正しくありません。", "The serial number format is invalid.");
                 return;
             }
-            if (!api.SetBarcodeHeight(DialogCommon.ToInt(textBoxBarHeight)))
+            // BarcodeAPI.SetBarcodeHeight の範囲
+            if (bar_height < 1 || bar_height > 255)
             {
                 DialogCommon.ShowError("バーの高さは1～255にしてください。", "The bar height must be 1 to 255.");
                 return;
             }
-            api.SetBarcodeWidth(comboBoxBarWidth.SelectedIndex + 1);
-            api.SetHriSetting(hri);
             // CODE128 は先頭の {A {B {C を開始コード 103/104/105 にする(無ければ {B)
             if (type == DefineData.BARCODE1D_TYPE_CODE128)
             {
@@ -199,25 +198,12 @@ namespace LayoutDesigner2
                     text = (char)104 + text;
                 }
             }
-            try
-            {
-                switch (type)
-                {
-                    case DefineData.BARCODE1D_TYPE_UPCA: bmp = api.DrawUpca(text); break;
-                    case DefineData.BARCODE1D_TYPE_UPCE: bmp = api.DrawUpce(text); break;
-                    case DefineData.BARCODE1D_TYPE_JAN13: bmp = api.DrawJan13(text); break;
-                    case DefineData.BARCODE1D_TYPE_JAN8: bmp = api.DrawJan8(text); break;
-                    case DefineData.BARCODE1D_TYPE_CODE39: bmp = api.DrawCode39(text); break;
-                    case DefineData.BARCODE1D_TYPE_ITF: bmp = api.DrawItf(text); break;
-                    case DefineData.BARCODE1D_TYPE_CODABAR: bmp = api.DrawNw7(text); break;
-                    case DefineData.BARCODE1D_TYPE_CODE128: bmp = api.DrawCode128(text); break;
-                    case DefineData.BARCODE1D_TYPE_CODE93: bmp = api.DrawCode93(text); break;
-                }
-            }
-            catch (Exception)
-            {
-                bmp = null;
-            }
+            // 画面と同じ描き方で大きさを決める
+            d.BarcodeType = type;
+            d.BarWidth = comboBoxBarWidth.SelectedIndex + 1;
+            d.HriLocate = hri;
+            d.BarcodeData = text;
+            Bitmap bmp = ViewData.Barcode1dBitmap(d, bar_height);
             if (bmp == null)
             {
                 DialogCommon.ShowError("このバーコードの種類では使えないデータです。", "The data cannot be used for this barcode type.");

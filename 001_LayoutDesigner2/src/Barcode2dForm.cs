@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 
@@ -103,37 +102,6 @@ namespace LayoutDesigner2
             comboBoxEcc.Enabled = (type == DefineData.BARCODE2D_TYPE_QRCODE || type == DefineData.BARCODE2D_TYPE_MICRO_QRCODE || type == DefineData.BARCODE2D_TYPE_SQRC);
         }
 
-        /// <summary>
-        /// BarcodeAPI で描く(SQRC 以外)。使えない値・データなら null。
-        /// </summary>
-        static Bitmap Draw(int type, int cell, int symbol, int ecc, string text)
-        {
-            MeldaVan.BarcodeAPI api = new MeldaVan.BarcodeAPI();
-            api.SetCellSize(cell);
-            try
-            {
-                switch (type)
-                {
-                    case DefineData.BARCODE2D_TYPE_QRCODE:
-                        return api.SetSymbolSize(symbol) ? api.DrawQrCode(ecc, text) : null;
-                    case DefineData.BARCODE2D_TYPE_MICRO_QRCODE:
-                        return (symbol <= 4 && api.SetSymbolSize(symbol)) ? api.DrawMicroQrCode(ecc, text) : null;
-                    case DefineData.BARCODE2D_TYPE_PDF417:
-                        return api.DrawPdf417(0, text);
-                    case DefineData.BARCODE2D_TYPE_MICRO_PDF417:
-                        return api.DrawMicroPdf417(0, symbol, text);
-                    case DefineData.BARCODE2D_TYPE_DATA_MATRIX:
-                        return api.SetSymbolSizeDataMatrix(symbol) ? api.DrawDataMatrix(text) : null;
-                    case DefineData.BARCODE2D_TYPE_MAXI_CODE:
-                        return api.DrawMaxiCode(text);
-                }
-            }
-            catch (Exception)
-            {
-            }
-            return null;
-        }
-
         static string JsonValue(string body, string key)
         {
             try
@@ -157,12 +125,19 @@ namespace LayoutDesigner2
             string hidden = "";
             byte[] png = new byte[0];
             Bitmap bmp = null;
+            // 画面と同じ描き方で大きさを決める
+            StructData.SOP_OBJECT_BARCODE_2D_SQRC d = data;
+            d.BarcodeType = type;
+            d.CellSize = cell - 1;
+            d.SymbolSize = symbol;
+            d.EccLevel = ecc;
 
             if (!Barcode1dForm.SerialSet(this, ref text, data.SerialNumberType, data.ObjectIncDec, data.PrintObject))
             {
                 DialogCommon.ShowError("シリアル番号の書式が正しくありません。", "The serial number format is invalid.");
                 return;
             }
+            d.BarcodeData = text;
             if (type == DefineData.BARCODE2D_TYPE_SQRC)
             {
                 hidden = textBoxHidden.Text;
@@ -184,7 +159,8 @@ namespace LayoutDesigner2
                     png = await SqrcData.GetSqrc(text, hidden, jwt, symbol, cell, ecc);
                     if (png != null && png.Length > 8 && png[0] == 0x89 && png[1] == 0x50 && png[2] == 0x4E && png[3] == 0x47)
                     {
-                        bmp = new Bitmap(new MemoryStream(png));
+                        d.PngData = png;
+                        bmp = ViewData.Barcode2dBitmap(d);
                     }
                 }
                 catch (Exception)
@@ -203,7 +179,7 @@ namespace LayoutDesigner2
             }
             else
             {
-                bmp = Draw(type, cell, symbol, ecc, text);
+                bmp = ViewData.Barcode2dBitmap(d);
                 if (bmp == null)
                 {
                     DialogCommon.ShowError("この種類・設定では使えないデータです。", "The data or settings cannot be used for this barcode type.");
