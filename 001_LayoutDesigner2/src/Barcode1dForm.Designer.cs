@@ -350,11 +350,11 @@ namespace LayoutDesigner2
             // 
             // buttonCANCEL
             // 
+            this.buttonCANCEL.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCANCEL.Location = new System.Drawing.Point(492, 290);
             this.buttonCANCEL.Name = "buttonCANCEL";
             this.buttonCANCEL.Size = new System.Drawing.Size(80, 25);
             this.buttonCANCEL.UseVisualStyleBackColor = true;
-            this.buttonCANCEL.Click += new System.EventHandler(this.buttonCANCEL_Click);
             // 
             // Barcode1dForm
             // 
@@ -396,12 +396,10 @@ namespace LayoutDesigner2
             this.Controls.Add(this.textBoxCompoName);
             this.Controls.Add(this.labelName);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Barcode1dForm";
             this.Load += new System.EventHandler(this.Barcode1dForm_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Barcode1dForm_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

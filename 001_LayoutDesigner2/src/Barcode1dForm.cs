@@ -227,30 +227,7 @@ namespace LayoutDesigner2
             GlobalData.BarcodeInfo.bar_width = comboBoxBarWidth.SelectedIndex + 1;
             GlobalData.BarcodeInfo.barcode_data = text;
             GlobalData.MouseUI.rect = rect;
-            if (name == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.BARCODE_1D, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.BARCODE_1D, name);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Barcode1dForm_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.BARCODE_1D, name);
         }
     }
 }

@@ -207,30 +207,7 @@ namespace LayoutDesigner2
             GlobalData.BarcodeInfo.columns_num = symbol;
             GlobalData.BarcodeInfo.ecc_level = ecc;
             GlobalData.MouseUI.rect = rect;
-            if (name == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, name);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Barcode2dForm_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.BARCODE_2D_SQRC, name);
         }
     }
 }

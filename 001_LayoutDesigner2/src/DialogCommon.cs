@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace LayoutDesigner2
 {
     /// <summary>
-    /// ｵﾌﾞｼﾞｪｸﾄﾀﾞｲｱﾛｸﾞ共通(ｴﾗｰ表示、数値入力、位置ｻｲｽﾞﾁｪｯｸ)
+    /// ｵﾌﾞｼﾞｪｸﾄﾀﾞｲｱﾛｸﾞ共通(ｴﾗｰ表示、数値入力、位置ｻｲｽﾞﾁｪｯｸ、登録)
     /// </summary>
     internal static class DialogCommon
     {
@@ -79,6 +79,25 @@ namespace LayoutDesigner2
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// OK の最後: 名前が "" なら新規追加、それ以外はその名前を変更し、画面を描き直して閉じる
+        /// (ｷｬﾝｾﾙと Esc は各ﾀﾞｲｱﾛｸﾞの CancelButton)
+        /// </summary>
+        public static void Store(Form form, StructData.SOP_COMPONENT_TYPE type, string name)
+        {
+            if (name == "")
+            {
+                EditData2.ItemAdd((uint)type, "");
+            }
+            else
+            {
+                EditData2.ItemChg((uint)type, name);
+            }
+            ViewData.PlotData(0);
+            form.DialogResult = DialogResult.OK;
+            form.Close();
         }
 
         // X、Y、幅、高さの入力欄を読む/書く

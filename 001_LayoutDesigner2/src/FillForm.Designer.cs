@@ -200,11 +200,11 @@ namespace LayoutDesigner2
             // 
             // buttonCANCEL
             // 
+            this.buttonCANCEL.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCANCEL.Location = new System.Drawing.Point(202, 236);
             this.buttonCANCEL.Name = "buttonCANCEL";
             this.buttonCANCEL.Size = new System.Drawing.Size(80, 25);
             this.buttonCANCEL.UseVisualStyleBackColor = true;
-            this.buttonCANCEL.Click += new System.EventHandler(this.buttonCANCEL_Click);
             // 
             // FillForm
             // 
@@ -231,12 +231,10 @@ namespace LayoutDesigner2
             this.Controls.Add(this.textBoxCompoName);
             this.Controls.Add(this.labelName);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FillForm";
             this.Load += new System.EventHandler(this.FillForm_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FillForm_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -80,30 +80,7 @@ namespace LayoutDesigner2
             GlobalData.FillInfo.color = (uint)comboBoxColor.SelectedIndex;
             GlobalData.FillInfo.coner_type = (uint)comboBoxCorner.SelectedIndex;
             GlobalData.MouseUI.rect = rect;
-            if (GlobalData.EditInfo.fill == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.FILL, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.FILL, GlobalData.EditInfo.fill);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void FillForm_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.FILL, GlobalData.EditInfo.fill);
         }
     }
 }

@@ -199,15 +199,16 @@ namespace LayoutDesigner2
             // 
             // buttonCANCEL
             // 
+            this.buttonCANCEL.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCANCEL.Location = new System.Drawing.Point(376, 345);
             this.buttonCANCEL.Name = "buttonCANCEL";
             this.buttonCANCEL.Size = new System.Drawing.Size(80, 25);
-            this.buttonCANCEL.Click += new System.EventHandler(this.buttonCANCEL_Click);
             this.buttonCANCEL.UseVisualStyleBackColor = true;
             // 
             // ImageForm
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.CancelButton = this.buttonCANCEL;
             this.ClientSize = new System.Drawing.Size(470, 382);
             this.Controls.Add(this.labelName);
             this.Controls.Add(this.textBoxCompoName);
@@ -230,12 +231,10 @@ namespace LayoutDesigner2
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCANCEL);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "ImageForm";
             this.Load += new System.EventHandler(this.Form_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

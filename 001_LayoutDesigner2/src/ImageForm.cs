@@ -190,30 +190,7 @@ namespace LayoutDesigner2
             info.aspect = checkBoxAspect.Checked ? 1u : 0u;
             GlobalData.ImageInfo = info;
             GlobalData.MouseUI.rect = rect;
-            if (GlobalData.EditInfo.image == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.IMAGE, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.IMAGE, GlobalData.EditInfo.image);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Form_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.IMAGE, GlobalData.EditInfo.image);
         }
     }
 }

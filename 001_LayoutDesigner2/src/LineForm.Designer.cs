@@ -164,15 +164,16 @@ namespace LayoutDesigner2
             // 
             // buttonCANCEL
             // 
+            this.buttonCANCEL.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCANCEL.Location = new System.Drawing.Point(230, 185);
             this.buttonCANCEL.Name = "buttonCANCEL";
             this.buttonCANCEL.Size = new System.Drawing.Size(80, 25);
-            this.buttonCANCEL.Click += new System.EventHandler(this.buttonCANCEL_Click);
             this.buttonCANCEL.UseVisualStyleBackColor = true;
             // 
             // LineForm
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.CancelButton = this.buttonCANCEL;
             this.ClientSize = new System.Drawing.Size(320, 222);
             this.Controls.Add(this.labelName);
             this.Controls.Add(this.textBoxCompoName);
@@ -191,12 +192,10 @@ namespace LayoutDesigner2
             this.Controls.Add(this.buttonOK);
             this.Controls.Add(this.buttonCANCEL);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.KeyPreview = true;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "LineForm";
             this.Load += new System.EventHandler(this.Form_Load);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -115,30 +115,7 @@ namespace LayoutDesigner2
             GlobalData.LineInfo = info;
             GlobalData.MouseUI.start_point = start;
             GlobalData.MouseUI.end_point = end;
-            if (GlobalData.EditInfo.line == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.LINE, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.LINE, GlobalData.EditInfo.line);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Form_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.LINE, GlobalData.EditInfo.line);
         }
     }
 }

@@ -156,30 +156,7 @@ namespace LayoutDesigner2
 
             GlobalData.TextInfo = t;
             GlobalData.MouseUI.rect = rect;
-            if (GlobalData.EditInfo.ptext == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.PTEXT, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.PTEXT, GlobalData.EditInfo.ptext);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Form_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.PTEXT, GlobalData.EditInfo.ptext);
         }
     }
 }

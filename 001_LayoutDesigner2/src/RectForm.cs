@@ -89,30 +89,7 @@ namespace LayoutDesigner2
             GlobalData.RectInfo.line_width = (uint)width;
             GlobalData.RectInfo.coner_type = (uint)comboBoxCorner.SelectedIndex;
             GlobalData.MouseUI.rect = rect;
-            if (GlobalData.EditInfo.rect == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.RECT, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.RECT, GlobalData.EditInfo.rect);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void RectForm_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.RECT, GlobalData.EditInfo.rect);
         }
     }
 }

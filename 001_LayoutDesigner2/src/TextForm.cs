@@ -206,30 +206,7 @@ namespace LayoutDesigner2
 
             GlobalData.TextInfo = t;
             GlobalData.MouseUI.rect = rect;
-            if (GlobalData.EditInfo.text == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.TEXT, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.TEXT, GlobalData.EditInfo.text);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Form_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.TEXT, GlobalData.EditInfo.text);
         }
     }
 }

@@ -271,9 +271,11 @@ namespace LayoutDesigner2.Tests
             Show(new TextForm(), f =>
             {
                 C<TextBox>(f, "textBoxText").Text = "A";
-                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(f, new object[] { new KeyEventArgs(Keys.Escape) });
-                visible = f.Visible;
+                // Escape as the keyboard sends it (WM_KEYDOWN to the focused control); a DialogResult
+                // set by the form's CancelButton ends the modal loop right after this driver.
+                Message m = Message.Create(f.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                f.ActiveControl.PreProcessMessage(ref m);
+                visible = f.Visible && f.DialogResult == DialogResult.None;
             });
             Assert.False(visible);
             Assert.Single(GlobalData.ObjectAllList.Cast<object>());
