@@ -209,12 +209,8 @@ namespace LayoutDesigner2
                 DialogCommon.ShowError("このバーコードの種類では使えないデータです。", "The data cannot be used for this barcode type.");
                 return;
             }
-            Rectangle rect = new Rectangle(DialogCommon.ToInt(textBoxX), DialogCommon.ToInt(textBoxY), bmp.Width, bmp.Height);
+            Rectangle rect = new Rectangle(new Point(DialogCommon.ToInt(textBoxX), DialogCommon.ToInt(textBoxY)), DialogCommon.AngleSize(bmp.Size, angle));
             bmp.Dispose();
-            if (angle % 2 == 1)
-            {
-                rect.Size = new Size(rect.Height, rect.Width);
-            }
             if (!DialogCommon.RectCheck(rect))
             {
                 return;

@@ -113,5 +113,25 @@ namespace LayoutDesigner2
             w.Text = rect.Width.ToString();
             h.Text = rect.Height.ToString();
         }
+
+        /// <summary>
+        /// 角度欄が前の値(angle_old)から変わったら X、Y、幅、高さ欄を中心の回りに回す。今の角度を返す
+        /// </summary>
+        public static int RotateRect(int angle_old, ComboBox angle, TextBox x, TextBox y, TextBox w, TextBox h)
+        {
+            if (angle_old != angle.SelectedIndex)
+            {
+                Rectangle rect = GetRect(x, y, w, h);
+                EditData2.RectRotateCheck(ref rect, angle_old, angle.SelectedIndex);
+                SetRect(rect, x, y, w, h);
+            }
+            return angle.SelectedIndex;
+        }
+
+        // 回転後の大きさ(90度、270度は幅と高さを入れ替える)
+        public static Size AngleSize(Size size, int angle)
+        {
+            return (angle == 1 || angle == 3) ? new Size(size.Height, size.Width) : size;
+        }
     }
 }

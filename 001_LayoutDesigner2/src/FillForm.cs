@@ -58,13 +58,7 @@ namespace LayoutDesigner2
 
         private void comboBoxAngle_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (angle_old != comboBoxAngle.SelectedIndex)
-            {
-                Rectangle rect = DialogCommon.GetRect(textBoxX, textBoxY, textBoxWidth, textBoxHeight);
-                EditData2.RectRotateCheck(ref rect, angle_old, comboBoxAngle.SelectedIndex);
-                angle_old = comboBoxAngle.SelectedIndex;
-                DialogCommon.SetRect(rect, textBoxX, textBoxY, textBoxWidth, textBoxHeight);
-            }
+            angle_old = DialogCommon.RotateRect(angle_old, comboBoxAngle, textBoxX, textBoxY, textBoxWidth, textBoxHeight);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

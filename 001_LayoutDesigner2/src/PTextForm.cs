@@ -139,16 +139,7 @@ namespace LayoutDesigner2
                 DialogCommon.ShowError("プリンタフォントで印字できない文字列です。", "This text cannot be printed with the printer font.");
                 return;
             }
-            if ((t.compo_angle == 1) || (t.compo_angle == 3))
-            {
-                rect.Width = height;
-                rect.Height = width;
-            }
-            else
-            {
-                rect.Width = width;
-                rect.Height = height;
-            }
+            rect.Size = DialogCommon.AngleSize(new Size(width, height), t.compo_angle);
             if (!DialogCommon.RectCheck(rect))
             {
                 return;

@@ -133,13 +133,7 @@ namespace LayoutDesigner2
 
         private void comboBoxAngle_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (angle_old != comboBoxAngle.SelectedIndex)
-            {
-                Rectangle rect = DialogCommon.GetRect(textBoxX, textBoxY, textBoxWidth, textBoxHeight);
-                EditData2.RectRotateCheck(ref rect, angle_old, comboBoxAngle.SelectedIndex);
-                angle_old = comboBoxAngle.SelectedIndex;
-                DialogCommon.SetRect(rect, textBoxX, textBoxY, textBoxWidth, textBoxHeight);
-            }
+            angle_old = DialogCommon.RotateRect(angle_old, comboBoxAngle, textBoxX, textBoxY, textBoxWidth, textBoxHeight);
         }
 
         /// <summary>
@@ -192,12 +186,7 @@ namespace LayoutDesigner2
             }
             if (checkBoxAutoSize.Checked)
             {
-                Size size = MeasureText(t);
-                if ((t.compo_angle == 1) || (t.compo_angle == 3))
-                {
-                    size = new Size(size.Height, size.Width);
-                }
-                rect.Size = size;
+                rect.Size = DialogCommon.AngleSize(MeasureText(t), t.compo_angle);
             }
             if (!DialogCommon.RectCheck(rect))
             {
