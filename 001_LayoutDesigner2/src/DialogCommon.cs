@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace LayoutDesigner2
 {
     /// <summary>
-    /// ｵﾌﾞｼﾞｪｸﾄﾀﾞｲｱﾛｸﾞ共通(ｴﾗｰ表示、数値入力、位置ｻｲｽﾞﾁｪｯｸ)
+    /// ｵﾌﾞｼﾞｪｸﾄﾀﾞｲｱﾛｸﾞ共通(ｴﾗｰ表示、数値入力、位置ｻｲｽﾞﾁｪｯｸ、登録)
     /// </summary>
     internal static class DialogCommon
     {
@@ -81,6 +81,25 @@ namespace LayoutDesigner2
             return true;
         }
 
+        /// <summary>
+        /// OK の最後: 名前が "" なら新規追加、それ以外はその名前を変更し、画面を描き直して閉じる
+        /// (ｷｬﾝｾﾙと Esc は各ﾀﾞｲｱﾛｸﾞの CancelButton)
+        /// </summary>
+        public static void Store(Form form, StructData.SOP_COMPONENT_TYPE type, string name)
+        {
+            if (name == "")
+            {
+                EditData2.ItemAdd((uint)type, "");
+            }
+            else
+            {
+                EditData2.ItemChg((uint)type, name);
+            }
+            ViewData.PlotData(0);
+            form.DialogResult = DialogResult.OK;
+            form.Close();
+        }
+
         // X、Y、幅、高さの入力欄を読む/書く
         public static Rectangle GetRect(TextBox x, TextBox y, TextBox w, TextBox h)
         {
@@ -93,6 +112,26 @@ namespace LayoutDesigner2
             y.Text = rect.Y.ToString();
             w.Text = rect.Width.ToString();
             h.Text = rect.Height.ToString();
+        }
+
+        /// <summary>
+        /// 角度欄が前の値(angle_old)から変わったら X、Y、幅、高さ欄を中心の回りに回す。今の角度を返す
+        /// </summary>
+        public static int RotateRect(int angle_old, ComboBox angle, TextBox x, TextBox y, TextBox w, TextBox h)
+        {
+            if (angle_old != angle.SelectedIndex)
+            {
+                Rectangle rect = GetRect(x, y, w, h);
+                EditData2.RectRotateCheck(ref rect, angle_old, angle.SelectedIndex);
+                SetRect(rect, x, y, w, h);
+            }
+            return angle.SelectedIndex;
+        }
+
+        // 回転後の大きさ(90度、270度は幅と高さを入れ替える)
+        public static Size AngleSize(Size size, int angle)
+        {
+            return (angle == 1 || angle == 3) ? new Size(size.Height, size.Width) : size;
         }
     }
 }

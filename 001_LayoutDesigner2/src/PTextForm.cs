@@ -139,16 +139,7 @@ namespace LayoutDesigner2
                 DialogCommon.ShowError("プリンタフォントで印字できない文字列です。", "This text cannot be printed with the printer font.");
                 return;
             }
-            if ((t.compo_angle == 1) || (t.compo_angle == 3))
-            {
-                rect.Width = height;
-                rect.Height = width;
-            }
-            else
-            {
-                rect.Width = width;
-                rect.Height = height;
-            }
+            rect.Size = DialogCommon.AngleSize(new Size(width, height), t.compo_angle);
             if (!DialogCommon.RectCheck(rect))
             {
                 return;
@@ -156,30 +147,7 @@ namespace LayoutDesigner2
 
             GlobalData.TextInfo = t;
             GlobalData.MouseUI.rect = rect;
-            if (GlobalData.EditInfo.ptext == "")
-            {
-                EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.PTEXT, "");
-            }
-            else
-            {
-                EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.PTEXT, GlobalData.EditInfo.ptext);
-            }
-            ViewData.PlotData(0);
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
-        private void buttonCANCEL_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-
-        private void Form_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Escape)
-            {
-                this.Close();
-            }
+            DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.PTEXT, GlobalData.EditInfo.ptext);
         }
     }
 }
