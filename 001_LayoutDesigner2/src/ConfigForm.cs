@@ -67,14 +67,7 @@ namespace LayoutDesigner2
             {
                 if (box.Text.Contains("="))
                 {
-                    if (GlobalData.SelectLang == "ja-JP")
-                    {
-                        MessageBox.Show("設定値に \"=\" は使えません。", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                    else
-                    {
-                        MessageBox.Show("A setting cannot contain \"=\".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
+                    DialogCommon.ShowError("設定値に \"=\" は使えません。", "A setting cannot contain \"=\".");
                     box.Focus();
                     return;
                 }
@@ -94,14 +87,7 @@ namespace LayoutDesigner2
             // 保存に失敗しても設定はこのｾｯｼｮﾝでは有効
             if (!FileData.ini_file_save(DefineData.INI_FILE_NAME))
             {
-                if (GlobalData.SelectLang == "ja-JP")
-                {
-                    MessageBox.Show("ファイルの書き込みに失敗しました。", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-                else
-                {
-                    MessageBox.Show("File writing failed.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
+                DialogCommon.ShowError("ファイルの書き込みに失敗しました。", "File writing failed.");
             }
             this.Close();
         }

@@ -120,14 +120,7 @@ namespace LayoutDesigner2
             {
                 return true;
             }
-            if (GlobalData.SelectLang == "ja-JP")
-            {
-                MessageBox.Show(name_ja + "は" + min + "～" + max + "の範囲で入力してください。", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            else
-            {
-                MessageBox.Show(name_en + " must be from " + min + " to " + max + ".", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            DialogCommon.ShowError(name_ja + "は" + min + "～" + max + "の範囲で入力してください。", name_en + " must be from " + min + " to " + max + ".");
             box.Focus();
             return false;
         }

@@ -189,7 +189,7 @@ namespace LayoutDesigner2
             }
             if (GlobalData.UsePrinterName == "" || !installed || !SelectData.CheckPrinterOnline(GlobalData.UsePrinterName))
             {
-                ShowError("プリンタがオフラインか、見つかりません。", "The printer is offline or not found.");
+                DialogCommon.ShowError("プリンタがオフラインか、見つかりません。", "The printer is offline or not found.");
                 return false;
             }
             return true;
@@ -355,18 +355,6 @@ namespace LayoutDesigner2
             }
             page.UnlockBits(bd);
             return raster;
-        }
-
-        static void ShowError(string ja, string en)
-        {
-            if (GlobalData.SelectLang == "ja-JP")
-            {
-                MessageBox.Show(ja, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            else
-            {
-                MessageBox.Show(en, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
         }
     }
 }

@@ -94,20 +94,20 @@ namespace LayoutDesigner2
             {
                 if (printer == "" || !SelectData.CheckPrinterOnline(printer))
                 {
-                    Message("プリンタがオフラインか、見つかりません。", "The printer is offline or not found.");
+                    DialogCommon.ShowError("プリンタがオフラインか、見つかりません。", "The printer is offline or not found.");
                     break;
                 }
                 // 応答が無いとき(false)はそのまま送る
                 if (SelectData.GetStatus(printer, out status) && status != 0)
                 {
-                    Message("プリンタエラー(ステータス " + status.ToString("X2") + ")",
+                    DialogCommon.ShowError("プリンタエラー(ステータス " + status.ToString("X2") + ")",
                             "Printer error (status " + status.ToString("X2") + ")");
                     break;
                 }
                 byte[] data = PrintData.PageBytes();
                 if (!SelectData.SendBytesToPrinter(printer, data, data.Length))
                 {
-                    Message("印刷データを送れませんでした。", "The print data could not be sent.");
+                    DialogCommon.ShowError("印刷データを送れませんでした。", "The print data could not be sent.");
                     break;
                 }
                 EditData2.TextSerialUpdate();
@@ -125,18 +125,6 @@ namespace LayoutDesigner2
         private void buttonCANCEL_Click(object sender, EventArgs e)
         {
             Close();
-        }
-
-        private void Message(string ja, string en)
-        {
-            if (GlobalData.SelectLang == "ja-JP")
-            {
-                MessageBox.Show(ja, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            else
-            {
-                MessageBox.Show(en, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
         }
     }
 }
