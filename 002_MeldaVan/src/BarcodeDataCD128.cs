@@ -134,6 +134,9 @@ namespace MeldaVan
             {
                 return false;
             }
+            // DrawCode128 turns the whole buffer into the HRI text, so bytes of a previous call
+            // must not remain.
+            System.Array.Clear(info_barcode_data, 0, info_barcode_data.Length);
 		    cnt1 = cnt2 = 0;
 
 

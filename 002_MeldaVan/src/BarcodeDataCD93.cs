@@ -717,8 +717,7 @@ namespace MeldaVan
                     }
                     info_barcode_data[inpp++]=inp;
                 }
-                info_barcode_data[inpp++]=info_rs_n;
-                // This length is a byte, so text of 255 characters or more wraps it, and
+                // This length is a byte, so text of 256 characters wraps it to 0, and
                 // info_barcode_data holds only 256 bytes.
                 info_barcode_data_length=(byte)inpp;
                 return true;
@@ -765,8 +764,8 @@ namespace MeldaVan
             {
                 return false;
             }
-            // info_rs_n is zeroed here, so the byte appended by BcCd93_Check is 0. That byte maps
-            // to the pair 0x2c, 0x1e and is encoded as data.
+            // info_rs_n is zeroed here. BcCd93_Check does not append it to the data: as a data
+            // byte it would map to the pair 0x2c, 0x1e (%U, NUL) and be encoded after the text.
             info_rs_n=0;  
             BarcodeDataJan.info_len=BarcodeDataJan.tbl_bar_width[width-1];
             if (false == BcCd93_Check(cd93_str))

@@ -70,7 +70,8 @@ namespace LayoutDesigner2.Tests
             return parts.SelectMany(p => p).ToArray();
         }
 
-        // A text with a serial number (5, 6, ... format 000) and a CODE39 barcode, as their dialogs store them.
+        // A text with a serial number (5, 6, ... format 000) and a CODE128 barcode with one (5001,
+        // 5002, ...), as their dialogs store them.
         static void AddTextAndBarcode()
         {
             GlobalData.TextInfo = new StructData._TextInfo
@@ -82,7 +83,12 @@ namespace LayoutDesigner2.Tests
             };
             GlobalData.MouseUI.rect = new Rectangle(10, 10, 200, 60);
             EditData2.ItemAdd((uint)StructData.SOP_COMPONENT_TYPE.TEXT, "");
-            ViewTests.AddBar1(10, 200, DefineData.BARCODE1D_TYPE_CODE39, "ABC-123");
+            GlobalData.BarcodeInfo = new StructData._BarcodeInfo
+            {
+                serial_number = (uint)StructData.SopHeader.SerialNumberEnableType.ON,
+                object_incdec = 1, counter = 1, count_init = 5001, count_max = 9999, print_serial = 5001
+            };
+            ViewTests.AddBar1(10, 200, DefineData.BARCODE1D_TYPE_CODE128, (char)104 + "5001");
         }
 
         static string SerialText()
@@ -140,9 +146,9 @@ namespace LayoutDesigner2.Tests
                 Assert.Equal(Hex("1B40"), job.Take(2));
                 Assert.Equal(RasterHeader, job.Skip(2).Take(8));
                 Assert.Equal(Hex("1D5600"), job.Skip(job.Length - 3));
-                // The barcode (rows 200-259) is on the page.
-                Assert.Contains(job.Skip(10 + 230 * 72).Take(72), b => b != 0);
             }
+            // The barcode (rows 200-259) steps its serial too.
+            Assert.Equal(new[] { "5001", "5002" }, jobs.Select(job => ViewTests.ReadRow(576, x => (job[10 + 230 * 72 + x / 8] & (0x80 >> (x % 8))) != 0)));
             Assert.Equal(Queue, GlobalData.UsePrinterName);
             // Each copy steps the serial: the text rows (10-69) differ, the next label shows 007;
             // the auto-saved layout holds it.

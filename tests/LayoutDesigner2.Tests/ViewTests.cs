@@ -239,23 +239,33 @@ namespace LayoutDesigner2.Tests
             Assert.True(Black(5, 55) && !Black(5, 5) && !Black(25, 5) && !Black(45, 5));
         }
 
+        // The text of the 1D barcode that crosses one row of dots (ZXing.Net), or null.
+        internal static string ReadRow(int width, System.Func<int, bool> black)
+        {
+            var row = new ZXing.Common.BitArray(width);
+            for (int x = 0; x < width; x++) row[x] = black(x);
+            ZXing.Result result = new ZXing.OneD.MultiFormatOneDReader(null).decodeRow(0, row, null);
+            return result == null ? null : result.Text;
+        }
+
         [Theory]
-        [InlineData(DefineData.BARCODE1D_TYPE_UPCA, "01234567890")]
-        [InlineData(DefineData.BARCODE1D_TYPE_UPCE, "0123456")]
-        [InlineData(DefineData.BARCODE1D_TYPE_JAN13, "490123456789")]
-        [InlineData(DefineData.BARCODE1D_TYPE_JAN8, "4901234")]
-        [InlineData(DefineData.BARCODE1D_TYPE_CODE39, "ABC-123")]
-        [InlineData(DefineData.BARCODE1D_TYPE_ITF, "123456")]
-        [InlineData(DefineData.BARCODE1D_TYPE_CODABAR, "A123456A")]
-        [InlineData(DefineData.BARCODE1D_TYPE_CODE128, "hABC123")]
-        [InlineData(DefineData.BARCODE1D_TYPE_CODE93, "ABC123")]
-        public void EachBarcode1dTypeDrawsAndRefusedDataDrawsNothing(int type, string data)
+        [InlineData(DefineData.BARCODE1D_TYPE_UPCA, "01234567890", "012345678905")]
+        [InlineData(DefineData.BARCODE1D_TYPE_UPCE, "0123456", "01234565")]
+        [InlineData(DefineData.BARCODE1D_TYPE_JAN13, "490123456789", "4901234567894")]
+        [InlineData(DefineData.BARCODE1D_TYPE_JAN8, "4901234", "49012347")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE39, "ABC-123", "ABC-123")]
+        [InlineData(DefineData.BARCODE1D_TYPE_ITF, "123456", "123456")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODABAR, "A123456A", "123456")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE128, "hABC123", "ABC123")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE93, "CODE93-XY", "CODE93-XY")]
+        public void EachBarcode1dTypeDrawsAndRefusedDataDrawsNothing(int type, string data, string read)
         {
             Setup();
-            AddBar1(10, 10, type, data);
+            AddBar1(40, 10, type, data);
             AddBar1(10, 200, type, "\u00e9\u00e9x");
             ViewData.PlotData(0);
-            Assert.True(BlackCount(10, 10, 250, 60) > 300);
+            Assert.True(BlackCount(40, 10, 250, 60) > 300);
+            Assert.Equal(read, ReadRow(576, x => Black(x, 40)));
             Assert.Equal(0, BlackCount(0, 70, 576, 330));
         }
 
