@@ -2264,6 +2264,7 @@ namespace LayoutDesigner2
                     GlobalData.EditInfo.copy_item = (StructData.StorageObjectItem)GlobalData.ObjectAllList[idx];
                     EditData2.ItemDel(GlobalData.EditInfo.select_item);
                     ViewData.PlotData(0);
+                    ViewListOut();
                     GlobalData.MouseUI.select = false;
                     GlobalData.EditInfo.select_item = "";
                     paste_point.X = 0;
@@ -3854,6 +3855,7 @@ namespace LayoutDesigner2
             textform.StartPosition = FormStartPosition.CenterScreen;
             textform.ShowDialog();
             textform.Dispose();
+            ViewListOut();
             if (GlobalData.UndoLimitCount < GlobalData.ObjectAllList.Count)
             {
                 if (!(this.toolStripButton10.Enabled))

@@ -225,6 +225,18 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(new[] { new Point(96, 80), new Point(32, 48) }, new[] { start, end });
         }
 
+        [Fact]
+        public void InsertPrinterTextListsTheNewObjectAtOnce()
+        {
+            Start();
+            UiHelper.Drive(() => Click("プリンタテキストToolStripMenuItem"), f =>
+            {
+                UiHelper.AllControls(f).First(c => c.Name == "textBoxText").Text = "LABEL";
+                UiHelper.AllControls(f).OfType<Button>().First(c => c.Name == "buttonOK").PerformClick();
+            });
+            Assert.Equal(new[] { "PTEXT000000" }, F<CheckedListBox>("checkedListBox1").Items.Cast<string>());
+        }
+
         static string Last() { return ((StructData.StorageObjectItem)GlobalData.ObjectAllList[GlobalData.ObjectAllList.Count - 1]).name; }
 
         [Fact]
@@ -284,6 +296,7 @@ namespace LayoutDesigner2.Tests
             Mouse("Down", 210, 100, MouseButtons.Right);
             Click("toolStripButton5");
             Assert.Equal(Rectangle.Empty, Box(b));
+            Assert.Equal(new[] { a }, F<CheckedListBox>("checkedListBox1").Items.Cast<string>());
             Click("貼り付けToolStripMenuItem");
             string c = Last();
             Assert.Equal(new Rectangle(0, 0, 48, 32), Box(c));

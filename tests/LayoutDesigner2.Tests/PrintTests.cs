@@ -301,6 +301,22 @@ namespace LayoutDesigner2.Tests
             System.Text.Encoding.ASCII.GetBytes("LABEL").CopyTo(display, 0);
             Assert.Equal(Cat(new byte[] { 1 }, display, System.Text.Encoding.ASCII.GetBytes("100"), new byte[] { 0, (byte)body.Length, 0 }, body),
                          Assert.Single(Jobs()));
+
+            // A layout never saved keeps them in the desktop folder (stubs/services.sh makes it, as
+            // Windows always has one); the dialog opened again loads them from there.
+            GlobalData.EditInfo.file_name = "NoTitle.sop";
+            string desktop = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), "standalone_macro.dat");
+            File.Delete(desktop);
+            foreach (bool save in new[] { true, false })
+                using (StandaloneModeMacro sm = new StandaloneModeMacro())
+                    UiHelper.ShowDialog(sm, f =>
+                    {
+                        loaded = C<ListBox>(f, "listBoxLeft").Items.Count;
+                        if (save) { C<Button>(f, "buttonStartAdd").PerformClick(); C<Button>(f, "buttonSAVE").PerformClick(); }
+                    }, messages);
+            File.Delete(desktop);
+            Assert.Equal(1, loaded);
+            Assert.Empty(messages);
         }
     }
 }

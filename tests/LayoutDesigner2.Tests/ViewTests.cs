@@ -91,11 +91,12 @@ namespace LayoutDesigner2.Tests
             return Add(Kind.FILL, x, y, w, h);
         }
 
-        internal static string AddLine(int x1, int y1, int x2, int y2, uint width)
+        internal static string AddLine(int x1, int y1, int x2, int y2, uint width, uint type = 0)
         {
             MouseUI.start_point = new Point(x1, y1);
             MouseUI.end_point = new Point(x2, y2);
             LineInfo.line_width = width;
+            LineInfo.line_type = type;
             return Add(Kind.LINE, 0, 0, 0, 0);
         }
 
@@ -173,19 +174,25 @@ namespace LayoutDesigner2.Tests
             AddRect(300, 10, 80, 50, 3);
             AddFill(400, 10, 40, 40, DefineData.FILL_COLOR_BLACK);
             AddLine(10, 100, 200, 100, 2);
+            AddLine(100, 220, 300, 290, 3, 1);
+            AddLine(400, 220, 400, 290, 3, 2);
             AddImage(250, 100, 20, 20);
             AddBar1(300, 100, DefineData.BARCODE1D_TYPE_JAN13, "490123456789");
             AddSqrc(10, 200);
             AddMacro();
             ViewData.PlotData(0);
 
-            Assert.Equal(9, ObjectViewList.Count);
+            Assert.Equal(11, ObjectViewList.Count);
             Assert.True(BlackCount(10, 10, 120, 60) > 50);                 // text
             Assert.True(Black(150, 37) && Black(170, 37));                 // printer text underline (row 27)
             Assert.True(Black(300, 10) && Black(302, 12) && Black(379, 59));
             Assert.False(Black(303, 13) || Black(340, 35));                // rectangle: 3-dot frame inside the box
             Assert.True(Black(400, 10) && Black(439, 49) && !Black(440, 50)); // fill
             Assert.True(Black(10, 100) && Black(200, 101) && !Black(100, 102) && !Black(100, 99)); // line
+            // Dashed and dotted lines: ink and gaps along their middle.
+            var dashed = Enumerable.Range(0, 200).Select(i => Black(100 + i, 220 + i * 70 / 200)).ToList();
+            var dotted = Enumerable.Range(0, 70).Select(i => Black(400, 220 + i)).ToList();
+            Assert.True(dashed.Count(b => b) > 100 && dashed.Count(b => !b) > 30 && dotted.Count(b => b) > 20 && dotted.Count(b => !b) > 20);
             Assert.True(Black(255, 110) && !Black(265, 110));              // image, left half black
             Assert.True(BlackCount(300, 100, 200, 60) > 500);              // JAN13
             Assert.True(Black(10, 200) && Black(19, 209) && !Black(20, 210)); // SQRC PNG
