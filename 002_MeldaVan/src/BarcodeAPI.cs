@@ -8,7 +8,7 @@ namespace MeldaVan
 	{
 		private int BarcodeWidth = 1;
 		private int BarcodeHeight = 162;
-		private int CellSize;
+		private int CellSize = 1;
 		private int SymbolSize;
 		private int HriSetting;
 		private string hri_string = "";
@@ -45,7 +45,7 @@ namespace MeldaVan
 		public bool SetCellSize(int size)
 		{
 			// The value is stored only on success. A rejected size leaves the earlier setting,
-			// which is initially 0.
+			// which is initially 1.
 			if (size < 1 || size > 8) {
 				return false;
 			}
@@ -515,6 +515,7 @@ namespace MeldaVan
 			        }
                     break;
 			}
+			graph.Dispose();
 			return bmp;
 		}
 
@@ -941,6 +942,7 @@ namespace MeldaVan
                         }
                     }
                 }
+                gra.Dispose();
             }
 
 			return bmp;
@@ -1046,6 +1048,7 @@ namespace MeldaVan
 					}
 				}
 			}
+			gra.Dispose();
 			return bmp;
 		}
 
@@ -1101,6 +1104,7 @@ namespace MeldaVan
 					}
 				}
 			}
+			gra.Dispose();
 			return bmp;
 		}
 
@@ -1145,6 +1149,7 @@ namespace MeldaVan
                 );
 
             if (pMaxiData == (IntPtr)0) {
+                MaxiPen.Dispose();
                 return null;
             }
 
@@ -1298,6 +1303,7 @@ namespace MeldaVan
                 cy);
 
             MaxiPen.Dispose();
+            gra.Dispose();
 
             return bmp;
         }

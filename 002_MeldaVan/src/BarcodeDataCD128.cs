@@ -142,6 +142,11 @@ namespace MeldaVan
 
 		    for(; cnt1 < str.Length; cnt1++)
 		    {
+			    // A character above 255 has no byte of its own and would pass as its low byte.
+			    if (str[cnt1] > 0xff)
+			    {
+				    return false;
+			    }
 			    x = (byte)str[cnt1];
 
 			    if(cnt1 == 0)
@@ -280,6 +285,13 @@ namespace MeldaVan
 			    }
 		    }
 
+		    // The text may not end on a '{' still waiting for its control letter, nor halfway
+		    // through a set C digit pair.
+		    if (((info_cd128_cont & BIT7) != 0) ||
+		        ((info_cd128_type2 == CD128_TYPEC) && ((info_cd128_typec_count & 1) != 0)))
+		    {
+			    return false;
+		    }
 		    info_barcode_data[cnt2++] = 0;
 		    return true;
 	    }
@@ -484,7 +496,12 @@ namespace MeldaVan
 
                         cnt1--;
                         BcCd128_ShiftBuff(ref info_barcode_data, cnt1);
-                        cnt1++;
+                        // "{{" keeps one '{', which is stepped over. After a control letter the
+                        // next character now stands at cnt1 and is checked next.
+                        if (x == (byte)'{')
+                        {
+                            cnt1++;
+                        }
                         break;
 
                     default:
@@ -653,6 +670,7 @@ namespace MeldaVan
 		    // Module width in dots for widths 1-4 is 2, 3, 4 or 5. This always fits within one
 		    // byte of jan_upc_dotptn.
 		    info_len = tbl_bar_width[(width - 1)];
+		    info_bar_width = info_len;
 
 		    if (!BcCd128_Check(cd128_str))
 		    {

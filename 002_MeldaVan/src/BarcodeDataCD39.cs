@@ -191,6 +191,10 @@ namespace MeldaVan
                 {
                     break;
                 }
+                if (x == (byte)'*')
+                {
+                    return false;
+                }
 
                 // Lookup stops at the '\0' entry. Any character not in the table fails the check,
                 // including '*', which is only used as the start and stop character.

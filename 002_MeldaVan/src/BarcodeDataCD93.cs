@@ -705,6 +705,7 @@ namespace MeldaVan
                 // The array is cleared so that stale bytes from a previous call do not remain.
                 Array.Clear(info_barcode_data,0,info_barcode_data.Length);
                 int inpp=0;
+                int codes=0;
                 info_barcode_data_length=(byte)inpp;
                 for(int i = 0; i < str.Length; i++)
                 {
@@ -716,9 +717,15 @@ namespace MeldaVan
                         return false;
                     }
                     info_barcode_data[inpp++]=inp;
+                    // A character takes one or two codes (see BcCd93_CnvCd). With the two check
+                    // values they must fit BcdDtbuf, which also keeps the text within Hribuf and
+                    // the byte length.
+                    codes+=(CODE93CnvT[inp*2+1]!=0xff)?2:1;
+                    if(codes+2>BcdDtbuf.Length)
+                    {
+                        return false;
+                    }
                 }
-                // This length is a byte, so text of 256 characters wraps it to 0, and
-                // info_barcode_data holds only 256 bytes.
                 info_barcode_data_length=(byte)inpp;
                 return true;
         }

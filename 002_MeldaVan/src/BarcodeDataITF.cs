@@ -120,9 +120,8 @@ namespace MeldaVan
             }
             for (int i = 0; i < str.Length; i++)
             {
-                // Char.IsNumber also accepts non-ASCII numerals. Only the low 4 bits of each
-                // character are used later.
-                if (false == Char.IsNumber(str[i]))
+                // Only ASCII digits: the low 4 bits of each character are used later.
+                if (str[i] < '0' || str[i] > '9')
                 {
                     //if it is not a number
                     return false;

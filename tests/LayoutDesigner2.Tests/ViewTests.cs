@@ -260,16 +260,18 @@ namespace LayoutDesigner2.Tests
         [InlineData(DefineData.BARCODE1D_TYPE_UPCE, "0123456", "01234565")]
         [InlineData(DefineData.BARCODE1D_TYPE_JAN13, "490123456789", "4901234567894")]
         [InlineData(DefineData.BARCODE1D_TYPE_JAN8, "4901234", "49012347")]
-        [InlineData(DefineData.BARCODE1D_TYPE_CODE39, "ABC-123", "ABC-123")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE39, "ABC-123", "ABC-123", "AB*CD")]     // '*' only starts and stops
         [InlineData(DefineData.BARCODE1D_TYPE_ITF, "123456", "123456")]
         [InlineData(DefineData.BARCODE1D_TYPE_CODABAR, "A123456A", "123456")]
-        [InlineData(DefineData.BARCODE1D_TYPE_CODE128, "hABC123", "ABC123")]
+        [InlineData(DefineData.BARCODE1D_TYPE_CODE128, "hABC123", "ABC123", "hAB{|i123")] // '{' without its letter; half a set C pair
         [InlineData(DefineData.BARCODE1D_TYPE_CODE93, "CODE93-XY", "CODE93-XY")]
-        public void EachBarcode1dTypeDrawsAndRefusedDataDrawsNothing(int type, string data, string read)
+        public void EachBarcode1dTypeDrawsAndRefusedDataDrawsNothing(int type, string data, string read, string refused = "")
         {
             Setup();
             AddBar1(40, 10, type, data);
             AddBar1(10, 200, type, "\u00e9\u00e9x");
+            foreach (string r in refused.Split(new[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries))
+                AddBar1(10, 300, type, r);
             ViewData.PlotData(0);
             Assert.True(BlackCount(40, 10, 250, 60) > 300);
             Assert.Equal(read, ReadRow(576, x => Black(x, 40)));
