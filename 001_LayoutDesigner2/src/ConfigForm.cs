@@ -62,17 +62,6 @@ namespace LayoutDesigner2
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // ini_file_load は "=" を含む行で読込みを止めるので、値に "=" は使えない
-            foreach (TextBox box in new TextBox[] { textBoxJwtUrl, textBoxLicenseUrl, textBoxServer, textBoxJwtKey, textBoxLicenseKey, textBoxEncryptKey })
-            {
-                if (box.Text.Contains("="))
-                {
-                    DialogCommon.ShowError("設定値に \"=\" は使えません。", "A setting cannot contain \"=\".");
-                    box.Focus();
-                    return;
-                }
-            }
-
             GlobalData.EditInfo.image_print = checkBoxImagePrint.Checked ? DefineData.IMAGE_PRINT_ON : DefineData.IMAGE_PRINT_OFF;
             GlobalData.EditInfo.auto_save = checkBoxAutoSave.Checked ? DefineData.AUTO_SAVE_ON : DefineData.AUTO_SAVE_OFF;
             GlobalData.EditInfo.compress_print = checkBoxCompressPrint.Checked ? DefineData.COMPRESS_PRINT_ON : DefineData.COMPRESS_PRINT_OFF;

@@ -1630,7 +1630,7 @@ namespace LayoutDesigner2
             else if (EditType == (int)StructData.SopHeader.TimeType.hhMMSStt)
             {
                 CultureInfo cul_info = new CultureInfo("en-US", true);
-                time = newtime.ToString("hh:mm:s tt", cul_info);
+                time = newtime.ToString("hh:mm:ss tt", cul_info);
             }
             else if (EditType == (int)StructData.SopHeader.TimeType.HHMMtt)
             {

@@ -77,12 +77,11 @@ namespace LayoutDesigner2
         }
 
         /// <summary>
-        /// This saves over the current file name and then sets edit_flg.
+        /// This saves over the current file name and then sets edit_flg when the save succeeded.
         /// </summary>
         public void OverWrite()
         {
-            FileSave(GlobalData.EditInfo.file_name);
-            GlobalData.EditInfo.edit_flg = true;
+            GlobalData.EditInfo.edit_flg = FileSave(GlobalData.EditInfo.file_name);
         }
 
         /// <summary>
@@ -118,10 +117,10 @@ namespace LayoutDesigner2
                 fs = new FileStream(file, FileMode.Truncate, FileAccess.Write);
             }
 
-            ConvertToSop(fs);
+            bool ret = ConvertToSop(fs);
 
             fs.Dispose();
-            return true;
+            return ret;
         }
 
 
@@ -277,9 +276,8 @@ namespace LayoutDesigner2
                 //			Header Information
                 writer.Write(header.ObjectType);
 
-                // The name is written as ASCII but read back as UTF-8 at 214. Both agree only for
-                // 7-bit characters; anything else is saved as '?' and comes back as '?'.
-                work = Encoding.ASCII.GetBytes(header.ObjectName);
+                // The name is written as UTF-8, as it is read back.
+                work = Encoding.UTF8.GetBytes(header.ObjectName);
                 length = work.Length;
                 writer.Write(length);
                 writer.Write(work);
@@ -1765,12 +1763,12 @@ namespace LayoutDesigner2
             string[] items = Encoding.GetEncoding("shift_jis").GetString(rdata).Split('\n');
             foreach( string item in items )
             {
-                string[] element = item.Split('=');
+                // Only the first '=' splits, so a value may itself contain '='.
+                string[] element = item.Split(new char[] { '=' }, 2);
                 if (element.Length != 2)
                 {
-                    // Parsing stops at the first line that is not exactly one key=value pair,
-                    // including an empty trailing line or a value containing '='. Keys after that
-                    // line keep their defaults.
+                    // Parsing stops at the first line that is not a key=value pair, including an
+                    // empty trailing line. Keys after that line keep their defaults.
                     break;
                 }
                 if (element[0].CompareTo("image-print")==0)

@@ -8,8 +8,8 @@ namespace LayoutDesigner2
 {
     /// <summary>
     /// Renders text through the printer's own bitmap fonts. Text goes through Shift_JIS: bytes
-    /// below 0x20 are control codes, bytes below 0x80 are half-width, and every other byte starts a
-    /// double-byte character.
+    /// below 0x20 are control codes, bytes below 0x80 and the half-width katakana 0xA1-0xDF are
+    /// half-width, and every other byte starts a double-byte character.
     /// </summary>
     public static class FontData
     {
@@ -53,7 +53,7 @@ namespace LayoutDesigner2
                     ++chr_idx;
                     continue;
                 }
-                else if (chr < 0x80)
+                else if (chr < 0x80 || (chr >= 0xA1 && chr <= 0xDF))
                 {
                     ++line_len_tmp;
                     if (line_len_max < line_len_tmp) line_len_max = line_len_tmp;
@@ -77,7 +77,7 @@ namespace LayoutDesigner2
             // it.
             if (bold) //太字は0-1サイズがかかる
             {
-                bitmap_width = bitmap_width + line_len_tmp * w_zoom;
+                bitmap_width = bitmap_width + line_len_max * w_zoom;
             }
 
             // Italic shifts the top rows right by up to 5 pixels at 24 dots, or 3 at 16 dots. The
@@ -146,7 +146,7 @@ namespace LayoutDesigner2
                         i++;
                         continue;
                     }
-                    else if (str_bin[i] < 0x80) //ASCII文字
+                    else if (str_bin[i] < 0x80 || (str_bin[i] >= 0xA1 && str_bin[i] <= 0xDF)) //ASCII文字
                     {
                         //ピント圧縮
                         wrd_addres = CharAdr_GetAdrsANK(size, str_bin[i]);
@@ -275,7 +275,7 @@ namespace LayoutDesigner2
                         i++;
                         continue;
                     }
-                    else if (str_bin[i] < 0x80) //ASCII文字
+                    else if (str_bin[i] < 0x80 || (str_bin[i] >= 0xA1 && str_bin[i] <= 0xDF)) //ASCII文字
                     {
                         //ピント圧縮
                         wrd_addres = CharAdr_GetAdrsANK(size, str_bin[i]);

@@ -491,11 +491,12 @@ namespace LayoutDesigner2
             ator= listBoxStartLeft.Items[index-1];
             listBoxStartLeft.Items[index-1] = listBoxStartLeft.Items[index];
             listBoxStartLeft.Items[index] = ator;
-            listBoxStartLeft.SelectedIndex = index-1;
 
             ator = sort_before_list[index-1];
             sort_before_list[index-1] = sort_before_list[index];
             sort_before_list[index] = ator;
+            // The selection moves after both swaps, so its handler shows the moved entry.
+            listBoxStartLeft.SelectedIndex = index-1;
         }
 
         private void button5_Click(object sender, System.EventArgs e)
@@ -511,11 +512,12 @@ namespace LayoutDesigner2
             ator= listBoxStartLeft.Items[index+1];
             listBoxStartLeft.Items[index+1] = listBoxStartLeft.Items[index];
             listBoxStartLeft.Items[index] = ator;
-            listBoxStartLeft.SelectedIndex = index+1;
 
             ator = sort_before_list[index+1];
             sort_before_list[index+1] = sort_before_list[index];
             sort_before_list[index] = ator;
+            // The selection moves after both swaps, so its handler shows the moved entry.
+            listBoxStartLeft.SelectedIndex = index+1;
         }
 
         /// <summary>
@@ -616,11 +618,12 @@ namespace LayoutDesigner2
             ator= listBoxEndLeft.Items[index-1];
             listBoxEndLeft.Items[index-1] = listBoxEndLeft.Items[index];
             listBoxEndLeft.Items[index] = ator;
-            listBoxEndLeft.SelectedIndex = index-1;
 
             ator = sort_after_list[index-1];
             sort_after_list[index-1] = sort_after_list[index];
             sort_after_list[index] = ator;
+            // The selection moves after both swaps, so its handler shows the moved entry.
+            listBoxEndLeft.SelectedIndex = index-1;
         }
 
         private void button6_Click(object sender, System.EventArgs e)
@@ -635,11 +638,12 @@ namespace LayoutDesigner2
             ator= listBoxEndLeft.Items[index+1];
             listBoxEndLeft.Items[index+1] = listBoxEndLeft.Items[index];
             listBoxEndLeft.Items[index] = ator;
-            listBoxEndLeft.SelectedIndex = index+1;
 
             ator = sort_after_list[index+1];
             sort_after_list[index+1] = sort_after_list[index];
             sort_after_list[index] = ator;
+            // The selection moves after both swaps, so its handler shows the moved entry.
+            listBoxEndLeft.SelectedIndex = index+1;
         }
 
         /// <summary>

@@ -3449,7 +3449,7 @@ namespace LayoutDesigner2
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
             // KeyPreview is true, so these keys reach the form before the focused control. Arrow
-            // keys nudge by one layout unit.
+            // keys nudge by one layout unit; Ctrl+Up/Down zoom instead.
             if (EditType == 8)
             {
                 //移動,消去，コピー，貼り付け，クリアのキー
@@ -3479,11 +3479,11 @@ namespace LayoutDesigner2
                 {
                     EditStepMoveProc(1, 0);
                 }
-                else if (e.KeyCode == Keys.Up)
+                else if (e.KeyCode == Keys.Up && (Control.ModifierKeys & Keys.Control) != Keys.Control)
                 {
                     EditStepMoveProc(0, -1);
                 }
-                else if (e.KeyCode == Keys.Down)
+                else if (e.KeyCode == Keys.Down && (Control.ModifierKeys & Keys.Control) != Keys.Control)
                 {
                     EditStepMoveProc(0, 1);
                 }
@@ -3524,11 +3524,11 @@ namespace LayoutDesigner2
                 {
                     EditStepMoveProc(1, 0);
                 }
-                else if (e.KeyCode == Keys.Up)
+                else if (e.KeyCode == Keys.Up && (Control.ModifierKeys & Keys.Control) != Keys.Control)
                 {
                     EditStepMoveProc(0, -1);
                 }
-                else if (e.KeyCode == Keys.Down)
+                else if (e.KeyCode == Keys.Down && (Control.ModifierKeys & Keys.Control) != Keys.Control)
                 {
                     EditStepMoveProc(0, 1);
                 }
@@ -3616,6 +3616,7 @@ namespace LayoutDesigner2
             ConfigForm cf = new ConfigForm();
             cf.StartPosition = FormStartPosition.CenterScreen;
             cf.ShowDialog();
+            cf.Dispose();
         }
 
         private void シリアル番号全初期化ToolStripMenuItem_Click(object sender, EventArgs e)

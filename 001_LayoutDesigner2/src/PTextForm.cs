@@ -125,15 +125,8 @@ namespace LayoutDesigner2
             }
 
             // get_item_rect と同じ測り方(ﾌﾟﾘﾝﾀ文字ｻｲｽﾞを２種類にしない対応: 24)
-            try
-            {
-                measured = FontData.GetPrinterStringBitmapSize(24, (int)t.printer_font_width_zoom, (int)t.printer_font_height_zoom, t.text,
-                    ref width, ref height, checkBoxBold.Checked, checkBoxItalic.Checked, checkBoxUnderline.Checked);
-            }
-            catch (IndexOutOfRangeException)
-            {
-                measured = false;
-            }
+            measured = FontData.GetPrinterStringBitmapSize(24, (int)t.printer_font_width_zoom, (int)t.printer_font_height_zoom, t.text,
+                ref width, ref height, checkBoxBold.Checked, checkBoxItalic.Checked, checkBoxUnderline.Checked);
             if (!measured || width == 0)
             {
                 DialogCommon.ShowError("プリンタフォントで印字できない文字列です。", "This text cannot be printed with the printer font.");

@@ -119,6 +119,8 @@ namespace LayoutDesigner2
                     // all tries fail, data_length stays 0.
                     for (int i = 0; i < 10; i++)
                     {
+                        // A failed try sets length to 0, so each try asks for the whole buffer again.
+                        length = read_data.Length;
                         ret = NetworkReadRawData(port, port_number, read_data, ref length);
                         if (ret == true)
                         {
@@ -503,6 +505,7 @@ namespace LayoutDesigner2
             {
                 ret = false;
             }
+            ping.Dispose();
 
             return ret;
         }

@@ -49,8 +49,8 @@ namespace LayoutDesigner2
             int i;
             int wk;
             int j;
-            // Fixed 8192-byte work buffer; wk counts the bytes written, and only the first wk are
-            // sent.
+            // 8192-byte work buffer, grown before a repetition that might not fit; wk counts the
+            // bytes written, and only the first wk are sent.
             byte[] iotemp = new byte[8192];
             int iono = int.Parse(comboBoxSelectNo.Text);
             // iono is parsed from the slot's displayed text and goes to the printer, while ioIndex
@@ -77,6 +77,12 @@ namespace LayoutDesigner2
                 // times, e.g. quant 3 emits it three times in a row.
                 for (j = 0; j < tmpStdMacroDest.quant; j++)
                 {
+                    // Code, slot byte, parameters, the text and its framing (at most 3 bytes).
+                    int need = cmd.Length / 2 + 1 + tmpStdMacroDest.num + ((bCmd != null) ? bCmd.Length : 0) + 3;
+                    if (wk + need > iotemp.Length)
+                    {
+                        Array.Resize(ref iotemp, iotemp.Length * 2 + need);
+                    }
                     // Each table code is a hex string read two characters per byte, e.g. "1C2F"
                     // gives 0x1C then 0x2F; a code with an odd number of characters makes
                     // Substring throw.
@@ -169,7 +175,7 @@ namespace LayoutDesigner2
 
             // When this check fails nothing is added to either the list box or sort_list, so the
             // two stay in step.
-            if ((sort_list[sel]).Count <= 256) //256 count max
+            if ((sort_list[sel]).Count < 256) //256 count max
             {
                 for (int i = 0; i < 6; i++) //parameter add
                 {
@@ -579,7 +585,20 @@ namespace LayoutDesigner2
             }
 
             left_sel = listBoxLeft.SelectedIndex;
-            quant = int.Parse(textBox_quant.Text);
+            // The quantity follows the same rule as adding: outside 1..256, or not a number, gives 1.
+            try
+            {
+                quant = int.Parse(textBox_quant.Text);
+                if (quant < 1 || quant > 256)
+                {
+                    quant = 1;
+                }
+            }
+            catch
+            {
+                quant = 1;
+            }
+            textBox_quant.Text = quant.ToString();
 
             StructData._StdDocMacroDestList tmpList = (StructData._StdDocMacroDestList)(sort_list[sel][left_sel]);
             StructData._StdDocMacroDestList tempDestlst = new StructData._StdDocMacroDestList();
@@ -669,11 +688,12 @@ namespace LayoutDesigner2
                 tmp = listBoxLeft.Items[k];
                 listBoxLeft.Items[k] = listBoxLeft.Items[j];
                 listBoxLeft.Items[j] = tmp;
-                listBoxLeft.SelectedIndex = k;
 
                 tmp = sort_list[sel][k];
                 sort_list[sel][k] = sort_list[sel][j];
                 sort_list[sel][j] = tmp;
+                // The selection moves after both swaps, so its handler shows the moved entry.
+                listBoxLeft.SelectedIndex = k;
             }
         }
 
@@ -692,11 +712,12 @@ namespace LayoutDesigner2
                 tmp = listBoxLeft.Items[k];
                 listBoxLeft.Items[k] = listBoxLeft.Items[j];
                 listBoxLeft.Items[j] = tmp;
-                listBoxLeft.SelectedIndex = k;
 
                 tmp = sort_list[sel][k];
                 sort_list[sel][k] = sort_list[sel][j];
                 sort_list[sel][j] = tmp;
+                // The selection moves after both swaps, so its handler shows the moved entry.
+                listBoxLeft.SelectedIndex = k;
             }
         }
 

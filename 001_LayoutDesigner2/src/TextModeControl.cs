@@ -22,7 +22,7 @@ namespace LayoutDesigner2
             "yyyy年MM月dd日", "yy年MM月dd日", "yyyy年MM月dd日 曜日", "yy年MM月dd日 曜日", "元号yy年MM月dd日", "Ryy年MM月dd日",
             "Ryy/MM/dd", "Ryy-MM-dd", "Ryy,MM,dd", "Ryy.MM.dd", "yyMMdd", "yyyyMMdd", "ddd", "yy", "yyyy", "MM", "dd" };
         static readonly string[] TimeNames = {
-            "hh:mm AM/PM", "hh:mm", "hh:m:s", "hh:mm:ss", "hh:mm:s AM/PM", "HH:mm AM/PM", "HH:mm", "HH:mm:s", "HH:mm:ss", "HH:mm:ss AM/PM",
+            "hh:mm AM/PM", "hh:mm", "hh:m:s", "hh:mm:ss", "hh:mm:ss AM/PM", "HH:mm AM/PM", "HH:mm", "HH:mm:s", "HH:mm:ss", "HH:mm:ss AM/PM",
             "hh時mm分", "HH時mm分", "hh時mm分ss秒", "HH時mm分ss秒", "午前/午後 hh時mm分", "午前/午後 HH時mm分", "AM/PM",
             "hh時00分", "HH時00分", "hh:00", "HH:00" };
         static readonly string[] RtcNames = {

@@ -341,6 +341,12 @@ namespace LayoutDesigner2.Tests
             Start();
             var layout = F<PictureBox>("pictureBoxLayout");
             var panel = F<Panel>("panel1");
+            // A selected rectangle: Ctrl+Up below zooms and leaves it where it is.
+            string a = CoreTests.AddRect(32, 32, 48, 32);
+            Refresh();
+            Click("toolStripButton31");
+            Mouse("Down", 40, 40);
+            Mouse("Up", 40, 40);
             F<ComboBox>("comboBox1").SelectedIndex = 6;
             Application.DoEvents();
             Assert.Equal(new Size(1152, 800), layout.Size);
@@ -359,6 +365,7 @@ namespace LayoutDesigner2.Tests
             Key(Keys.Up);
             Hold(Keys.ControlKey, false);
             Assert.Equal(200, (int)GlobalData.HeaderInfo.Zoom);
+            Assert.Equal(new Point(32, 32), Box(a).Location);
 
             Click("toolStripButton17");
             Bitmap back = (Bitmap)F<PictureBox>("pictureBoxBack").Image;

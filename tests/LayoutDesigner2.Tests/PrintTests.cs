@@ -220,6 +220,7 @@ namespace LayoutDesigner2.Tests
                 C<Button>(f, "buttonStartAdd").PerformClick();
                 left.SelectedIndex = 1;
                 C<Button>(f, "buttonStartUp").PerformClick();           // ESC @, GS | 7
+                Assert.False(C<ComboBox>(f, "comboBox1").Enabled);      // the moved ESC @ has no parameter
                 left.SelectedIndex = 1;
                 C<ComboBox>(f, "comboBox1").Text = "9";
                 C<Button>(f, "buttonStartChg").PerformClick();          // ESC @, GS | 9
@@ -234,6 +235,7 @@ namespace LayoutDesigner2.Tests
                 C<Button>(f, "buttonEndDel").PerformClick();
                 endLeft.SelectedIndex = 0;
                 C<Button>(f, "buttonEndDown").PerformClick();           // GS V 0, ESC J 24
+                Assert.Equal("24", C<ComboBox>(f, "comboBox12").Text);  // the moved ESC J's parameter
             });
             byte[] start = Hex("1B401D7C09"), end = Hex("1D56001B4A18");
 
@@ -279,6 +281,18 @@ namespace LayoutDesigner2.Tests
                     right.SelectedIndex = 2;                            // ESC J 24, twice
                     C<TextBox>(f, "textBox_quant").Text = "2";
                     C<Button>(f, "buttonStartAdd").PerformClick();
+                    // Moved up and back down, the boxes show the moved entry each time.
+                    left.SelectedIndex = 1;
+                    C<Button>(f, "buttonStartUp").PerformClick();
+                    Assert.Equal("2", C<TextBox>(f, "textBox_quant").Text);
+                    C<Button>(f, "buttonStartDown").PerformClick();
+                    Assert.Equal("2", C<TextBox>(f, "textBox_quant").Text);
+                    // Changed with the quantity cleared, it gets 1, as an added entry does.
+                    C<TextBox>(f, "textBox_quant").Text = "";
+                    C<Button>(f, "buttonStartChg").PerformClick();
+                    Assert.EndsWith(" x 1", (string)left.Items[1]);
+                    C<TextBox>(f, "textBox_quant").Text = "2";
+                    C<Button>(f, "buttonStartChg").PerformClick();
                     C<TextBox>(f, "textBoxDisplayText").Text = "LABEL";
                     C<TextBox>(f, "textBox_initial_value").Text = "100";
                     C<Button>(f, "buttonSAVE").PerformClick();
@@ -287,6 +301,14 @@ namespace LayoutDesigner2.Tests
                     C<Button>(f, "buttonStartDel").PerformClick();
                     C<Button>(f, "buttonLOAD").PerformClick();
                     loaded = left.Items.Count;
+                    C<Button>(f, "buttonREGIST").PerformClick();
+
+                    // Slot 2: one QR entry with 40 characters, 256 times, more than 8192 bytes.
+                    C<ComboBox>(f, "comboBoxSelectNo").SelectedIndex = 1;
+                    right.SelectedIndex = 15;
+                    C<TextBox>(f, "textBox_qrdata").Text = string.Concat(Enumerable.Repeat("0123456789", 4));
+                    C<TextBox>(f, "textBox_quant").Text = "256";
+                    C<Button>(f, "buttonStartAdd").PerformClick();
                     C<Button>(f, "buttonREGIST").PerformClick();
                 }, messages);
             }
@@ -299,8 +321,12 @@ namespace LayoutDesigner2.Tests
             byte[] body = Cat(Hex("1D7851040100"), Hex("0000"), System.Text.Encoding.ASCII.GetBytes("QRCODE"), Hex("00"), Hex("1B4A181B4A18"));
             byte[] display = new byte[16];
             System.Text.Encoding.ASCII.GetBytes("LABEL").CopyTo(display, 0);
-            Assert.Equal(Cat(new byte[] { 1 }, display, System.Text.Encoding.ASCII.GetBytes("100"), new byte[] { 0, (byte)body.Length, 0 }, body),
-                         Assert.Single(Jobs()));
+            List<byte[]> jobs = Jobs();
+            Assert.Equal(2, jobs.Count);
+            Assert.Equal(Cat(new byte[] { 1 }, display, System.Text.Encoding.ASCII.GetBytes("100"), new byte[] { 0, (byte)body.Length, 0 }, body), jobs[0]);
+            byte[] qr = Cat(Hex("1D7851040100"), Hex("0000"), System.Text.Encoding.ASCII.GetBytes(string.Concat(Enumerable.Repeat("0123456789", 4))), Hex("00"));
+            body = Enumerable.Repeat(qr, 256).SelectMany(b => b).ToArray();
+            Assert.Equal(Cat(new byte[] { (byte)body.Length, (byte)(body.Length >> 8) }, body), jobs[1].Skip(jobs[1].Length - body.Length - 2));
 
             // A layout never saved keeps them in the desktop folder (stubs/services.sh makes it, as
             // Windows always has one); the dialog opened again loads them from there.

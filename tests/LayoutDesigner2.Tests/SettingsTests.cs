@@ -185,27 +185,27 @@ namespace LayoutDesigner2.Tests
         }
 
         [Fact]
-        public void PreferencesRefuseAnEqualsSignAndReportAFailedSave()
+        public void PreferencesKeepAnEqualsSignAndReportAFailedSave()
         {
             InTempDir(() =>
             {
                 CoreTests.NewLayout();
                 FileData.ini_file_load("layout2.ini");
                 var messages = new List<string>();
-                string key = GlobalData.EditInfo.SQRC_JWT_KEY;
 
-                // "=" would stop ini_file_load at that line: refused, nothing written.
+                // A padded base64 key keeps its "=", and the keys after its line are read too.
                 Config(f =>
                 {
                     C<TextBox>(f, "textBoxJwtKey").Text = "a2V5==";
+                    C<TextBox>(f, "textBoxEncryptKey").Text = "enc";
                     C<Button>(f, "buttonOK").PerformClick();
-                    Assert.True(f.Visible);
-                    C<Button>(f, "buttonCANCEL").PerformClick();
                 }, messages);
-                Assert.Equal(new[] { "A setting cannot contain \"=\"." }, messages);
-                Assert.False(File.Exists("layout2.ini"));
-                Assert.Equal(key, GlobalData.EditInfo.SQRC_JWT_KEY);
+                Assert.Empty(messages);
+                GlobalData.EditInfo.SQRC_JWT_KEY = GlobalData.EditInfo.SQRC_ENCRYPT_KEY = null;
+                Assert.True(FileData.ini_file_load("layout2.ini") > 0);
+                Assert.Equal(new[] { "a2V5==", "enc" }, new[] { GlobalData.EditInfo.SQRC_JWT_KEY, GlobalData.EditInfo.SQRC_ENCRYPT_KEY });
 
+                File.Delete("layout2.ini");
                 Directory.CreateDirectory("layout2.ini");
                 messages.Clear();
                 Config(f => C<Button>(f, "buttonOK").PerformClick(), messages);
