@@ -17,6 +17,14 @@ namespace LayoutDesigner2
         private const int FONT16_BASE = 0x19E300;
 
         /// <summary>
+        /// A single-byte Shift_JIS character: ASCII, or half-width katakana 0xA1-0xDF.
+        /// </summary>
+        private static bool IsHalfWidth(byte chr)
+        {
+            return chr < 0x80 || (chr >= 0xA1 && chr <= 0xDF);
+        }
+
+        /// <summary>
         /// Works out the bitmap size without drawing anything. It returns false and 0 x 0 for an
         /// empty string. Width is counted in half-width units, so a double-byte character counts as
         /// two.
@@ -53,7 +61,7 @@ namespace LayoutDesigner2
                     ++chr_idx;
                     continue;
                 }
-                else if (chr < 0x80 || (chr >= 0xA1 && chr <= 0xDF))
+                else if (IsHalfWidth(chr))
                 {
                     ++line_len_tmp;
                     if (line_len_max < line_len_tmp) line_len_max = line_len_tmp;
@@ -146,7 +154,7 @@ namespace LayoutDesigner2
                         i++;
                         continue;
                     }
-                    else if (str_bin[i] < 0x80 || (str_bin[i] >= 0xA1 && str_bin[i] <= 0xDF)) //ASCII文字
+                    else if (IsHalfWidth(str_bin[i])) //ASCII文字
                     {
                         //ピント圧縮
                         wrd_addres = CharAdr_GetAdrsANK(size, str_bin[i]);
@@ -275,7 +283,7 @@ namespace LayoutDesigner2
                         i++;
                         continue;
                     }
-                    else if (str_bin[i] < 0x80 || (str_bin[i] >= 0xA1 && str_bin[i] <= 0xDF)) //ASCII文字
+                    else if (IsHalfWidth(str_bin[i])) //ASCII文字
                     {
                         //ピント圧縮
                         wrd_addres = CharAdr_GetAdrsANK(size, str_bin[i]);
