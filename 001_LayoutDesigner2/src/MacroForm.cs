@@ -836,12 +836,12 @@ namespace LayoutDesigner2
                 if(PrintData.isDATECS() == true)
                 {
                     comboBox11.Text =
-                        GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].parameter[1].ToString();
+                        GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].parameter[1].ToString();
                 }
                 else
                 {
                     comboBox11.Text =
-                        GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].parameter[1].ToString();
+                        GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].parameter[1].ToString();
                 }
             }
             else
@@ -857,12 +857,12 @@ namespace LayoutDesigner2
                 if(PrintData.isDATECS() == true)
                 {
                     comboBox10.Text =
-                        GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].parameter[2].ToString();
+                        GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].parameter[2].ToString();
                 }
                 else
                 {
                     comboBox10.Text =
-                        GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].parameter[2].ToString();
+                        GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].parameter[2].ToString();
                 }
             }
             else
@@ -878,12 +878,12 @@ namespace LayoutDesigner2
                 if(PrintData.isDATECS() == true)
                 {
                     comboBox9.Text =
-                        GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].parameter[3].ToString();
+                        GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].parameter[3].ToString();
                 }
                 else
                 {
                     comboBox9.Text =
-                        GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].parameter[3].ToString();
+                        GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].parameter[3].ToString();
                 }
             }
             else
@@ -899,12 +899,12 @@ namespace LayoutDesigner2
                 if(PrintData.isDATECS() == true)
                 {
                     comboBox8.Text =
-                        GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].parameter[4].ToString();
+                        GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].parameter[4].ToString();
                 }
                 else
                 {
                     comboBox8.Text =
-                        GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].parameter[4].ToString();
+                        GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].parameter[4].ToString();
                 }
             }
             else
@@ -920,12 +920,12 @@ namespace LayoutDesigner2
                 if(PrintData.isDATECS() == true)
                 {
                     comboBox7.Text =
-                        GlobalData.PageStart_DATECS[listBoxEndRight.SelectedIndex].parameter[5].ToString();
+                        GlobalData.PageEnd_DATECS[listBoxEndRight.SelectedIndex].parameter[5].ToString();
                 }
                 else
                 {
                     comboBox7.Text =
-                        GlobalData.PageStart_SANEI[listBoxEndRight.SelectedIndex].parameter[5].ToString();
+                        GlobalData.PageEnd_SANEI[listBoxEndRight.SelectedIndex].parameter[5].ToString();
                 }
             }
             else
