@@ -196,8 +196,8 @@ namespace MeldaVan
                     return false;
                 }
 
-                // Lookup stops at the '\0' entry. Any character not in the table fails the check,
-                // including '*', which is only used as the start and stop character.
+                // Lookup stops at the '\0' entry. Any character not in the table fails the check.
+                // '*' is in it only as the start and stop character, so it is refused above.
                 for (cnt2 = 0; cd39_data[cnt2].code != 0; cnt2++)
                 {
                     y = cd39_data[cnt2].code;
