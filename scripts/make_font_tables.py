@@ -4,7 +4,7 @@ fonts of Debian's xfonts-base (X.Org misc fonts, /usr/share/fonts/X11/misc):
   12x24.pcf.gz / 8x16.pcf.gz      ASCII 0x20-0x7E (public domain)
   12x24rk.pcf.gz / 8x16rk.pcf.gz  JIS X 0201 katakana 0xA1-0xDF (Sony)
   jiskan24.pcf.gz / jiskan16.pcf.gz  JIS X 0208 rows 0x21-0x7E (JIS X 9052 / 9051)
-Run by hand (needs python3 and xfonts-base); it writes into 001_LayoutDesigner2/src/Resources/:
+Run by hand (needs python3 and xfonts-base); it writes into LayoutDesigner2/Resources/:
   font24_katakana1.bin   (code - 0x20) * 48: 24 rows of 16 bits big-endian, bit 15 = left dot
   font16_katakana1.bin   (code - 0x20) * 16: 16 rows of 8 bits, bit 7 = left dot
   Printer_Cgrom24GM.bin  24 dots at (row - 0x21) * 94 * 96 + (cell - 0x21) * 96: 24 rows of
@@ -16,7 +16,7 @@ import os
 import struct
 
 FONTS = '/usr/share/fonts/X11/misc'
-OUT = os.path.join(os.path.dirname(os.path.abspath(__file__)), '..', '001_LayoutDesigner2', 'src', 'Resources')
+OUT = os.path.join(os.path.dirname(os.path.abspath(__file__)), '..', 'LayoutDesigner2', 'Resources')
 
 
 def read_pcf(name):
