@@ -11,7 +11,7 @@ namespace LayoutDesigner2.Tests
     /// <summary>
     /// RectForm, FillForm, Barcode1dForm, Barcode2dForm opened as MainForm opens them.
     /// </summary>
-    public class DialogTests2
+    public class ShapeAndBarcodeDialogTests
     {
         static T Ctl<T>(Form f, string name) where T : Control
         {

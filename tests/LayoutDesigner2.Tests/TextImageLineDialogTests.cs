@@ -13,7 +13,7 @@ namespace LayoutDesigner2.Tests
     /// <summary>
     /// TextForm, PTextForm, ImageForm, LineForm opened the way MainForm opens them.
     /// </summary>
-    public class DialogTests1
+    public class TextImageLineDialogTests
     {
         static void Init(string lang = "en-US")
         {
