@@ -3,10 +3,9 @@
  * DllWrapper imports (Encode_QrCode, Encode_Pdf417, Encode_DataMatrix, Encode_MaxiCode,
  * Free_2dCode). The encoding itself is done by libzint (Debian libzint-dev, zint 2.11).
  *
- * Returns the 16-bit cell/run arrays that BarcodeAPI.cs reads back with Marshal.Copy
- * (contract: shared spec 2d-codes.md). Every returned buffer is malloc'ed here and released
- * by Free_2dCode. Built by the Makefile beside it into $(OUT)/lib2d_Code_Dll.so, which Mono
- * finds beside LayoutDesigner2.exe.
+ * Returns the 16-bit cell/run arrays that BarcodeAPI.cs reads back with Marshal.Copy.
+ * Every returned buffer is malloc'ed here and released by Free_2dCode. Built by the Makefile
+ * beside it into $(OUT)/lib2d_Code_Dll.so, which Mono finds beside LayoutDesigner2.exe.
  */
 #include <stdlib.h>
 #include <string.h>
