@@ -131,7 +131,7 @@ namespace LayoutDesigner2
         // 回転後の大きさ(90度、270度は幅と高さを入れ替える)
         public static Size AngleSize(Size size, int angle)
         {
-            return (angle == 1 || angle == 3) ? new Size(size.Height, size.Width) : size;
+            return (angle == DefineData.OBJECT_ANGLE90 || angle == DefineData.OBJECT_ANGLE270) ? new Size(size.Height, size.Width) : size;
         }
     }
 }

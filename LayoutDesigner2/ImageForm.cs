@@ -143,7 +143,7 @@ namespace LayoutDesigner2
             Rectangle rect = DialogCommon.GetRect(textBoxX, textBoxY, textBoxWidth, textBoxHeight);
             int w = info.original_width;
             int h = info.original_height;
-            if ((comboBoxAngle.SelectedIndex == 1) || (comboBoxAngle.SelectedIndex == 3))
+            if ((comboBoxAngle.SelectedIndex == DefineData.OBJECT_ANGLE90) || (comboBoxAngle.SelectedIndex == DefineData.OBJECT_ANGLE270))
             {
                 w = info.original_height;
                 h = info.original_width;
