@@ -113,7 +113,7 @@ namespace LayoutDesigner2
                 EditData2.TextSerialUpdate();
             }
 
-            if (GlobalData.EditInfo.auto_save == 1)
+            if (GlobalData.EditInfo.auto_save == DefineData.AUTO_SAVE_ON)
             {
                 FileData fd = new FileData();
                 fd.OverWrite();
