@@ -81,7 +81,7 @@ namespace LayoutDesigner2
             textBoxX.Text = rect.X.ToString();
             textBoxY.Text = rect.Y.ToString();
             comboBoxAngle.SelectedIndex = angle;
-            comboBoxType.SelectedIndex = (data.BarcodeType >= 1 && data.BarcodeType <= 9) ? data.BarcodeType - 1 : 2;
+            comboBoxType.SelectedIndex = (data.BarcodeType >= DefineData.BARCODE1D_TYPE_UPCA && data.BarcodeType <= DefineData.BARCODE1D_TYPE_CODE93) ? data.BarcodeType - 1 : 2;
             comboBoxBarWidth.SelectedIndex = (data.BarWidth >= 1 && data.BarWidth <= 4) ? data.BarWidth - 1 : 0;
             textBoxBarHeight.Text = bar_height.ToString();
             comboBoxHri.SelectedIndex = (data.HriLocate >= 0 && data.HriLocate <= 3) ? data.HriLocate : 0;

@@ -80,7 +80,7 @@ namespace LayoutDesigner2
             textBoxX.Text = rect.X.ToString();
             textBoxY.Text = rect.Y.ToString();
             comboBoxAngle.SelectedIndex = angle;
-            comboBoxType.SelectedIndex = (data.BarcodeType >= 1 && data.BarcodeType <= 7) ? data.BarcodeType - 1 : 0;
+            comboBoxType.SelectedIndex = (data.BarcodeType >= DefineData.BARCODE2D_TYPE_QRCODE && data.BarcodeType <= DefineData.BARCODE2D_TYPE_SQRC) ? data.BarcodeType - 1 : 0;
             // 保存値はセルサイズ - 1
             comboBoxCellSize.SelectedIndex = (data.CellSize >= 0 && data.CellSize <= 7) ? data.CellSize : 2;
             textBoxSymbolSize.Text = data.SymbolSize.ToString();
