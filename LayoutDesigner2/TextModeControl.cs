@@ -103,7 +103,7 @@ namespace LayoutDesigner2
                 textBoxHour.Text = "0";
                 textBoxMinute.Text = "0";
                 textBoxDateOffset.Text = (mode == MODE_DATE) ? info.date_time_offset1.ToString() : "0";
-                comboBoxDateOffsetType.SelectedIndex = (mode == MODE_DATE && info.date_time_offset2 <= 2) ? (int)info.date_time_offset2 : 0;
+                comboBoxDateOffsetType.SelectedIndex = (mode == MODE_DATE && info.date_time_offset2 <= (uint)StructData.SopHeader.DateOffsetType.Year) ? (int)info.date_time_offset2 : 0;
             }
             textBoxInit.Text = info.count_init.ToString();
             textBoxMax.Text = info.count_max.ToString();
