@@ -37,11 +37,11 @@ namespace LayoutDesigner2
 
             //printer list
             comboBox_printer_name.Items.Clear();
-            foreach (string tName in PrinterSettings.InstalledPrinters)
+            foreach (string name in PrinterSettings.InstalledPrinters)
             {
-                if (tName.Contains("VELNERIX"))
+                if (name.Contains("VELNERIX"))
                 {
-                    comboBox_printer_name.Items.Add(tName);
+                    comboBox_printer_name.Items.Add(name);
                 }
             }
 
