@@ -113,7 +113,7 @@ namespace LayoutDesigner2
         {
             byte code1, code2;
             byte[] str_bin = Encoding.GetEncoding("shift_jis").GetBytes(str);
-            byte[] wrd_addres;
+            byte[] glyph;
             Bitmap bmp;
             int bitmap_width = 0, bitmap_height = 0;
             int zoom = 0;
@@ -157,11 +157,11 @@ namespace LayoutDesigner2
                     else if (IsHalfWidth(str_bin[i])) //ASCII文字
                     {
                         //ピント圧縮
-                        wrd_addres = CharAdr_GetAdrsANK(size, str_bin[i]);
+                        glyph = CharAdr_GetAdrsANK(size, str_bin[i]);
                         for (j = 0; j < 24; j++)   //半角文字
                         {
                             //16Bit値に変換する
-                            UInt16 wrd = (UInt16)((wrd_addres[j * 2] << 8) | wrd_addres[j * 2 + 1]);
+                            UInt16 wrd = (UInt16)((glyph[j * 2] << 8) | glyph[j * 2 + 1]);
                             //斜体対応個処理でディストーション
                             if (italic)
                             {
@@ -213,14 +213,14 @@ namespace LayoutDesigner2
                         code2 = str_bin[i + 1];
                         jis_sjis(ref code1, ref code2);
 
-                        wrd_addres = CharAdr_GetAdrsKNJ(size, code1, code2);
+                        glyph = CharAdr_GetAdrsKNJ(size, code1, code2);
 
                         //ピント圧縮
                         for (j = 0; j < 24; j++)
                         {
                             // Packs the first three bytes of the row into a 24-bit value. The
                             // fourth byte is not used.
-                            UInt32 wrd = (UInt32)(wrd_addres[j * 4] << 16) | (UInt32)(wrd_addres[j * 4 + 1] << 8) | (UInt32)wrd_addres[j * 4 + 2];
+                            UInt32 wrd = (UInt32)(glyph[j * 4] << 16) | (UInt32)(glyph[j * 4 + 1] << 8) | (UInt32)glyph[j * 4 + 2];
 
                             if (italic)
                             {
@@ -286,12 +286,12 @@ namespace LayoutDesigner2
                     else if (IsHalfWidth(str_bin[i])) //ASCII文字
                     {
                         //ピント圧縮
-                        wrd_addres = CharAdr_GetAdrsANK(size, str_bin[i]);
+                        glyph = CharAdr_GetAdrsANK(size, str_bin[i]);
 
                         for (j = 0; j < 16; j++)   //半角文字
                         {
                             //16Bit値に変換する
-                            UInt16 wrd = (UInt16)(wrd_addres[j]);
+                            UInt16 wrd = (UInt16)(glyph[j]);
                             //斜体対応個処理でディストーション
                             if (italic)
                             {
@@ -336,12 +336,12 @@ namespace LayoutDesigner2
                         code2 = str_bin[i + 1];
                         jis_sjis(ref code1, ref code2);
 
-                        wrd_addres = CharAdr_GetAdrsKNJ(size, code1, code2);
+                        glyph = CharAdr_GetAdrsKNJ(size, code1, code2);
 
                         //ピント圧縮
                         for (j = 0; j < 16; j++)
                         {
-                            UInt16 wrd = (UInt16)((wrd_addres[j * 2] << 8) | wrd_addres[j * 2 + 1]);
+                            UInt16 wrd = (UInt16)((glyph[j * 2] << 8) | glyph[j * 2 + 1]);
 
                             if (italic)
                             {
@@ -401,7 +401,7 @@ namespace LayoutDesigner2
         /// <returns>半角フォントデータ</returns>
         public static byte[] CharAdr_GetAdrsANK(int size, byte code)
         {
-            byte[] wrd_addres;
+            byte[] glyph;
             int idx;
 
             if (size == 24) // 24ドットタイプのCGROMタテヨコ半角12X24ドットフォントの場合
@@ -409,19 +409,19 @@ namespace LayoutDesigner2
                 // Half-width glyphs start at the space character (32). At 24 dots each row is 2
                 // bytes, of which the top 12 bits are drawn.
                 idx = (code - 32) * (2 * 24); // 1文字48バイト
-                wrd_addres = new byte[2 * 24];
+                glyph = new byte[2 * 24];
                 for (int i = 0; i < (2 * 24); i++)
-                    wrd_addres[i] = GlobalData.font24_katakana1[idx + i];
+                    glyph[i] = GlobalData.font24_katakana1[idx + i];
             }
             else // 16ドットタイプのCGROMタテヨコ半角8X16ドットフォントの場合
             {
                 // At 16 dots each half-width glyph row is a single byte of 8 bits.
                 idx = (code - 32) * 16; // 1文字16バイト
-                wrd_addres = new byte[16];
+                glyph = new byte[16];
                 for (int i = 0; i < 16; i++)
-                    wrd_addres[i] = GlobalData.font16_katakana1[idx + i];
+                    glyph[i] = GlobalData.font16_katakana1[idx + i];
             }
-            return wrd_addres;
+            return glyph;
         }
 
         /// <summary>
@@ -434,30 +434,30 @@ namespace LayoutDesigner2
         /// <returns></returns>
         private static byte[] CharAdr_GetAdrsKNJ(int size, byte code1, byte code2)
         {
-            byte[] wrd_addres = null;
+            byte[] glyph = null;
             int addres;
 
             if (size == 24)//24dot CGROM
             {
-                wrd_addres = new byte[24 * 4];
+                glyph = new byte[24 * 4];
                 // The 24-dot kanji glyph is 24 rows of 4 bytes. Only the first three bytes of each
                 // row are drawn.
                 addres = CharAdr_AdrsKNJ(code1, code2, size) + FONT24_BASE;
-                for (int i = 0; i < wrd_addres.Length; i++)
-                    wrd_addres[i] = GlobalData.Printer_Cgrom24GM[addres + i];
+                for (int i = 0; i < glyph.Length; i++)
+                    glyph[i] = GlobalData.Printer_Cgrom24GM[addres + i];
             }
             else if (size == 16)//16dot CGROM
             {
-                wrd_addres = new byte[32];
+                glyph = new byte[32];
                 // The 16-dot kanji glyphs sit in the same array as the 24-dot ones, starting at
                 // FONT16_BASE. Each is 16 rows of 2 bytes.
                 addres = CharAdr_AdrsKNJ(code1, code2, size) + FONT16_BASE;
-                for (int i = 0; i < wrd_addres.Length; i++)
-                    wrd_addres[i] = GlobalData.Printer_Cgrom24GM[addres + i];
+                for (int i = 0; i < glyph.Length; i++)
+                    glyph[i] = GlobalData.Printer_Cgrom24GM[addres + i];
             }
             else //32dot CGROM
                 return null;
-            return wrd_addres;
+            return glyph;
         }
 
         #region "JISを内部コードに変換する"
