@@ -116,7 +116,7 @@ namespace LayoutDesigner2
             byte[] glyph;
             Bitmap bmp;
             int bitmap_width = 0, bitmap_height = 0;
-            int zoom = 0;
+            int slant = 0;
             int x, y;
             int pos_y = 0;
             int i, j;
@@ -136,7 +136,7 @@ namespace LayoutDesigner2
 
             if (size == 24)
             {
-                zoom = 0;
+                slant = 0;
                 x = y = 0;
                 // The glyph starts 3 rows down, so its 24 rows and the underline at row 27 stay
                 // inside the 28-row line.
@@ -167,12 +167,12 @@ namespace LayoutDesigner2
                             {
                                 // Italic shears the glyph in 4-row bands. The top band moves right
                                 // by 5 pixels and the bottom band by none.
-                                if (j < 4) zoom = 5;
-                                else if (j < 8) zoom = 4;
-                                else if (j < 12) zoom = 3;
-                                else if (j < 16) zoom = 2;
-                                else if (j < 20) zoom = 1;
-                                else zoom = 0;
+                                if (j < 4) slant = 5;
+                                else if (j < 8) slant = 4;
+                                else if (j < 12) slant = 3;
+                                else if (j < 16) slant = 2;
+                                else if (j < 20) slant = 1;
+                                else slant = 0;
                             }
                             for (int k = 0; k < 12; k++)
                             {
@@ -182,11 +182,11 @@ namespace LayoutDesigner2
                                 if ((wrd & b) > 0)
                                 {
                                     //拡大対応
-                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
+                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
                                     if (bold)
                                     {
                                         //太字処理で倍角ぐらいかな
-                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom + 1) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
+                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant + 1) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
                                     }
                                 }
                             }
@@ -224,12 +224,12 @@ namespace LayoutDesigner2
 
                             if (italic)
                             {
-                                if (j < 4) zoom = 5;
-                                else if (j < 8) zoom = 4;
-                                else if (j < 12) zoom = 3;
-                                else if (j < 16) zoom = 2;
-                                else if (j < 20) zoom = 1;
-                                else zoom = 0;
+                                if (j < 4) slant = 5;
+                                else if (j < 8) slant = 4;
+                                else if (j < 12) slant = 3;
+                                else if (j < 16) slant = 2;
+                                else if (j < 20) slant = 1;
+                                else slant = 0;
                             }
 
                             for (int k = 0; k < 24; k++)
@@ -238,11 +238,11 @@ namespace LayoutDesigner2
                                 if ((wrd & b) > 0)
                                 {
                                     //拡大対応
-                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom) * w_zoom, y + (j + pos_y) * h_zoom,
+                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant) * w_zoom, y + (j + pos_y) * h_zoom,
                                                             w_zoom, h_zoom);
                                     if (bold)
                                     {
-                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom + 1) * w_zoom, y + (j + pos_y) * h_zoom,
+                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant + 1) * w_zoom, y + (j + pos_y) * h_zoom,
                                                                     w_zoom, h_zoom);
                                     }
                                 }
@@ -266,7 +266,7 @@ namespace LayoutDesigner2
             }
             else
             {
-                zoom = 0;
+                slant = 0;
                 x = y = 0;
                 // The glyph starts 11 rows down, so a 16-row glyph lines up with the 28-row line
                 // used for 24 dots.
@@ -296,10 +296,10 @@ namespace LayoutDesigner2
                             if (italic)
                             {
                                 // At 16 dots the shear has four bands, from 3 pixels down to 0.
-                                if (j < 4) zoom = 3;
-                                else if (j < 8) zoom = 2;
-                                else if (j < 12) zoom = 1;
-                                else zoom = 0;
+                                if (j < 4) slant = 3;
+                                else if (j < 8) slant = 2;
+                                else if (j < 12) slant = 1;
+                                else slant = 0;
                             }
                             for (int k = 0; k < 8; k++)
                             {
@@ -307,11 +307,11 @@ namespace LayoutDesigner2
                                 if ((wrd & b) > 0)
                                 {
                                     //拡大対応
-                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
+                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
                                     if (bold)
                                     {
                                         //太字処理で倍角ぐらいかな
-                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom + 1) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
+                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant + 1) * w_zoom, y + (j + pos_y) * h_zoom, w_zoom, h_zoom);
                                     }
                                 }
                             }
@@ -345,10 +345,10 @@ namespace LayoutDesigner2
 
                             if (italic)
                             {
-                                if (j < 4) zoom = 3;
-                                else if (j < 8) zoom = 2;
-                                else if (j < 12) zoom = 1;
-                                else zoom = 0;
+                                if (j < 4) slant = 3;
+                                else if (j < 8) slant = 2;
+                                else if (j < 12) slant = 1;
+                                else slant = 0;
                             }
 
                             for (int k = 0; k < 16; k++)
@@ -357,12 +357,12 @@ namespace LayoutDesigner2
                                 if ((wrd & b) > 0)
                                 {
                                     //拡大対応
-                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom) * w_zoom, y + (j + pos_y) * h_zoom,
+                                    bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant) * w_zoom, y + (j + pos_y) * h_zoom,
                                                                 w_zoom, h_zoom);
                                     if (bold)
                                     {
                                         //太字処理で倍角ぐらいかな
-                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + zoom + 1) * w_zoom, y + (j + pos_y) * h_zoom,
+                                        bmp_graphics.FillRectangle(Brushes.Black, x + (k + slant + 1) * w_zoom, y + (j + pos_y) * h_zoom,
                                                                     w_zoom, h_zoom);
                                     }
                                 }
