@@ -37,13 +37,13 @@ namespace LayoutDesigner2
 
             if (str.Length == 0) return false;
 
-            int line_cnt, line_len_max, line_len_tmp, chr_idx, j;
+            int line_cnt, line_len_max, line_len_tmp, chr_idx, line_height;
             byte[] str_bin = Encoding.GetEncoding("shift_jis").GetBytes(str);
 
             // Every line is 28 pixel rows times h_zoom tall. This must match the line feed step in
             // DrawString.
-            if (size == 24) j = 7 * 4 * h_zoom;
-            else j = 7 * 4 * h_zoom;
+            if (size == 24) line_height = 7 * 4 * h_zoom;
+            else line_height = 7 * 4 * h_zoom;
 
             line_len_tmp = line_cnt = line_len_max = 0;
             for (chr_idx = 0; chr_idx < str_bin.Length;)
@@ -79,7 +79,7 @@ namespace LayoutDesigner2
             // double-byte character at size 24 with zoom 1 gives 2 units * 12 = 24 wide, and 2
             // lines * 28 = 56 tall.
             bitmap_width = line_len_max * (size / 2) * w_zoom;
-            bitmap_height = (line_cnt + 1) * j;
+            bitmap_height = (line_cnt + 1) * line_height;
 
             // Bold draws every dot again one pixel to the right, so extra width is reserved for
             // it.
