@@ -211,7 +211,7 @@ namespace LayoutDesigner2
                     {
                         code1 = str_bin[i];
                         code2 = str_bin[i + 1];
-                        jis_sjis(ref code1, ref code2);
+                        sjis_to_jis(ref code1, ref code2);
 
                         glyph = CharAdr_GetAdrsKNJ(size, code1, code2);
 
@@ -334,7 +334,7 @@ namespace LayoutDesigner2
                     {
                         code1 = str_bin[i];
                         code2 = str_bin[i + 1];
-                        jis_sjis(ref code1, ref code2);
+                        sjis_to_jis(ref code1, ref code2);
 
                         glyph = CharAdr_GetAdrsKNJ(size, code1, code2);
 
@@ -466,7 +466,7 @@ namespace LayoutDesigner2
         /// 0x88 0x9F gives c2 = 0x9E (158), so c1 = (136 - 112) * 2 = 48 (0x30) and c2 = 158 - 125
         /// = 33 (0x21), which is JIS 0x3021.
         /// </summary>
-        private static void jis_sjis(ref byte c1, ref byte c2)
+        private static void sjis_to_jis(ref byte c1, ref byte c2)
         {
             // Lead bytes from 0xE0 up follow the gap after 0x9F, so they are pulled down by 0x40
             // to run on from it.
