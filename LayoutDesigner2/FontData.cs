@@ -291,7 +291,7 @@ namespace LayoutDesigner2
                         for (j = 0; j < 16; j++)   //半角文字
                         {
                             //16Bit値に変換する
-                            UInt16 wrd = (UInt16)(glyph[j]);
+                            UInt16 wrd = glyph[j];
                             //斜体対応個処理でディストーション
                             if (italic)
                             {
@@ -470,7 +470,7 @@ namespace LayoutDesigner2
         {
             // Lead bytes from 0xE0 up follow the gap after 0x9F, so they are pulled down by 0x40
             // to run on from it.
-            if (c1 >= 0xe0) c1 -= (byte)0x40;
+            if (c1 >= 0xe0) c1 -= 0x40;
             // Trail bytes skip 0x7F, so values from 0x80 up drop by one to close that gap.
             if (c2 >= 0x80) c2 -= 1;
             // A trail byte of 158 or more, after the shift, falls in the even JIS row of the pair.
