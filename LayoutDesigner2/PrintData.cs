@@ -330,7 +330,7 @@ namespace LayoutDesigner2
             int row = (width + 7) / 8;
             byte[] raster = new byte[row * height];
 
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             Bitmap page = GlobalData.EditInfo.edit_bitmap;
             if (page == null)
             {
