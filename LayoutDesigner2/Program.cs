@@ -387,7 +387,7 @@ namespace LayoutDesigner2
             TcpClient2 cl = null;
             NetworkStream ns = null;
             byte[] status_data = new byte[1];
-            byte[] ver = new byte[] { 0x1B, 0x76 };
+            byte[] status_request = new byte[] { 0x1B, 0x76 };
             bool ret = false;
 
             if ((printer_port == null) || (printer_port == ""))
@@ -424,7 +424,7 @@ namespace LayoutDesigner2
                     DelayData.Delay(50);
                 }
 
-                ns.Write(ver, 0, ver.Length);
+                ns.Write(status_request, 0, status_request.Length);
                 // Short pause so the printer can reply before the read. After that, the 200 ms
                 // read timeout applies.
                 DelayData.Delay(10);
