@@ -462,12 +462,12 @@ namespace LayoutDesigner2
         /// name. Backslashes and quotes are escaped so the name stays inside the WQL string. If
         /// there is no match or any error, -1 is returned.
         /// </summary>
-        public static int GetPortNumber(string ipaddress)
+        public static int GetPortNumber(string port_name)
         {
             int port_number = -1;
             try
             {
-                string name = (ipaddress ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
+                string name = (port_name ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
                 ManagementObjectSearcher s = new ManagementObjectSearcher("SELECT * FROM Win32_TCPIPPrinterPort WHERE Name = '" + name + "'");
                 foreach (ManagementObject port in s.Get())
                 {
