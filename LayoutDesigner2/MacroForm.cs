@@ -353,7 +353,7 @@ namespace LayoutDesigner2
             // doc_macro stays empty, and the next OK tries to add again.
             if(GlobalData.EditInfo.doc_macro == "" )
             {
-                int num = EditData2.ItemAdd(9, textBoxCompoName.Text);
+                int num = EditData2.ItemAdd(DefineData.OBJECT_TYPE_MACRO, textBoxCompoName.Text);
                 if(num > 0 )
                 {
                     string objectname= "";
@@ -371,7 +371,7 @@ namespace LayoutDesigner2
             }
             else
             {
-                EditData2.ItemChg(9,GlobalData.EditInfo.doc_macro);
+                EditData2.ItemChg(DefineData.OBJECT_TYPE_MACRO,GlobalData.EditInfo.doc_macro);
             }
 
             this.Close();
@@ -391,7 +391,7 @@ namespace LayoutDesigner2
             int tmpnum;
 
             // Each list is capped at 100 commands; beyond that, Add does nothing.
-            if( sort_before_list.Count >= 100 ) return;
+            if( sort_before_list.Count >= DefineData.MACRO_MAX_REGIST ) return;
 
             if( comboBox1.Text != "" )
             {
@@ -528,7 +528,7 @@ namespace LayoutDesigner2
             int tmpnum;
 
             // The page-end list has the same 100-command cap as the start list.
-            if( sort_after_list.Count >= 100 ) return;
+            if( sort_after_list.Count >= DefineData.MACRO_MAX_REGIST ) return;
 
             // In the end group comboBox12 holds parameter[0]. Empty text counts as 0, and values
             // over 255 are clamped.
