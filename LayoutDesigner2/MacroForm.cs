@@ -172,11 +172,6 @@ namespace LayoutDesigner2
                 int    num     = GlobalData.PageStart_DATECS[index].num;
                 string comstr  = GlobalData.PageStart_DATECS[index].command;
                 int    add_para = 0;
-                int p3 =0;
-                int p2 =0;
-                int p1 =0;
-                int p0 =0;
-                int p00 = 0;
 
                 if(num > 0 )
                 {
@@ -187,7 +182,7 @@ namespace LayoutDesigner2
                 }
                 listBoxStartLeft.Items.Add(comstr);
                 StructData._DocMacroDestList dmdl = new StructData._DocMacroDestList(index,num,add_para,
-                                                                                     p0,p1,p2,p3,p00);
+                                                                                     0,0,0,0,0);
 
                 sort_before_list.Add(dmdl);
             }
@@ -197,11 +192,6 @@ namespace LayoutDesigner2
                 int    num     = GlobalData.PageStart_SANEI[index].num;
                 string comstr  = GlobalData.PageStart_SANEI[index].command;
                 int    add_para = 0;
-                int p3 =0;
-                int p2 =0;
-                int p1 =0;
-                int p0 =0;
-                int p00 = 0;
 
                 if(num > 0 )
                 {
@@ -210,7 +200,7 @@ namespace LayoutDesigner2
                 }
                 listBoxStartLeft.Items.Add(comstr);
                 StructData._DocMacroDestList dmdl = new StructData._DocMacroDestList(index,num,add_para,
-                                                                                     p0,p1,p2,p3,p00);
+                                                                                     0,0,0,0,0);
 
                 sort_before_list.Add(dmdl);
             }
@@ -228,11 +218,6 @@ namespace LayoutDesigner2
                 int    num     = GlobalData.PageEnd_DATECS[index].num;
                 string comstr  = GlobalData.PageEnd_DATECS[index].command;
                 int    add_para = 0;
-                int p3 =0;
-                int p2 =0;
-                int p1 =0;
-                int p0 =0;
-                int p00 = 0;
 
                 if(num > 0 )
                 {
@@ -241,7 +226,7 @@ namespace LayoutDesigner2
                 }
                 listBoxEndLeft.Items.Add(comstr);
                 StructData._DocMacroDestList dmdl = new StructData._DocMacroDestList(index,num,add_para,
-                                                                                     p0,p1,p2,p3,p00);
+                                                                                     0,0,0,0,0);
 
 
                 sort_after_list.Add(dmdl);
@@ -252,11 +237,6 @@ namespace LayoutDesigner2
                 int    num     = GlobalData.PageEnd_SANEI[index].num;
                 string comstr  = GlobalData.PageEnd_SANEI[index].command;
                 int    add_para = 0;
-                int p3 =0;
-                int p2 =0;
-                int p1 =0;
-                int p0 =0;
-                int p00 = 0;
 
                 if(num > 0 )
                 {
@@ -265,7 +245,7 @@ namespace LayoutDesigner2
                 }
                 listBoxEndLeft.Items.Add(comstr);
                 StructData._DocMacroDestList dmdl = new StructData._DocMacroDestList(index,num,add_para,
-                                                                                     p0,p1,p2,p3,p00);
+                                                                                     0,0,0,0,0);
 
                 sort_after_list.Add(dmdl);
             }
