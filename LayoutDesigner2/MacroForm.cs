@@ -129,12 +129,12 @@ namespace LayoutDesigner2
 
             textBoxCompoName.Text = header.ObjectName;
 
-            ArrayList strStart = (ArrayList)macro.StartCommand;
+            ArrayList startCommands = (ArrayList)macro.StartCommand;
             // The loop count comes from StartCommandNumber rather than the ArrayList's Count, so
             // the two must agree.
             for(ii=0; ii<macro.StartCommandNumber; ii++)
             {
-                StructData.DocMacro comAdd = (StructData.DocMacro)strStart[ii];
+                StructData.DocMacro comAdd = (StructData.DocMacro)startCommands[ii];
                 int id   = (int)comAdd.CommandId;
                 int len  = comAdd.Command.Length;
                 // The value is read back from the last two characters of the stored command. Those
@@ -146,11 +146,11 @@ namespace LayoutDesigner2
                 page_start_add(id,para);
             }
 
-            ArrayList strEnd = (ArrayList)macro.EndCommand;
+            ArrayList endCommands = (ArrayList)macro.EndCommand;
 
             for(ii=0; ii<macro.EndCommandNumber; ii++)
             {
-                StructData.DocMacro comAdd = (StructData.DocMacro)strEnd[ii];
+                StructData.DocMacro comAdd = (StructData.DocMacro)endCommands[ii];
                 int id   = (int)comAdd.CommandId;
                 int len  = comAdd.Command.Length;
                 int para = int.Parse( comAdd.Command.Substring(len-2,2), System.Globalization.NumberStyles.HexNumber);
@@ -460,7 +460,7 @@ namespace LayoutDesigner2
         private void button4_Click(object sender, System.EventArgs e)
         {
             int index;
-            object ator;
+            object swap;
             index = listBoxStartLeft.SelectedIndex;
             // Moving up does nothing when nothing is selected or the first row is selected.
             // Otherwise the row and its entry are swapped with the one above, and the selection
@@ -468,13 +468,13 @@ namespace LayoutDesigner2
             if(index <= 0)
                 return;
 
-            ator= listBoxStartLeft.Items[index-1];
+            swap= listBoxStartLeft.Items[index-1];
             listBoxStartLeft.Items[index-1] = listBoxStartLeft.Items[index];
-            listBoxStartLeft.Items[index] = ator;
+            listBoxStartLeft.Items[index] = swap;
 
-            ator = sort_before_list[index-1];
+            swap = sort_before_list[index-1];
             sort_before_list[index-1] = sort_before_list[index];
-            sort_before_list[index] = ator;
+            sort_before_list[index] = swap;
             // The selection moves after both swaps, so its handler shows the moved entry.
             listBoxStartLeft.SelectedIndex = index-1;
         }
@@ -482,20 +482,20 @@ namespace LayoutDesigner2
         private void button5_Click(object sender, System.EventArgs e)
         {
             int index;
-            object ator;
+            object swap;
             index = listBoxStartLeft.SelectedIndex;
             // Moving down does nothing when nothing is selected or the last row is selected.
             // Otherwise the row and its entry are swapped with the one below.
             if(index <= -1 || index >= listBoxStartLeft.Items.Count-1)
                 return;
 
-            ator= listBoxStartLeft.Items[index+1];
+            swap= listBoxStartLeft.Items[index+1];
             listBoxStartLeft.Items[index+1] = listBoxStartLeft.Items[index];
-            listBoxStartLeft.Items[index] = ator;
+            listBoxStartLeft.Items[index] = swap;
 
-            ator = sort_before_list[index+1];
+            swap = sort_before_list[index+1];
             sort_before_list[index+1] = sort_before_list[index];
-            sort_before_list[index] = ator;
+            sort_before_list[index] = swap;
             // The selection moves after both swaps, so its handler shows the moved entry.
             listBoxStartLeft.SelectedIndex = index+1;
         }
@@ -589,19 +589,19 @@ namespace LayoutDesigner2
         private void button7_Click(object sender, System.EventArgs e)
         {
             int index;
-            object ator;
+            object swap;
             index = listBoxEndLeft.SelectedIndex;
             // The end list moves up with the same limits as the start list.
             if(index <= 0)
                 return;
 
-            ator= listBoxEndLeft.Items[index-1];
+            swap= listBoxEndLeft.Items[index-1];
             listBoxEndLeft.Items[index-1] = listBoxEndLeft.Items[index];
-            listBoxEndLeft.Items[index] = ator;
+            listBoxEndLeft.Items[index] = swap;
 
-            ator = sort_after_list[index-1];
+            swap = sort_after_list[index-1];
             sort_after_list[index-1] = sort_after_list[index];
-            sort_after_list[index] = ator;
+            sort_after_list[index] = swap;
             // The selection moves after both swaps, so its handler shows the moved entry.
             listBoxEndLeft.SelectedIndex = index-1;
         }
@@ -609,19 +609,19 @@ namespace LayoutDesigner2
         private void button6_Click(object sender, System.EventArgs e)
         {
             int index;
-            object  ator;
+            object  swap;
             index = listBoxEndLeft.SelectedIndex ;
             // The end list moves down with the same limits as the start list.
             if(index <= -1 || index >= listBoxEndLeft.Items.Count-1)
                 return;
 
-            ator= listBoxEndLeft.Items[index+1];
+            swap= listBoxEndLeft.Items[index+1];
             listBoxEndLeft.Items[index+1] = listBoxEndLeft.Items[index];
-            listBoxEndLeft.Items[index] = ator;
+            listBoxEndLeft.Items[index] = swap;
 
-            ator = sort_after_list[index+1];
+            swap = sort_after_list[index+1];
             sort_after_list[index+1] = sort_after_list[index];
-            sort_after_list[index] = ator;
+            sort_after_list[index] = swap;
             // The selection moves after both swaps, so its handler shows the moved entry.
             listBoxEndLeft.SelectedIndex = index+1;
         }
