@@ -846,7 +846,7 @@ namespace LayoutDesigner2
 
             // On success the loaded data replaces all three slot lists and display texts in place
             // of the empty ones from the constructor.
-            if (FileData.StandaloneMacroFileLoad("standalone_macro.dat", ref sort_list, ref select_display_str, ref tExData))
+            if (FileData.StandaloneMacroFileLoad(DefineData.STANDALONE_MACRO_NAME, ref sort_list, ref select_display_str, ref tExData))
             {
                 textBox_initial_value.Text = tExData;
                 // When the slot is already 0, setting SelectedIndex raises no event, so
@@ -889,7 +889,7 @@ namespace LayoutDesigner2
 
             // All three slots, their display texts and the initial value are written together to
             // one file, with the error message in the selected language.
-            if (!FileData.StandaloneMacroFileSave("standalone_macro.dat", sort_list, select_display_str, temp_display))
+            if (!FileData.StandaloneMacroFileSave(DefineData.STANDALONE_MACRO_NAME, sort_list, select_display_str, temp_display))
             {
                 if (GlobalData.SelectLang == "ja-JP")
                 {
@@ -906,7 +906,7 @@ namespace LayoutDesigner2
         {
             string temp_display = "";
 
-            if (FileData.StandaloneMacroFileLoad("standalone_macro.dat", ref sort_list, ref select_display_str, ref temp_display))
+            if (FileData.StandaloneMacroFileLoad(DefineData.STANDALONE_MACRO_NAME, ref sort_list, ref select_display_str, ref temp_display))
             {
                 textBox_initial_value.Text = temp_display;
                 // When the slot is already 0, setting SelectedIndex raises no event, so
