@@ -123,8 +123,8 @@ namespace LayoutDesigner2
                         {
                             if (bCmd != null)
                             {
-                                iotemp[wk++] = (byte)0;
-                                iotemp[wk++] = (byte)0;
+                                iotemp[wk++] = 0;
+                                iotemp[wk++] = 0;
 
                                 for (int k = 0; k < bCmd.Length; k++)
                                 {
