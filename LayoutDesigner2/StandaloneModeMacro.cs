@@ -56,7 +56,7 @@ namespace LayoutDesigner2
             // iono is parsed from the slot's displayed text and goes to the printer, while ioIndex
             // is its position and picks the entry list and the slot byte below.
             int ioIndex = comboBoxSelectNo.SelectedIndex;
-            byte[] bCmd = null;
+            byte[] textBytes = null;
 
             if (!PrintData.PrinterCheck()) return;
 
@@ -67,10 +67,10 @@ namespace LayoutDesigner2
                 string cmd = GlobalData.StandaloneModeMacro[tmpStdMacroDest.src].code;
                 if (tmpStdMacroDest.str != null && tmpStdMacroDest.str != "")
                 {
-                    // bCmd is set only when this entry has text; the framing below checks the same
+                    // textBytes is set only when this entry has text; the framing below checks the same
                     // condition, so a value left from an earlier entry is never written. ASCII
                     // encoding turns each non-ASCII character into '?'.
-                    bCmd = System.Text.Encoding.ASCII.GetBytes(tmpStdMacroDest.str);
+                    textBytes = System.Text.Encoding.ASCII.GetBytes(tmpStdMacroDest.str);
                 }
 
                 // The whole entry, with code, slot byte, parameters and text, is repeated quant
@@ -78,7 +78,7 @@ namespace LayoutDesigner2
                 for (j = 0; j < tmpStdMacroDest.quant; j++)
                 {
                     // Code, slot byte, parameters, the text and its framing (at most 3 bytes).
-                    int need = cmd.Length / 2 + 1 + tmpStdMacroDest.num + ((bCmd != null) ? bCmd.Length : 0) + 3;
+                    int need = cmd.Length / 2 + 1 + tmpStdMacroDest.num + ((textBytes != null) ? textBytes.Length : 0) + 3;
                     if (wk + need > iotemp.Length)
                     {
                         Array.Resize(ref iotemp, iotemp.Length * 2 + need);
@@ -121,36 +121,36 @@ namespace LayoutDesigner2
                         // terminator.
                         if (tmpStdMacroDest.src == QR_CMD)
                         {
-                            if (bCmd != null)
+                            if (textBytes != null)
                             {
                                 iotemp[wk++] = 0;
                                 iotemp[wk++] = 0;
 
-                                for (int k = 0; k < bCmd.Length; k++)
+                                for (int k = 0; k < textBytes.Length; k++)
                                 {
-                                    iotemp[wk++] = bCmd[k];
+                                    iotemp[wk++] = textBytes[k];
                                 }
                                 iotemp[wk++] = 0;
                             }
                         }
                         else if (tmpStdMacroDest.src == STRVAL_CMD)
                         {
-                            if (bCmd != null)
+                            if (textBytes != null)
                             {
-                                for (int k = 0; k < bCmd.Length; k++)
+                                for (int k = 0; k < textBytes.Length; k++)
                                 {
-                                    iotemp[wk++] = bCmd[k];
+                                    iotemp[wk++] = textBytes[k];
                                 }
                                 iotemp[wk++] = 0;
                             }
                         }
                         else if (tmpStdMacroDest.src == BUZZER_CMD)
                         {
-                            if (bCmd != null)
+                            if (textBytes != null)
                             {
-                                for (int k = 0; k < bCmd.Length; k++)
+                                for (int k = 0; k < textBytes.Length; k++)
                                 {
-                                    iotemp[wk++] = bCmd[k];
+                                    iotemp[wk++] = textBytes[k];
                                 }
                                 iotemp[wk++] = 0x03;
                             }
@@ -454,14 +454,14 @@ namespace LayoutDesigner2
 
                 if (listBoxLeft.SelectedIndex != -1)
                 {
-                    StructData._StdDocMacroDestList tmpModeNum = (StructData._StdDocMacroDestList)(sort_list[sel][left_sel]);
-                    int num = tmpModeNum.num;
-                    int type = tmpModeNum.src;
+                    StructData._StdDocMacroDestList entry = (StructData._StdDocMacroDestList)(sort_list[sel][left_sel]);
+                    int num = entry.num;
+                    int type = entry.src;
 
                     if (num > 0)
                     {
                         textBox_param1.Enabled = true;
-                        textBox_param1.Text = tmpModeNum.parameter[0].ToString();
+                        textBox_param1.Text = entry.parameter[0].ToString();
                     }
                     else
                     {
@@ -471,7 +471,7 @@ namespace LayoutDesigner2
                     if (num > 1)
                     {
                         textBox_param2.Enabled = true;
-                        textBox_param2.Text = tmpModeNum.parameter[1].ToString();
+                        textBox_param2.Text = entry.parameter[1].ToString();
                     }
                     else
                     {
@@ -481,7 +481,7 @@ namespace LayoutDesigner2
                     if (num > 2)
                     {
                         textBox_param3.Enabled = true;
-                        textBox_param3.Text = tmpModeNum.parameter[2].ToString();
+                        textBox_param3.Text = entry.parameter[2].ToString();
                     }
                     else
                     {
@@ -491,7 +491,7 @@ namespace LayoutDesigner2
                     if (num > 3)
                     {
                         textBox_param4.Enabled = true;
-                        textBox_param4.Text = tmpModeNum.parameter[3].ToString();
+                        textBox_param4.Text = entry.parameter[3].ToString();
                     }
                     else
                     {
@@ -501,7 +501,7 @@ namespace LayoutDesigner2
                     if (num > 4)
                     {
                         textBox_param5.Enabled = true;
-                        textBox_param5.Text = tmpModeNum.parameter[4].ToString();
+                        textBox_param5.Text = entry.parameter[4].ToString();
                     }
                     else
                     {
@@ -511,7 +511,7 @@ namespace LayoutDesigner2
                     if (num > 5)
                     {
                         textBox_param6.Enabled = true;
-                        textBox_param6.Text = tmpModeNum.parameter[5].ToString();
+                        textBox_param6.Text = entry.parameter[5].ToString();
                     }
                     else
                     {
@@ -520,22 +520,22 @@ namespace LayoutDesigner2
                     }
                     if (type == QR_CMD)
                     {
-                        textBox_qrdata.Text = tmpModeNum.str;
+                        textBox_qrdata.Text = entry.str;
                     }
                     else if (type == STRVAL_CMD)
                     {
-                        textBox_vrdata.Text = tmpModeNum.str;
+                        textBox_vrdata.Text = entry.str;
                     }
                     else if (type == BUZZER_CMD)
                     {
-                        textBox_vrdata.Text = tmpModeNum.str;
+                        textBox_vrdata.Text = entry.str;
                     }
 
                     // Clearing the flag stops the right list's SelectedIndexChanged from refilling
                     // the fields just loaded from the entry with that command's table defaults.
                     param_change_flag = false;
                     listBoxRight.SelectedIndex = type;
-                    textBox_quant.Text = tmpModeNum.quant.ToString();
+                    textBox_quant.Text = entry.quant.ToString();
                 }
             }
         }
@@ -777,7 +777,7 @@ namespace LayoutDesigner2
         private void StandaloneModeMacro_Load(object sender, EventArgs e)
         {
             int i;
-            string tExData = "";
+            string initial_value = "";
 
             textBox_param1.MaxLength = 3;
             textBox_param2.MaxLength = 3;
@@ -846,9 +846,9 @@ namespace LayoutDesigner2
 
             // On success the loaded data replaces all three slot lists and display texts in place
             // of the empty ones from the constructor.
-            if (FileData.StandaloneMacroFileLoad(DefineData.STANDALONE_MACRO_NAME, ref sort_list, ref select_display_str, ref tExData))
+            if (FileData.StandaloneMacroFileLoad(DefineData.STANDALONE_MACRO_NAME, ref sort_list, ref select_display_str, ref initial_value))
             {
-                textBox_initial_value.Text = tExData;
+                textBox_initial_value.Text = initial_value;
                 // When the slot is already 0, setting SelectedIndex raises no event, so
                 // view_screen is called directly to show the loaded entries.
                 comboBoxSelectNo.SelectedIndex = 0;
@@ -885,11 +885,11 @@ namespace LayoutDesigner2
 
         private void buttonSAVE_Click(object sender, EventArgs e)
         {
-            string temp_display = textBox_initial_value.Text;
+            string initial_value = textBox_initial_value.Text;
 
             // All three slots, their display texts and the initial value are written together to
             // one file, with the error message in the selected language.
-            if (!FileData.StandaloneMacroFileSave(DefineData.STANDALONE_MACRO_NAME, sort_list, select_display_str, temp_display))
+            if (!FileData.StandaloneMacroFileSave(DefineData.STANDALONE_MACRO_NAME, sort_list, select_display_str, initial_value))
             {
                 if (GlobalData.SelectLang == "ja-JP")
                 {
@@ -904,11 +904,11 @@ namespace LayoutDesigner2
 
         private void buttonLOAD_Click(object sender, EventArgs e)
         {
-            string temp_display = "";
+            string initial_value = "";
 
-            if (FileData.StandaloneMacroFileLoad(DefineData.STANDALONE_MACRO_NAME, ref sort_list, ref select_display_str, ref temp_display))
+            if (FileData.StandaloneMacroFileLoad(DefineData.STANDALONE_MACRO_NAME, ref sort_list, ref select_display_str, ref initial_value))
             {
-                textBox_initial_value.Text = temp_display;
+                textBox_initial_value.Text = initial_value;
                 // When the slot is already 0, setting SelectedIndex raises no event, so
                 // view_screen is called directly to show the loaded entries.
                 comboBoxSelectNo.SelectedIndex = 0;
