@@ -60,9 +60,7 @@ namespace LayoutDesigner2
         /// </summary>
         public static string SerialString(Int32 serial, string fmt)
         {
-            string s;
-            s = serial.ToString(fmt);
-            return s;
+            return serial.ToString(fmt);
         }
 
         /// <summary>
