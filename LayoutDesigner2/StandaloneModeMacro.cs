@@ -47,23 +47,23 @@ namespace LayoutDesigner2
         private void buttonOK_Click(object sender, EventArgs e)
         {
             int i;
-            int wk;
+            int length;
             int j;
-            // 8192-byte work buffer, grown before a repetition that might not fit; wk counts the
-            // bytes written, and only the first wk are sent.
+            // 8192-byte work buffer, grown before a repetition that might not fit; length counts the
+            // bytes written, and only the first length bytes are sent.
             byte[] iotemp = new byte[8192];
-            int iono = int.Parse(comboBoxSelectNo.Text);
-            // iono is parsed from the slot's displayed text and goes to the printer, while ioIndex
+            int slotNo = int.Parse(comboBoxSelectNo.Text);
+            // slotNo is parsed from the slot's displayed text and goes to the printer, while slotIndex
             // is its position and picks the entry list and the slot byte below.
-            int ioIndex = comboBoxSelectNo.SelectedIndex;
+            int slotIndex = comboBoxSelectNo.SelectedIndex;
             byte[] textBytes = null;
 
             if (!PrintData.PrinterCheck()) return;
 
-            wk = 0;
-            for (i = 0; i < sort_list[ioIndex].Count; i++)
+            length = 0;
+            for (i = 0; i < sort_list[slotIndex].Count; i++)
             {
-                StructData._StdDocMacroDestList tmpStdMacroDest = (StructData._StdDocMacroDestList)sort_list[ioIndex][i];
+                StructData._StdDocMacroDestList tmpStdMacroDest = (StructData._StdDocMacroDestList)sort_list[slotIndex][i];
                 string cmd = GlobalData.StandaloneModeMacro[tmpStdMacroDest.src].code;
                 if (tmpStdMacroDest.str != null && tmpStdMacroDest.str != "")
                 {
@@ -79,7 +79,7 @@ namespace LayoutDesigner2
                 {
                     // Code, slot byte, parameters, the text and its framing (at most 3 bytes).
                     int need = cmd.Length / 2 + 1 + tmpStdMacroDest.num + ((textBytes != null) ? textBytes.Length : 0) + 3;
-                    if (wk + need > iotemp.Length)
+                    if (length + need > iotemp.Length)
                     {
                         Array.Resize(ref iotemp, iotemp.Length * 2 + need);
                     }
@@ -89,20 +89,20 @@ namespace LayoutDesigner2
                     for (int k = 0; k < cmd.Length; k = k + 2)
                     {
                         string tmpstr = cmd.Substring(k, 2);
-                        iotemp[wk++] = (byte)int.Parse(tmpstr, System.Globalization.NumberStyles.HexNumber);
+                        iotemp[length++] = (byte)int.Parse(tmpstr, System.Globalization.NumberStyles.HexNumber);
                     }
 
                     // Only the "1C2F" command gets an extra slot byte after its code: slots 0 and
-                    // 1 send their own index, slot 2 sends 3, so the byte is not simply ioIndex.
+                    // 1 send their own index, slot 2 sends 3, so the byte is not simply slotIndex.
                     if (cmd == "1C2F")
                     {
-                        if (ioIndex < 2)
+                        if (slotIndex < 2)
                         {
-                            iotemp[wk++] = (byte)(ioIndex);
+                            iotemp[length++] = (byte)(slotIndex);
                         }
                         else
                         {
-                            iotemp[wk++] = 3;
+                            iotemp[length++] = 3;
                         }
                     }
 
@@ -110,7 +110,7 @@ namespace LayoutDesigner2
                     {
                         // The cast keeps the low eight bits. get_param caps typed values at 255,
                         // so they pass unchanged.
-                        iotemp[wk++] = (byte)tmpStdMacroDest.parameter[k];
+                        iotemp[length++] = (byte)tmpStdMacroDest.parameter[k];
                     }
 
                     if (tmpStdMacroDest.str != null && tmpStdMacroDest.str != "")
@@ -123,14 +123,14 @@ namespace LayoutDesigner2
                         {
                             if (textBytes != null)
                             {
-                                iotemp[wk++] = 0;
-                                iotemp[wk++] = 0;
+                                iotemp[length++] = 0;
+                                iotemp[length++] = 0;
 
                                 for (int k = 0; k < textBytes.Length; k++)
                                 {
-                                    iotemp[wk++] = textBytes[k];
+                                    iotemp[length++] = textBytes[k];
                                 }
-                                iotemp[wk++] = 0;
+                                iotemp[length++] = 0;
                             }
                         }
                         else if (tmpStdMacroDest.src == STRVAL_CMD)
@@ -139,9 +139,9 @@ namespace LayoutDesigner2
                             {
                                 for (int k = 0; k < textBytes.Length; k++)
                                 {
-                                    iotemp[wk++] = textBytes[k];
+                                    iotemp[length++] = textBytes[k];
                                 }
-                                iotemp[wk++] = 0;
+                                iotemp[length++] = 0;
                             }
                         }
                         else if (tmpStdMacroDest.src == BUZZER_CMD)
@@ -150,16 +150,16 @@ namespace LayoutDesigner2
                             {
                                 for (int k = 0; k < textBytes.Length; k++)
                                 {
-                                    iotemp[wk++] = textBytes[k];
+                                    iotemp[length++] = textBytes[k];
                                 }
-                                iotemp[wk++] = 0x03;
+                                iotemp[length++] = 0x03;
                             }
                         }
                     }
                 }
             }
 
-            PrintData.SendStandaloneModeMacroToPrinter(comboBox_printer_name.Items[comboBox_printer_name.SelectedIndex].ToString(), iono, textBoxDisplayText.Text, textBox_initial_value.Text, iotemp, wk);
+            PrintData.SendStandaloneModeMacroToPrinter(comboBox_printer_name.Items[comboBox_printer_name.SelectedIndex].ToString(), slotNo, textBoxDisplayText.Text, textBox_initial_value.Text, iotemp, length);
         }
 
         private void buttonCANCEL_Click(object sender, EventArgs e)
