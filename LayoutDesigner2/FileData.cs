@@ -1162,12 +1162,12 @@ namespace LayoutDesigner2
 
                 // 多重化オペレーションの場合、上位16ビットの作成時番号を取得する
                 i = ((int)(header_data.OperationType & 0xffff));
-                if (i == (int)(StructData.ObjectOperation.AuotMatch) ||
-                    i == (int)(StructData.ObjectOperation.Right1Match) ||
-                    i == (int)(StructData.ObjectOperation.PrevMatch) ||
-                    i == (int)(StructData.ObjectOperation.NextMatch))
+                if (i == (int)(StructData.ObjectOperation.MultiInput) ||
+                    i == (int)(StructData.ObjectOperation.MultiChange) ||
+                    i == (int)(StructData.ObjectOperation.MultiMove) ||
+                    i == (int)(StructData.ObjectOperation.MultiDelete))
                 {
-                    // Each later multi-match object overwrites this value, so the value that
+                    // Each later multi-operation object overwrites this value, so the value that
                     // counts is the one from the last object in file order, not the largest.
                     created_operation = (int)((header_data.OperationType >> 16) & 0xffff);
                 }
@@ -1451,9 +1451,9 @@ namespace LayoutDesigner2
             // あとは終了		
             GlobalData.EditInfo.multi_operation_mode = false;
             // The next multi-operation number is one past the creation number of the last
-            // multi-match object read, wrapped to 16 bits. For example, if the last such object
+            // multi-operation object read, wrapped to 16 bits. For example, if the last such object
             // had 0x0005 in its upper 16 bits, this is 6; if it had 0xFFFF, the result wraps to 0.
-            // With no multi-match objects, created_operation stays 0 and this is 1.
+            // With no multi-operation objects, created_operation stays 0 and this is 1.
             GlobalData.EditInfo.multi_unique_no = (created_operation + 1) & 0xffff;
 
             // The mask lists trail the objects, so they can be read only after every object has

@@ -70,8 +70,8 @@ namespace LayoutDesigner2
         //複数ｵﾌﾞｼﾞｪｸﾄ操作(ﾌｧｲﾙ読込み時の判定)
         public enum ObjectOperation
         {
-            AuotMatch = ObjectInputType.DOC_INPUT, Right1Match = ObjectInputType.DOC_CHANGE,
-            PrevMatch = ObjectInputType.DOC_MOVE, NextMatch = ObjectInputType.DOC_DELETE
+            MultiInput = ObjectInputType.DOC_INPUT, MultiChange = ObjectInputType.DOC_CHANGE,
+            MultiMove = ObjectInputType.DOC_MOVE, MultiDelete = ObjectInputType.DOC_DELETE
         }
 
         //ｵﾌﾞｼﾞｪｸﾄの種類(3つの名前で同じ値)
