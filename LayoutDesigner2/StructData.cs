@@ -621,16 +621,15 @@ namespace LayoutDesigner2 {
         };
 
         /// <summary>
-        /// In-memory header. MagerVersion and MinerVersion are names as written here and correspond
-        /// to MajorVersion and MinorVersion in SOP_HEADER; Grid fields are absent here and live in
-        /// _ConfigInfo.
+        /// In-memory header. MajorVersion and MinorVersion correspond to the same fields in
+        /// SOP_HEADER; Grid fields are absent here and live in _ConfigInfo.
         /// </summary>
         public struct _HeaderInfo
         {
             public UInt32 HeaderSize;
             public UInt32 MagicNumber;
-            public UInt32 MagerVersion;
-            public UInt32 MinerVersion;
+            public UInt32 MajorVersion;
+            public UInt32 MinorVersion;
             public UInt32 PageWidth;
             public UInt32 PageHeight;
             public UInt32 MarginTop;
