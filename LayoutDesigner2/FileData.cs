@@ -1728,10 +1728,10 @@ namespace LayoutDesigner2
         {
 
             // デフォルトセット(無ければ再作成する)
-            GlobalData.EditInfo.image_print = 1;
-            GlobalData.EditInfo.auto_save = 0;
-            GlobalData.EditInfo.compress_print = 0;
-            GlobalData.EditInfo.page_mode = 0;
+            GlobalData.EditInfo.image_print = DefineData.IMAGE_PRINT_ON;
+            GlobalData.EditInfo.auto_save = DefineData.AUTO_SAVE_OFF;
+            GlobalData.EditInfo.compress_print = DefineData.COMPRESS_PRINT_OFF;
+            GlobalData.EditInfo.page_mode = DefineData.PAGE_MODE_ON;
 
             FileStream fs;
             int size;
