@@ -1386,8 +1386,8 @@ namespace LayoutDesigner2
 
                     // The file holds a 2D barcode as a plain 2D record plus optional secure-code
                     // extras. In memory, both are merged into one SOP_OBJECT_BARCODE_2D_SQRC,
-                    // which becomes the object's variable_data. ConvertToSop splits it back apart
-                    // at 1534, so the field lists on both sides must stay in step.
+                    // which becomes the object's variable_data. ConvertToSop splits it back apart,
+                    // so the field lists on both sides must stay in step.
                     barcode2dSqrc.BarcodeType = barcode2d.BarcodeType;
                     barcode2dSqrc.CellSize = barcode2d.CellSize;
                     barcode2dSqrc.SymbolSize = barcode2d.SymbolSize;
