@@ -231,8 +231,8 @@ namespace LayoutDesigner2
         //用紙サイズ指定
         public const int PAPER_WIDTH_MIN = 1;
         /// <summary>
-        /// Every model shares the same paper width range of 1 to 104 mm, and the default width of
-        /// 72 mm lies inside it.
+        /// The paper width range is 1 to 104 mm (the SK5 takes at most SK5_WIDTH), and the default
+        /// width of 72 mm lies inside it.
         /// </summary>
         public const int PAPER_WIDTH_MAX = 104;
 
