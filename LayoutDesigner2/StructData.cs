@@ -303,8 +303,8 @@ namespace LayoutDesigner2 {
             public UInt32 AutoSize;
             /// <summary>
             /// The date, clock and serial fields here repeat in the same order in
-            /// SOP_OBJECT_TEXT_PRINTER and both barcode structs; keeping that order aligned matters
-            /// for any code that treats them alike.
+            /// SOP_OBJECT_TEXT_PRINTER, and the serial fields in the barcode structs; keeping that
+            /// order aligned matters for any code that treats them alike.
             /// </summary>
             public UInt32 DateTime;            // DateTime初期化:日時(非表示/表示)
             public UInt32 DateTimeSelect;      // DateTime初期化:日時(年月日/日月年/月日年)
