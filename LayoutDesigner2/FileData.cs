@@ -1960,17 +1960,17 @@ namespace LayoutDesigner2
                     int itemNum = reader.ReadInt32();
                     for (jj = 0; jj < itemNum; jj++)
                     {
-                        StructData._StdDocMacroDestList work2;
-                        work2 = new StructData._StdDocMacroDestList();
-                        work2.parameter = new int[6];
-                        work2.src = reader.ReadInt32();
-                        work2.num = reader.ReadInt32();
-                        work2.parameter[0] = reader.ReadInt32();
-                        work2.parameter[1] = reader.ReadInt32();
-                        work2.parameter[2] = reader.ReadInt32();
-                        work2.parameter[3] = reader.ReadInt32();
-                        work2.parameter[4] = reader.ReadInt32();
-                        work2.parameter[5] = reader.ReadInt32();
+                        StructData._StdDocMacroDestList item;
+                        item = new StructData._StdDocMacroDestList();
+                        item.parameter = new int[6];
+                        item.src = reader.ReadInt32();
+                        item.num = reader.ReadInt32();
+                        item.parameter[0] = reader.ReadInt32();
+                        item.parameter[1] = reader.ReadInt32();
+                        item.parameter[2] = reader.ReadInt32();
+                        item.parameter[3] = reader.ReadInt32();
+                        item.parameter[4] = reader.ReadInt32();
+                        item.parameter[5] = reader.ReadInt32();
                         // Item strings are zero-terminated and read until the terminator, up to
                         // 128 bytes. A string that fills all 128 bytes without a terminator loses
                         // nothing, but the next field is then read from the following byte.
@@ -1985,9 +1985,9 @@ namespace LayoutDesigner2
                         }
                         // This decodes the bytes before the terminator only. kk equals the string
                         // length, because the break leaves kk at the zero byte.
-                        work2.str = Encoding.GetEncoding("utf-8").GetString(strWork, 0, kk);
-                        work2.quant = reader.ReadInt32();
-                        sort_list[ii].Add(work2);
+                        item.str = Encoding.GetEncoding("utf-8").GetString(strWork, 0, kk);
+                        item.quant = reader.ReadInt32();
+                        sort_list[ii].Add(item);
                     }
                 }
             }
@@ -2003,8 +2003,8 @@ namespace LayoutDesigner2
             byte[] work;
             int ii, jj, kk;
             BinaryWriter writer = new BinaryWriter(fs);
-            StructData._StdDocMacroDestList wwork;
-            byte[] strWork = new byte[16];
+            StructData._StdDocMacroDestList item;
+            byte[] titleWork = new byte[16];
 
             try
             {
@@ -2026,42 +2026,42 @@ namespace LayoutDesigner2
                 {
                     int listsize = sort_list[ii].Count;
                     //テキスト
-                    for (kk = 0; kk < strWork.Length; kk++)
+                    for (kk = 0; kk < titleWork.Length; kk++)
                     {
-                        strWork[kk] = (byte)'\0';
+                        titleWork[kk] = (byte)'\0';
                     }
-                    byte[] tmpwork2 = Encoding.GetEncoding("Shift_JIS").GetBytes(text[ii]);
-                    // A title longer than 16 Shift_JIS bytes overflows strWork and throws, which
+                    byte[] titleBytes = Encoding.GetEncoding("Shift_JIS").GetBytes(text[ii]);
+                    // A title longer than 16 Shift_JIS bytes overflows titleWork and throws, which
                     // is caught as false after part of the file is written.
-                    for (kk = 0; kk < tmpwork2.Length; kk++)
+                    for (kk = 0; kk < titleBytes.Length; kk++)
                     {
-                        strWork[kk] = tmpwork2[kk];
+                        titleWork[kk] = titleBytes[kk];
                     }
-                    writer.Write(strWork);
+                    writer.Write(titleWork);
 
                     writer.Write(listsize);
                     for (jj = 0; jj < listsize; jj++)
                     {
-                        wwork = (StructData._StdDocMacroDestList)sort_list[ii][jj];
-                        writer.Write(wwork.src);
-                        writer.Write(wwork.num);
-                        writer.Write(wwork.parameter[0]);
-                        writer.Write(wwork.parameter[1]);
-                        writer.Write(wwork.parameter[2]);
-                        writer.Write(wwork.parameter[3]);
-                        writer.Write(wwork.parameter[4]);
-                        writer.Write(wwork.parameter[5]);
-                        if ((wwork.str != null) && (wwork.str != ""))
+                        item = (StructData._StdDocMacroDestList)sort_list[ii][jj];
+                        writer.Write(item.src);
+                        writer.Write(item.num);
+                        writer.Write(item.parameter[0]);
+                        writer.Write(item.parameter[1]);
+                        writer.Write(item.parameter[2]);
+                        writer.Write(item.parameter[3]);
+                        writer.Write(item.parameter[4]);
+                        writer.Write(item.parameter[5]);
+                        if ((item.str != null) && (item.str != ""))
                         {
                             // The string is written as ASCII but read back as UTF-8. Both agree
                             // for 7-bit text only.
-                            byte[] tmpwork = Encoding.ASCII.GetBytes(wwork.str);
-                            writer.Write(tmpwork);
+                            byte[] strBytes = Encoding.ASCII.GetBytes(item.str);
+                            writer.Write(strBytes);
                         }
                         // This terminator is always written, even for an empty or null string, to
                         // match the zero-terminated read.
                         writer.Write((byte)0);
-                        writer.Write(wwork.quant);
+                        writer.Write(item.quant);
                     }
                 }
             }
