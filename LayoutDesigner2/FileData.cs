@@ -91,12 +91,10 @@ namespace LayoutDesigner2
         public int FileLoad(string file)
         {
             FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
-            byte[] data = new byte[fs.Length];
-            int size = -1;
             ConvertFromSop(fs);
             fs.Dispose();
             ViewData.PlotData(0);
-            return size;
+            return -1;
         }
 
         /// <summary>
@@ -2098,7 +2096,6 @@ namespace LayoutDesigner2
             try
             {
                 fs = new FileStream(full_path, FileMode.Open, FileAccess.Read);
-                byte[] data = new byte[fs.Length];
                 result = StandaloneMacroGet(ref sort_list, ref text, ref init, fs);
                 fs.Dispose();
             }
