@@ -2923,91 +2923,91 @@ namespace LayoutDesigner2
 
         public static bool TextNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.TextNum;
+            num = GlobalData.SopHeader.TextNum;
             GlobalData.SopHeader.TextNum++;
             // The counter is formatted to six digits. For example, TextNum 7 gives TEXT000007.
-            ObjectName = "TEXT" + name.ToString("D6");
+            ObjectName = "TEXT" + num.ToString("D6");
             return (true);
         }
 
         public static bool PTextNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.PTextNum;
+            num = GlobalData.SopHeader.PTextNum;
             GlobalData.SopHeader.PTextNum++;
-            ObjectName = "PTEXT" + name.ToString("D6");
+            ObjectName = "PTEXT" + num.ToString("D6");
             return (true);
         }
         public static bool RectNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.RectNum;
+            num = GlobalData.SopHeader.RectNum;
             GlobalData.SopHeader.RectNum++;
-            ObjectName = "RECT" + name.ToString("D6");
+            ObjectName = "RECT" + num.ToString("D6");
             return (true);
         }
 
         public static bool FillNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.FillNum;
+            num = GlobalData.SopHeader.FillNum;
             GlobalData.SopHeader.FillNum++;
-            ObjectName = "FILL" + name.ToString("D6");
+            ObjectName = "FILL" + num.ToString("D6");
             return (true);
         }
 
         public static bool LineNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.LineNum;
+            num = GlobalData.SopHeader.LineNum;
             GlobalData.SopHeader.LineNum++;
-            ObjectName = "LINE" + name.ToString("D6");
+            ObjectName = "LINE" + num.ToString("D6");
             return (true);
         }
 
         public static bool ImageNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.ImageNum;
+            num = GlobalData.SopHeader.ImageNum;
             GlobalData.SopHeader.ImageNum++;
-            ObjectName = "IMAGE" + name.ToString("D6");
+            ObjectName = "IMAGE" + num.ToString("D6");
             return (true);
         }
 
         public static bool Bar1NameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.Bar1Num;
+            num = GlobalData.SopHeader.Bar1Num;
             GlobalData.SopHeader.Bar1Num++;
-            ObjectName = "BAR1" + name.ToString("D6");
+            ObjectName = "BAR1" + num.ToString("D6");
             return (true);
         }
 
         public static bool Bar2NameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.Bar2Num;
+            num = GlobalData.SopHeader.Bar2Num;
             GlobalData.SopHeader.Bar2Num++;
-            ObjectName = "BAR2" + name.ToString("D6");
+            ObjectName = "BAR2" + num.ToString("D6");
             return (true);
         }
 
         public static bool MacroNameIssu(ref String ObjectName)
         {
-            uint name;
+            uint num;
 
-            name = GlobalData.SopHeader.MacroNum;
+            num = GlobalData.SopHeader.MacroNum;
             GlobalData.SopHeader.MacroNum++;
-            ObjectName = "MACRO" + name.ToString("D6");
+            ObjectName = "MACRO" + num.ToString("D6");
             return (true);
         }
 
