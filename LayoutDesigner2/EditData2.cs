@@ -114,7 +114,7 @@ namespace LayoutDesigner2
                 // high 16 bits hold the multi-operation group number (multi_unique_no). For
                 // example, group 3 with DOC_MOVE is stored as (3 << 16) | DOC_MOVE.
                 int op_type1 = (int)(object_header.OperationType & 0xffff);
-                int order1 = (int)((object_header.OperationType >> 16) & 0xffff);
+                int group1 = (int)((object_header.OperationType >> 16) & 0xffff);
 
                 // INPUT, EDIT_DATA, MOVE and DELETE are single-step operations that carry no group
                 // number, so undoing one removes exactly one entry.
@@ -125,7 +125,7 @@ namespace LayoutDesigner2
                 }
                 else
                 {
-                    int op_type2, order2;
+                    int op_type2, group2;
                     // Grouped DOC_* entries are removed back to back while the next newest entry
                     // is also grouped and carries the same group number. The whole multi-object
                     // action is therefore undone in one step. The loop also stops once the list
@@ -143,9 +143,9 @@ namespace LayoutDesigner2
                         obj_item = (StructData.StorageObjectItem)GlobalData.ObjectAllList[j];
                         object_header = (StructData.SOP_OBJECT_HEADER)obj_item.header_data;
                         op_type2 = (int)(object_header.OperationType & 0xffff);
-                        order2 = (int)((object_header.OperationType >> 16) & 0xffff);
+                        group2 = (int)((object_header.OperationType >> 16) & 0xffff);
 
-                    } while ((op_type2 != (int)(StructData.ObjectInputType.INPUT)) && (op_type2 != (int)(StructData.ObjectInputType.EDIT_DATA)) && (op_type2 != (int)(StructData.ObjectInputType.MOVE)) && (op_type2 != (int)(StructData.ObjectInputType.DELETE)) && (order1 == order2));
+                    } while ((op_type2 != (int)(StructData.ObjectInputType.INPUT)) && (op_type2 != (int)(StructData.ObjectInputType.EDIT_DATA)) && (op_type2 != (int)(StructData.ObjectInputType.MOVE)) && (op_type2 != (int)(StructData.ObjectInputType.DELETE)) && (group1 == group2));
 
                     ret = true;
                 }
