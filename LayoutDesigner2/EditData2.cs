@@ -1009,10 +1009,10 @@ namespace LayoutDesigner2
                 // back modulo 2^32 still gives the correct end point.
                 case (uint)StructData.SOP_COMPONENT_TYPE.LINE:
                     LineNameIssu(ref name);
-                    int sax = (int)(old_header.ObjectStartX - new_header.ObjectStartX);
-                    int say = (int)(old_header.ObjectStartY - new_header.ObjectStartY);
-                    new_header.ObjectEndX = new_header.ObjectEndX - (uint)sax;
-                    new_header.ObjectEndY = new_header.ObjectEndY - (uint)say;
+                    int off_x = (int)(old_header.ObjectStartX - new_header.ObjectStartX);
+                    int off_y = (int)(old_header.ObjectStartY - new_header.ObjectStartY);
+                    new_header.ObjectEndX = new_header.ObjectEndX - (uint)off_x;
+                    new_header.ObjectEndY = new_header.ObjectEndY - (uint)off_y;
                     break;
                 case (uint)StructData.SOP_COMPONENT_TYPE.BARCODE_1D:
                     Bar1NameIssu(ref name);
