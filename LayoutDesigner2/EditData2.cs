@@ -2695,22 +2695,22 @@ namespace LayoutDesigner2
                     if (CheckObjectSelectTable((String)header.ObjectName) != -1)
                     {
                         String obj_name = header.ObjectName;
-                        Rectangle check_rect = new Rectangle();
+                        Rectangle moved_rect = new Rectangle();
                         if (header.ObjectType == (uint)StructData.SOP_COMPONENT_TYPE.LINE)
                         {
-                            check_rect.X = (int)header.ObjectStartX + off_x;
-                            check_rect.Y = (int)header.ObjectStartY + off_y;
-                            check_rect.Width = (int)header.ObjectEndX + off_x;
-                            check_rect.Height = (int)header.ObjectEndY + off_y;
+                            moved_rect.X = (int)header.ObjectStartX + off_x;
+                            moved_rect.Y = (int)header.ObjectStartY + off_y;
+                            moved_rect.Width = (int)header.ObjectEndX + off_x;
+                            moved_rect.Height = (int)header.ObjectEndY + off_y;
                         }
                         else
                         {
-                            check_rect.X = (int)header.ObjectStartX + off_x;
-                            check_rect.Y = (int)header.ObjectStartY + off_y;
-                            check_rect.Width = (int)header.ObjectWidth;
-                            check_rect.Height = (int)header.ObjectHeight;
+                            moved_rect.X = (int)header.ObjectStartX + off_x;
+                            moved_rect.Y = (int)header.ObjectStartY + off_y;
+                            moved_rect.Width = (int)header.ObjectWidth;
+                            moved_rect.Height = (int)header.ObjectHeight;
                         }
-                        ItemMove(obj_name, check_rect);
+                        ItemMove(obj_name, moved_rect);
                     }
                 }
             }
