@@ -955,9 +955,9 @@ namespace LayoutDesigner2
         //---------------------
         // オブジェクト削除
         //---------------------
-        public static void ItemDel(String select)
+        public static void ItemDel(String obj_name)
         {
-            ItemEdt((uint)StructData.SOP_COMPONENT_TYPE.NONE, select);
+            ItemEdt((uint)StructData.SOP_COMPONENT_TYPE.NONE, obj_name);
 
             if (GlobalData.EditInfo.edit_flg)
             {
