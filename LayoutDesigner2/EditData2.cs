@@ -172,7 +172,7 @@ namespace LayoutDesigner2
                 StructData.SOP_OBJECT_HEADER header = (StructData.SOP_OBJECT_HEADER)((StructData.StorageObjectItem)GlobalData.ObjectAllList[i]).header_data;
 
                 name = header.ObjectName;
-                type = (uint)(header.OperationType & 0xffff);
+                type = header.OperationType & 0xffff;
                 if (name == obj_name)
                 {
                     if ((type == (uint)StructData.ObjectInputType.DELETE) || (type == (uint)StructData.ObjectInputType.DOC_DELETE))
@@ -1033,7 +1033,7 @@ namespace LayoutDesigner2
 
             // The payload of the copied item is carried over to the pasted item rather than
             // rebuilt.
-            new_item = (StructData.StorageObjectItem)copy_item;
+            new_item = copy_item;
             new_item.name = name;
             // Only the four single-step kinds are converted to their grouped DOC_* forms with the
             // current group number. Any other OperationType is kept exactly as it was copied.
@@ -2041,8 +2041,8 @@ namespace LayoutDesigner2
 
             // Integer division, so an odd sum rounds toward zero. For example, start.X 3 and end.X
             // 8 give center 5.
-            center_x = (int)((start.X + end.X) / 2);
-            center_y = (int)((start.Y + end.Y) / 2);
+            center_x = (start.X + end.X) / 2;
+            center_y = (start.Y + end.Y) / 2;
 
             wk_x = (start.X) - center_x;
             wk_y = (start.Y) - center_y;
@@ -2644,7 +2644,7 @@ namespace LayoutDesigner2
                 StructData.SOP_OBJECT_HEADER header = (StructData.SOP_OBJECT_HEADER)obj_item.header_data;
 
                 //1.当該オブジェクトが選択盤に乗っているかチェック
-                if (CheckObjectSelectTable((String)header.ObjectName) != -1)
+                if (CheckObjectSelectTable(header.ObjectName) != -1)
                 {
                     //2.オブジェクトが移動した結果、仕上がりサイズより大きくならない
                     String obj_name = header.ObjectName;
@@ -2692,7 +2692,7 @@ namespace LayoutDesigner2
                     StructData.SOP_OBJECT_HEADER header = (StructData.SOP_OBJECT_HEADER)obj_item.header_data;
 
                     //1.当該オブジェクトが選択盤に乗っているかチェック
-                    if (CheckObjectSelectTable((String)header.ObjectName) != -1)
+                    if (CheckObjectSelectTable(header.ObjectName) != -1)
                     {
                         String obj_name = header.ObjectName;
                         Rectangle moved_rect = new Rectangle();
