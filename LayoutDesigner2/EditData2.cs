@@ -930,10 +930,7 @@ namespace LayoutDesigner2
         //---------------------
         public static int ItemAdd(uint type, String obj_name)
         {
-            int ret;
-
-            ret = ItemEdt(type, obj_name);
-            return (ret);
+            return (ItemEdt(type, obj_name));
         }
 
         //---------------------
