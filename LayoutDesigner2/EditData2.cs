@@ -44,7 +44,7 @@ namespace LayoutDesigner2
             GlobalData.HeaderInfo.Printer = (int)StructData.SopHeader.PrinterType.HS96;
             GlobalData.HeaderInfo.BeforeImagePrint = (int)StructData.SopHeader.ImagePrintMode.Hi;
             GlobalData.HeaderInfo.AfterImagePrint = (int)StructData.SopHeader.ImagePrintMode.Hi;
-            GlobalData.HeaderInfo.Zoom = 100;
+            GlobalData.HeaderInfo.Zoom = DefineData.DEFAULT_ZOOM;
             GlobalData.HeaderInfo.BeforeDensity = (int)StructData.SopHeader.OutputDensity.Normal;
             GlobalData.HeaderInfo.AfterDensity = (int)StructData.SopHeader.OutputDensity.Normal;
 
@@ -1066,9 +1066,9 @@ namespace LayoutDesigner2
         //---------------------
         public static void HeaderInit()
         {
-            GlobalData.SopHeader.MagicNumber = 61735854u;
-            GlobalData.SopHeader.MajorVersion = 1;
-            GlobalData.SopHeader.MinorVersion = 2;
+            GlobalData.SopHeader.MagicNumber = DefineData.MAGIC_NUMBER;
+            GlobalData.SopHeader.MajorVersion = DefineData.VERSION_MAJOR;
+            GlobalData.SopHeader.MinorVersion = DefineData.VERSION_MINOR;
             GlobalData.SopHeader.Printer = GlobalData.HeaderInfo.Printer;
             GlobalData.SopHeader.BeforeImagePrint = GlobalData.HeaderInfo.BeforeImagePrint;
             GlobalData.SopHeader.AfterImagePrint = GlobalData.HeaderInfo.AfterImagePrint;
@@ -1077,7 +1077,7 @@ namespace LayoutDesigner2
             GlobalData.SopHeader.Printer = (int)StructData.SopHeader.PrinterType.HS96;
             GlobalData.SopHeader.BeforeImagePrint = (int)StructData.SopHeader.ImagePrintMode.Hi;
             GlobalData.SopHeader.AfterImagePrint = (int)StructData.SopHeader.ImagePrintMode.Hi;
-            GlobalData.SopHeader.Zoom = 100;
+            GlobalData.SopHeader.Zoom = DefineData.DEFAULT_ZOOM;
             GlobalData.SopHeader.BeforeDensity = (int)StructData.SopHeader.OutputDensity.Normal;
             GlobalData.SopHeader.AfterDensity = (int)StructData.SopHeader.OutputDensity.Normal;
             if (GlobalData.CURRENT_DPI == (int)GlobalData.CURRENT_RESOLUTION.COMPATIBILITY)
