@@ -53,8 +53,8 @@ namespace LayoutDesigner2
             // the same test, so the 1.5 ratio holds there too.
             if (GlobalData.CURRENT_DPI == (int)GlobalData.CURRENT_RESOLUTION.COMPATIBILITY)
             {
-                GlobalData.HeaderInfo.PageWidth = 576;
-                GlobalData.HeaderInfo.PageHeight = 400;
+                GlobalData.HeaderInfo.PageWidth = (uint)StructData.SopHeader.Page_Type.MAX_PAGE_WIDTH_96;
+                GlobalData.HeaderInfo.PageHeight = (uint)StructData.SopHeader.Page_Type.MAX_PAGE_HEIGHT_96;
                 GlobalData.HeaderInfo.MarginTop = 0;
                 GlobalData.HeaderInfo.MarginBottom = 0;
                 GlobalData.HeaderInfo.MarginLeft = 0;
@@ -62,8 +62,8 @@ namespace LayoutDesigner2
             }
             else
             {
-                GlobalData.HeaderInfo.PageWidth = 864;
-                GlobalData.HeaderInfo.PageHeight = 600;
+                GlobalData.HeaderInfo.PageWidth = (uint)StructData.SopHeader.Page_Type.MAX_PAGE_WIDTH_144;
+                GlobalData.HeaderInfo.PageHeight = (uint)StructData.SopHeader.Page_Type.MAX_PAGE_HEIGHT_144;
                 GlobalData.HeaderInfo.MarginTop = 0;
                 GlobalData.HeaderInfo.MarginBottom = 0;
                 GlobalData.HeaderInfo.MarginLeft = 0;
