@@ -2269,7 +2269,7 @@ namespace LayoutDesigner2
                         start_point.Y = (int)header.ObjectStartY;
                         end_point.X = (int)header.ObjectEndX;
                         end_point.Y = (int)header.ObjectEndY;
-                        hit = HitLine(start_point, end_point, test_point, 5);
+                        hit = HitLine(start_point, end_point, test_point, DefineData.DEFAULT_LINEHIT_WIDTH);
                     }
                     else
                     {
@@ -2301,7 +2301,7 @@ namespace LayoutDesigner2
             Rectangle rect = new Rectangle();
             Point start_point = new Point();
             Point end_point = new Point();
-            int ret_attr = -1;
+            int ret_attr = DefineData.HIT_TYPE_NONE;
             bool is_line = false;
 
             int pos = ObjectNameCheck(obj_name);
