@@ -2488,7 +2488,7 @@ namespace LayoutDesigner2
                         bool font_italic = false;
                         bool font_underline = false;
 
-                        int text_size = 24;
+                        int text_size = DefineData.EDIT_PRINTER_FONTA_REAL_SIZE;
 
                         if (data.FontBold == (int)StructData.StorageObjectItem.Printer_Text_Type.BOLD_ON)
                         {
@@ -2505,14 +2505,14 @@ namespace LayoutDesigner2
                         // プリンタ文字サイズを２種類にしない対応
                         if (data.TextSize == (int)StructData.StorageObjectItem.Printer_Text_Type.FONTSIZE_24)
                         {
-                            text_size = 16;
+                            text_size = DefineData.EDIT_PRINTER_FONTB_REAL_SIZE;
                         }
                         if (FontData.GetPrinterStringBitmapSize(text_size, (int)data.WidthZoom, (int)data.HeightZoom, data.Text, ref inwidth, ref inheight, font_bold, font_italic, font_underline))
                         {
                             int angle = (int)header.ObjectAngle;
                             // Angles 0 and 2 keep the width horizontal. Other angles swap the
                             // measured width and height.
-                            if ((angle == 0) || (angle == 2))
+                            if ((angle == (int)StructData.SopHeader.AngleType.AngleTypeZero) || (angle == (int)StructData.SopHeader.AngleType.AngleType180))
                             {
                                 rect.Width = inwidth;
                                 rect.Height = inheight;
@@ -2741,7 +2741,7 @@ namespace LayoutDesigner2
             if (header.ObjectType == (uint)StructData.SOP_COMPONENT_TYPE.PTEXT)
             {
 
-                int text_size = 24;
+                int text_size = DefineData.EDIT_PRINTER_FONTA_REAL_SIZE;
 
                 if (data.FontBold == (int)StructData.StorageObjectItem.Printer_Text_Type.BOLD_ON)
                 {
@@ -2758,11 +2758,11 @@ namespace LayoutDesigner2
                 // プリンタ文字サイズを２種類にしない対応
                 if (data.TextSize == (int)StructData.StorageObjectItem.Printer_Text_Type.FONTSIZE_24)
                 {
-                    text_size = 16;
+                    text_size = DefineData.EDIT_PRINTER_FONTB_REAL_SIZE;
                 }
                 if (FontData.GetPrinterStringBitmapSize(text_size, (int)data.WidthZoom, (int)data.HeightZoom, data.Text, ref inwidth, ref inheight, font_bold, font_italic, font_underline))
                 {
-                    if ((angle == 0) || (angle == 2))
+                    if ((angle == (int)StructData.SopHeader.AngleType.AngleTypeZero) || (angle == (int)StructData.SopHeader.AngleType.AngleType180))
                     {
                         rect.Width = inwidth;
                         rect.Height = inheight;
