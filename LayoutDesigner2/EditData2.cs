@@ -29,8 +29,9 @@ namespace LayoutDesigner2
             GlobalData.ViewMaskList.Clear();
             GlobalData.ObjectSelectList.Clear();
             GlobalData.ObjectCopyList.Clear();
-            // Zeroing the per-type counters restarts generated names, so the first text object
-            // becomes TEXT000000 again.
+            // These are HeaderInfo's copies of the per-type counters. Names are issued from the
+            // SopHeader counters, which HeaderInit zeroes; callers run it first, so the first text
+            // object becomes TEXT000000 again.
             GlobalData.HeaderInfo.ObjectNum = 0;
             GlobalData.HeaderInfo.TextNum = 0;
             GlobalData.HeaderInfo.PTextNum = 0;
@@ -1218,8 +1219,8 @@ namespace LayoutDesigner2
                     if (data.SerialNumber == (uint)StructData.SopHeader.SerialNumberEnableType.ON)
                     {
                         SerialNumber.SerialUpdate(ref obj_item);
-                        // The updated item is written back into the list so the change persists
-                        // even if StorageObjectItem is a value type.
+                        // The updated item is written back into the list so the change persists:
+                        // StorageObjectItem is a value type, so obj_item is only a copy.
                         GlobalData.ObjectAllList[i] = obj_item;
                     }
                 }
@@ -1999,8 +2000,8 @@ namespace LayoutDesigner2
         }
 
         /// <summary>
-        /// Rotates both endpoints about their integer midpoint by a quarter-turn index: 1 = 90°, 2
-        /// = 180°, 3 = 270°. Any other index returns false and leaves the points unchanged.
+        /// Rotates both endpoints about their integer midpoint by a quarter-turn index: 0 = 0°, 1 =
+        /// 90°, 2 = 180°, 3 = 270°. Any other index returns false and leaves the points unchanged.
         /// </summary>
         public static bool LineRotate(ref Point start, ref Point end, int angle)
         {
