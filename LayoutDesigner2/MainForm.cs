@@ -312,7 +312,7 @@ namespace LayoutDesigner2
             GlobalData.MouseUI.start = false;
             GlobalData.MouseUI.end = false;
             GlobalData.MouseUI.select = false;
-            GlobalData.MouseUI.move_chg = -1;
+            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
             GlobalData.MouseUI.move_chg_select = "";
             GlobalData.EditInfo.select_item = "";
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
@@ -463,7 +463,7 @@ namespace LayoutDesigner2
                 this.title_out();
             }
             //カーソル
-            GlobalData.MouseUI.move_chg = -1;
+            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
             ViewData.MouseCursorChange(GlobalData.MouseUI.move_chg);
             this.Enabled = true;
 
@@ -484,7 +484,7 @@ namespace LayoutDesigner2
             GlobalData.MouseUI.start_point.Y = GlobalData.MouseUI.line_start.Y = y;
 
             string TopObject = "";
-            int attr = -1;
+            int attr = DefineData.HIT_TYPE_NONE;
 
             // In the drawing tools only Shift+press hit-tests existing items. A plain press always
             // starts a new item, even on top of an existing one. The select tool always hit-tests.
@@ -497,16 +497,16 @@ namespace LayoutDesigner2
                 }
                 else
                 {
-                    attr = -1;
+                    attr = DefineData.HIT_TYPE_NONE;
                 }
                 //カーソル表示
                 if (EditType == 8)
                 {
                     // In the select tool every hit becomes a whole-item move (5); the resize
                     // handles reported by HitAttr are not offered there.
-                    if (attr != -1)
+                    if (attr != DefineData.HIT_TYPE_NONE)
                     {
-                        attr = 5; // ALL_MOVE
+                        attr = DefineData.HIT_TYPE_MOVE;
                     }
                 }
                 ViewData.MouseCursorChange(attr);
@@ -535,7 +535,7 @@ namespace LayoutDesigner2
                 GlobalData.MouseUI.move_chg_point.Y = y;
                 GlobalData.MouseUI.rect = r;
                 //ﾗｲﾝ
-                if (attr == 5) // ALL_MOVE
+                if (attr == DefineData.HIT_TYPE_MOVE)
                 {
                     int line_type = 0;
                     EditData2.get_item_type(TopObject, ref line_type);
@@ -554,7 +554,7 @@ namespace LayoutDesigner2
                 }
                 else
                 {
-                    if (attr != -1)
+                    if (attr != DefineData.HIT_TYPE_NONE)
                     {
                         int item_type = 0;
                         EditData2.get_item_type(TopObject, ref item_type);
@@ -564,7 +564,7 @@ namespace LayoutDesigner2
                         if (item_type == 8)
                         {
                             GlobalData.MouseUI.select = false;
-                            GlobalData.MouseUI.move_chg = -1;
+                            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
                             GlobalData.MouseUI.move_chg_select = "";
                         }
                         else if (item_type == 5)
@@ -578,7 +578,7 @@ namespace LayoutDesigner2
                             // point. The dragged end is set to the press point rather than the
                             // stored endpoint, so it jumps to the cursor, while the other end
                             // keeps its stored position.
-                            if (attr == 3) //始点
+                            if (attr == DefineData.HIT_TYPE_LINE_START) //始点
                             {
                                 GlobalData.MouseUI.start_point.X = x;
                                 GlobalData.MouseUI.start_point.Y = y;
@@ -676,7 +676,7 @@ namespace LayoutDesigner2
             string TopObject = EditData2.HitTest(x, y);
 
             //属性を取得する
-            int attr = -1;
+            int attr = DefineData.HIT_TYPE_NONE;
 
             //マウスマスク対象外であるか確認
             int ret1 = EditData2.CheckMouseMaskTable(TopObject);
@@ -720,7 +720,7 @@ namespace LayoutDesigner2
             // point. move_chg is cleared after showing it, so the following release and moves are
             // not treated as a drag.
             contextMenuStrip1.Show(pictureBoxLayout, e.X, e.Y);
-            GlobalData.MouseUI.move_chg = -1;
+            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
         }
 
         /// <summary>
@@ -836,7 +836,7 @@ namespace LayoutDesigner2
                             GlobalData.MouseUI.end_point.X = GlobalData.MouseUI.end_point.X + offset_x;
                             GlobalData.MouseUI.end_point.Y = GlobalData.MouseUI.end_point.Y + offset_y;
                             GlobalData.MouseUI.start = true; //処理開始
-                            ViewData.MouseCursorChange(5);
+                            ViewData.MouseCursorChange(DefineData.HIT_TYPE_MOVE);
                             // Must stay after the block above. MouseDown_Left overwrites
                             // start_point with the press point, reloads both endpoints for a line,
                             // and sets move_chg, rect and move_chg_point from the hit item;
@@ -856,7 +856,7 @@ namespace LayoutDesigner2
                         // target for the context menu, which opens on mouse-up.
                         int type = EditData2.get_item_rect(SelectObjectName, ref r);
                         //属性に対する制御フラグ
-                        GlobalData.MouseUI.move_chg = 5; //属性を格納
+                        GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_MOVE; //属性を格納
                         GlobalData.MouseUI.move_chg_select = SelectObjectName; //ｵﾌﾞｼﾞｪｸﾄ名格納
                         GlobalData.MouseUI.move_chg_type = type; //属性種別を格納
                         GlobalData.MouseUI.move_chg_point.X = x;
@@ -924,7 +924,7 @@ namespace LayoutDesigner2
             int magx, magy;
             int orgx, orgy;
             //属性対象ｵﾌﾞｼﾞｪｸﾄの移動
-            if (GlobalData.MouseUI.move_chg == 5)
+            if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_MOVE)
             {
                 // Whole-item move of a line: the start point snaps to the grid and the end point
                 // shifts by the same amount, so the line's direction and length are kept. Grid 10,
@@ -954,7 +954,7 @@ namespace LayoutDesigner2
                 }
             }
             //左上
-            else if (GlobalData.MouseUI.move_chg == 0)
+            else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_RECT_XY)
             {
                 // Width-and-height handle: the bottom-right pixel (X+W−1, Y+H−1) snaps, and the
                 // size changes by the snap distance while the origin stays. Grid 10, r =
@@ -991,7 +991,7 @@ namespace LayoutDesigner2
                 }
             }
             //上
-            else if (GlobalData.MouseUI.move_chg == 1)
+            else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_RECT_Y)
             {
                 // Height handle: only the bottom edge snaps. With the aspect lock on, the width
                 // follows the new height.
@@ -1015,7 +1015,7 @@ namespace LayoutDesigner2
                 }
             }
             //右上
-            else if (GlobalData.MouseUI.move_chg == 2)
+            else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_RECT_X)
             {
                 // Width handle: only the right edge snaps. With the aspect lock on, the height
                 // follows the new width.
@@ -1039,7 +1039,7 @@ namespace LayoutDesigner2
                 }
             }
             //左
-            else if (GlobalData.MouseUI.move_chg == 3)
+            else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_LINE_START)
             {
                 // Line start handle: the start point snaps and the end point stays. Width/Height
                 // carry the end point, and the line bounds test below decides.
@@ -1053,7 +1053,7 @@ namespace LayoutDesigner2
                 flg = true;
             }
             //右
-            else if (GlobalData.MouseUI.move_chg == 4)
+            else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_LINE_END)
             {
                 // Line end handle: the end point snaps and the start point stays. The result is
                 // also stored back into end_point.
@@ -1288,7 +1288,7 @@ namespace LayoutDesigner2
             GlobalData.MouseUI.start = false;
             GlobalData.MouseUI.end = false;
             GlobalData.MouseUI.select = false;
-            GlobalData.MouseUI.move_chg = -1;
+            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
             GlobalData.MouseUI.move_chg_select = "";
             GlobalData.MouseUI.move_chg_point.X = 0;
             GlobalData.MouseUI.move_chg_point.Y = 0;
@@ -1324,7 +1324,7 @@ namespace LayoutDesigner2
             mouse_point(ref x, ref y);
             MultiSelectMove = false;
             //カーソル表示
-            ViewData.MouseCursorChange(-1);
+            ViewData.MouseCursorChange(DefineData.HIT_TYPE_NONE);
             if (EditType == 8)
             {
                 if (e.Button == System.Windows.Forms.MouseButtons.Left) //マウスｶｰｿﾙ左ﾎﾞﾀﾝ
@@ -1548,7 +1548,7 @@ namespace LayoutDesigner2
                 {
                     // A handle or move was armed at press time. Releasing applies it, or treats
                     // the press as a click, then disarms it.
-                    if (GlobalData.MouseUI.move_chg != -1)
+                    if (GlobalData.MouseUI.move_chg != DefineData.HIT_TYPE_NONE)
                     {
                         //クリックと判定された場合は選択処理
                         if (GlobalData.MouseUI.select == false && GlobalData.MouseUI.move_chg_type == 0 && GlobalData.MouseUI.start_point.X == x && GlobalData.MouseUI.start_point.Y == y)
@@ -1564,7 +1564,7 @@ namespace LayoutDesigner2
                         {
                             MouseUp_Move();
                         }
-                        GlobalData.MouseUI.move_chg = -1;
+                        GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
                     }
                     else if (EditType != 8)
                     {
@@ -1713,8 +1713,8 @@ namespace LayoutDesigner2
             else
             {
                 string TopObject = "";
-                int attr = -1;
-                GlobalData.MouseUI.move_chg = -1;
+                int attr = DefineData.HIT_TYPE_NONE;
+                GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
                 if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift)
                 {
                     TopObject = EditData2.HitTest(x, y);
@@ -1723,9 +1723,9 @@ namespace LayoutDesigner2
                         attr = EditData2.HitAttr(x, y, TopObject);
                         if (EditType == 8)
                         {
-                            if (attr != -1)
+                            if (attr != DefineData.HIT_TYPE_NONE)
                             {
-                                attr = 5; // ALL_MOVE
+                                attr = DefineData.HIT_TYPE_MOVE;
                             }
                         }
                         //カーソル表示
@@ -1747,7 +1747,7 @@ namespace LayoutDesigner2
             GlobalData.MouseUI.start = false;
             GlobalData.MouseUI.end = false;
             GlobalData.MouseUI.select = false;
-            GlobalData.MouseUI.move_chg = -1;
+            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
             GlobalData.MouseUI.move_chg_select = "";
             GlobalData.MouseUI.rect.X = 0;
             GlobalData.MouseUI.rect.Y = 0;
@@ -1789,9 +1789,9 @@ namespace LayoutDesigner2
 
             int state = GlobalData.MouseUI.move_chg;
             // In the select tool, any armed state shows the move cursor.
-            if (EditType == 8 && state != -1)
+            if (EditType == 8 && state != DefineData.HIT_TYPE_NONE)
             {
-                state = 5;
+                state = DefineData.HIT_TYPE_MOVE;
             }
             ViewData.MouseCursorChange(state);
 
@@ -1804,14 +1804,14 @@ namespace LayoutDesigner2
                         if (!GlobalData.MouseUI.start)
                         {
                             string TopObject = "";
-                            GlobalData.MouseUI.move_chg = -1;
+                            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
                             TopObject = EditData2.HitTest(x, y);
                             if (TopObject != "")
                             {
                                 state = EditData2.HitAttr(x, y, TopObject);
-                                if (state != -1)
+                                if (state != DefineData.HIT_TYPE_NONE)
                                 {
-                                    state = 5;
+                                    state = DefineData.HIT_TYPE_MOVE;
                                 }
                                 //カーソル表示
                                 ViewData.MouseCursorChange(state);
@@ -1832,18 +1832,18 @@ namespace LayoutDesigner2
                         // over any item and -1 elsewhere. A press then starts from that state.
                         if (!GlobalData.MouseUI.start)
                         {
-                            GlobalData.MouseUI.move_chg = -1;
+                            GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
                             string TopObject2 = EditData2.HitTest(x, y);
                             if (TopObject2 != "")
                             {
                                 state = EditData2.HitAttr(x, y, TopObject2);
-                                if (state != -1)
+                                if (state != DefineData.HIT_TYPE_NONE)
                                 {
-                                    state = 5;
+                                    state = DefineData.HIT_TYPE_MOVE;
                                 }
                                 //カーソル表示
                                 ViewData.MouseCursorChange(state);
-                                GlobalData.MouseUI.move_chg = 5;
+                                GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_MOVE;
                             }
                         }
                         else
@@ -1856,7 +1856,7 @@ namespace LayoutDesigner2
                             // move_chg 5 means the press landed on an item, so its preview moves.
                             // Otherwise the band rect is rebuilt inclusively from the start point
                             // to the current point.
-                            if (GlobalData.MouseUI.move_chg != 5)
+                            if (GlobalData.MouseUI.move_chg != DefineData.HIT_TYPE_MOVE)
                             {
                                 if (GlobalData.MouseUI.start_point.X > GlobalData.MouseUI.end_point.X)
                                 {
@@ -1891,32 +1891,32 @@ namespace LayoutDesigner2
             else
             {
                 //移動
-                if (GlobalData.MouseUI.move_chg == 5)
+                if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_MOVE)
                 {
                     MouseMove_Move(x, y);
                 }
                 //左上
-                else if (GlobalData.MouseUI.move_chg == 0)
+                else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_RECT_XY)
                 {
                     MouseMove_TateYoko(x, y);
                 }
                 //上
-                else if (GlobalData.MouseUI.move_chg == 1)
+                else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_RECT_Y)
                 {
                     MouseMove_Tate(y);
                 }
                 //右上
-                else if (GlobalData.MouseUI.move_chg == 2)
+                else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_RECT_X)
                 {
                     MouseMove_Yoko(x);
                 }
                 //左
-                else if (GlobalData.MouseUI.move_chg == 3)
+                else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_LINE_START)
                 {
                     MouseMove_Start(x, y);
                 }
                 //右
-                else if (GlobalData.MouseUI.move_chg == 4)
+                else if (GlobalData.MouseUI.move_chg == DefineData.HIT_TYPE_LINE_END)
                 {
                     MouseMove_End(x, y);
                 }
@@ -2030,7 +2030,7 @@ namespace LayoutDesigner2
             else
             {
                 //移動後を点線枠表示
-                if (GlobalData.MouseUI.move_chg != -1 || GlobalData.MouseUI.select == true)
+                if (GlobalData.MouseUI.move_chg != DefineData.HIT_TYPE_NONE || GlobalData.MouseUI.select == true)
                 {
                     // Armed lines (move_chg_type not 0) preview as a segment; everything else as a
                     // frame.
