@@ -541,7 +541,7 @@ namespace LayoutDesigner2
                     EditData2.get_item_type(TopObject, ref line_type);
                     // For a line moved as a whole, the preview tracks both endpoints, so they are
                     // loaded from the item here; MouseMove_Move then shifts them together.
-                    if (line_type == 5)
+                    if (line_type == DefineData.OBJECT_TYPE_LINE)
                     {
                         Point start_point;
                         Point end_point;
@@ -561,13 +561,13 @@ namespace LayoutDesigner2
                         // Items of ObjectType 8 cannot be resized by handle. The drag state is
                         // cleared, and because start is not set either, the matching mouse-up does
                         // nothing.
-                        if (item_type == 8)
+                        if (item_type == DefineData.OBJECT_TYPE_BAR2)
                         {
                             GlobalData.MouseUI.select = false;
                             GlobalData.MouseUI.move_chg = DefineData.HIT_TYPE_NONE;
                             GlobalData.MouseUI.move_chg_select = "";
                         }
-                        else if (item_type == 5)
+                        else if (item_type == DefineData.OBJECT_TYPE_LINE)
                         {
                             Point start_point;
                             Point end_point;
@@ -596,7 +596,7 @@ namespace LayoutDesigner2
                             // The aspect lock is reset for every handle drag and turned on only
                             // for images whose Aspect is set.
                             GlobalData.EditInfo.AspecFlagt = false;
-                            if (item_type == 6)
+                            if (item_type == DefineData.OBJECT_TYPE_IMAGE)
                             {
                                 object tmp = new object();
                                 EditData2.get_item_object(TopObject, ref tmp);
@@ -804,7 +804,7 @@ namespace LayoutDesigner2
                                 // ObjectType 0 loads nothing.
                                 StructData.SOP_OBJECT_HEADER hd_item = (StructData.SOP_OBJECT_HEADER)((StructData.StorageObjectItem)
                                     GlobalData.ObjectAllList[ret]).header_data;
-                                if (hd_item.ObjectType == 5)
+                                if (hd_item.ObjectType == DefineData.OBJECT_TYPE_LINE)
                                 {
                                     GlobalData.MouseUI.start_point.X = (int)hd_item.ObjectStartX;
                                     GlobalData.MouseUI.start_point.Y = (int)hd_item.ObjectStartY;
@@ -813,7 +813,7 @@ namespace LayoutDesigner2
                                 }
                                 else
                                 {
-                                    if (hd_item.ObjectType != 0)
+                                    if (hd_item.ObjectType != DefineData.OBJECT_TYPE_NONE)
                                     {
                                         GlobalData.MouseUI.rect.X = (int)hd_item.ObjectStartX;
                                         GlobalData.MouseUI.rect.Y = (int)hd_item.ObjectStartY;
@@ -1077,7 +1077,7 @@ namespace LayoutDesigner2
                 {
                     si = (StructData.StorageObjectItem)GlobalData.ObjectAllList[ret];
                     hd_item = (StructData.SOP_OBJECT_HEADER)si.header_data;
-                    if (hd_item.ObjectType == 5)
+                    if (hd_item.ObjectType == DefineData.OBJECT_TYPE_LINE)
                     {
                         // A line is accepted only if all four coordinates are ≥ 0 and strictly
                         // below the page size. It may reach column PageWidth−1 but not PageWidth.
@@ -1093,7 +1093,7 @@ namespace LayoutDesigner2
                             size_flg = false;
                         }
                     }
-                    else if (hd_item.ObjectType == 2)
+                    else if (hd_item.ObjectType == DefineData.OBJECT_TYPE_PTEXT)
                     {
                         // The move checks receive only the offset from the item's stored origin,
                         // not the new size.
@@ -1101,7 +1101,7 @@ namespace LayoutDesigner2
                         int dy = r.Y - (int)hd_item.ObjectStartY;
                         size_flg = EditData2.MoveCheckPtext(si, dx, dy);
                     }
-                    else if (hd_item.ObjectType == 7)
+                    else if (hd_item.ObjectType == DefineData.OBJECT_TYPE_BAR1)
                     {
                         int dx = r.X - (int)hd_item.ObjectStartX;
                         int dy = r.Y - (int)hd_item.ObjectStartY;
@@ -1388,7 +1388,7 @@ namespace LayoutDesigner2
                                         //マウスマスク対象外であるか確認
                                         if (EditData2.CheckMouseMaskTable(hd_tmp.ObjectName) == -1)
                                         {
-                                            if (hd_tmp.ObjectType == 5)
+                                            if (hd_tmp.ObjectType == DefineData.OBJECT_TYPE_LINE)
                                             {
                                                 st_tmp.X = (int)hd_tmp.ObjectStartX;
                                                 st_tmp.Y = (int)hd_tmp.ObjectStartY;
@@ -1469,7 +1469,7 @@ namespace LayoutDesigner2
                             if (ret != -1)
                             {
                                 StructData.SOP_OBJECT_HEADER hd_item = (StructData.SOP_OBJECT_HEADER)((StructData.StorageObjectItem)GlobalData.ObjectAllList[ret]).header_data;
-                                if (hd_item.ObjectType == 5)
+                                if (hd_item.ObjectType == DefineData.OBJECT_TYPE_LINE)
                                 {
                                     st_tmp.X = (int)hd_item.ObjectStartX;
                                     st_tmp.Y = (int)hd_item.ObjectStartY;
@@ -1484,7 +1484,7 @@ namespace LayoutDesigner2
                                 }
                                 else
                                 {
-                                    if (hd_item.ObjectType != 0)
+                                    if (hd_item.ObjectType != DefineData.OBJECT_TYPE_NONE)
                                     {
                                         Rectangle r_tmp;
                                         r_tmp = new Rectangle();
@@ -1954,7 +1954,7 @@ namespace LayoutDesigner2
                     Rectangle tmp_rect = new Rectangle(0, 0, 0, 0);
                     //移動オフセット算出
                     EditData2.get_item_type(SelectObjectName, ref object_type);
-                    if (object_type == 5)
+                    if (object_type == DefineData.OBJECT_TYPE_LINE)
                     {
                         EditData2.get_item_line(SelectObjectName, ref tmp_start, ref tmp_end);
                         int tmpx = GlobalData.MouseUI.start_point.X; //現座標
@@ -1964,7 +1964,7 @@ namespace LayoutDesigner2
                     }
                     else
                     {
-                        if (object_type != 9)
+                        if (object_type != DefineData.OBJECT_TYPE_MACRO)
                         {
                             EditData2.get_item_rect(SelectObjectName, ref tmp_rect);
                             int tmpx = GlobalData.MouseUI.rect.X; //現座標
@@ -1981,7 +1981,7 @@ namespace LayoutDesigner2
                         if (EditData2.CheckObjectSelectTable(hd_tmp.ObjectName) != -1) //-1は該当なし
                         {
                             string type_str = hd_tmp.ObjectName;
-                            if (hd_tmp.ObjectType == 5)
+                            if (hd_tmp.ObjectType == DefineData.OBJECT_TYPE_LINE)
                             {
                                 EditData2.get_item_line(type_str, ref tmp_start, ref tmp_end);
                                 int xs = tmp_start.X + off_x;
@@ -1995,7 +1995,7 @@ namespace LayoutDesigner2
                             }
                             else
                             {
-                                if (hd_tmp.ObjectType != 2)
+                                if (hd_tmp.ObjectType != DefineData.OBJECT_TYPE_PTEXT)
                                 {
                                     EditData2.get_item_rect(type_str, ref tmp_rect);
                                     int xs = tmp_rect.X + off_x;
@@ -2134,9 +2134,9 @@ namespace LayoutDesigner2
                     int type = 0;
                     //該当なし，文字列つを除外
                     if (EditData2.get_item_type(GlobalData.EditInfo.select_item, ref type) &&
-                        type != 9)
+                        type != DefineData.OBJECT_TYPE_MACRO)
                     {
-                        if (type == 5)
+                        if (type == DefineData.OBJECT_TYPE_LINE)
                         {
                             EditData2.get_item_line(GlobalData.EditInfo.select_item, ref s_p, ref e_p);
                             r.X = s_p.X + off_x;
@@ -2177,7 +2177,7 @@ namespace LayoutDesigner2
                     string Oname = GlobalData.ObjectSelectList[i].ToString();
                     int item_type = 0;
                     if (EditData2.get_item_type(Oname, ref item_type) &&
-                        item_type != 9)
+                        item_type != DefineData.OBJECT_TYPE_MACRO)
                     {
                         //オブジェクトが選択の場合にオブジェクトを削除
                         EditData2.ItemDel(Oname);
@@ -2294,14 +2294,14 @@ namespace LayoutDesigner2
                 if (oname != "")
                 {
                     if (EditData2.get_item_type(oname, ref type) &&
-                        type != 9)
+                        type != DefineData.OBJECT_TYPE_MACRO)
                     {
                         EditData2.get_item_object(oname, ref tmp);
                         si = (StructData.StorageObjectItem)tmp;
                         StructData.SOP_OBJECT_HEADER hd_item = (StructData.SOP_OBJECT_HEADER)si.header_data;
 
                         Rectangle r = new Rectangle(0, 0, 0, 0);
-                        if (hd_item.ObjectType == 5)
+                        if (hd_item.ObjectType == DefineData.OBJECT_TYPE_LINE)
                         {
                             r.X = (int)hd_item.ObjectStartX + off_x;
                             r.Y = (int)hd_item.ObjectStartY + off_y;
@@ -2325,7 +2325,7 @@ namespace LayoutDesigner2
                         }
                         else
                         {
-                            if (hd_item.ObjectType == 2)
+                            if (hd_item.ObjectType == DefineData.OBJECT_TYPE_PTEXT)
                             {
                                 paste_enable = EditData2.MoveCheckPtext(si, off_x, off_y);
                             }
@@ -2367,9 +2367,9 @@ namespace LayoutDesigner2
                 {
                     string oname = GlobalData.ObjectCopyList[i].ToString();
                     if (EditData2.get_item_type(oname, ref type) &&
-                        type != 9)
+                        type != DefineData.OBJECT_TYPE_MACRO)
                     {
-                        if (type == 5)
+                        if (type == DefineData.OBJECT_TYPE_LINE)
                         {
                             if (EditData2.get_item_line(oname, ref tmp_start, ref tmp_end) != -1)
                             {
@@ -2421,7 +2421,7 @@ namespace LayoutDesigner2
                         if (oname != "")
                         {
                             if (EditData2.get_item_type(oname, ref type) &&
-                                type != 9)
+                                type != DefineData.OBJECT_TYPE_MACRO)
                             {
                                 EditData2.get_item_object(oname, ref tmp);
                                 StructData.StorageObjectItem si = (StructData.StorageObjectItem)tmp;
@@ -2443,7 +2443,7 @@ namespace LayoutDesigner2
                         {
                             string oname = GlobalData.ObjectCopyList[i].ToString();
                             if (EditData2.get_item_type(oname, ref type) &&
-                                type != 9)
+                                type != DefineData.OBJECT_TYPE_MACRO)
                             {
                                 EditData2.ItemDel(oname);
                             }
@@ -2474,7 +2474,7 @@ namespace LayoutDesigner2
                     int off_y = paste_point.Y - (int)hd_item.ObjectStartY;
 
                     Rectangle r = new Rectangle(0, 0, 0, 0);
-                    if (hd_item.ObjectType == 5)
+                    if (hd_item.ObjectType == DefineData.OBJECT_TYPE_LINE)
                     {
                         r.X = (int)hd_item.ObjectStartX + off_x;
                         r.Y = (int)hd_item.ObjectStartY + off_y;
@@ -2496,7 +2496,7 @@ namespace LayoutDesigner2
                     }
                     else
                     {
-                        if (hd_item.ObjectType == 2)
+                        if (hd_item.ObjectType == DefineData.OBJECT_TYPE_PTEXT)
                         {
                             paste_enable = EditData2.MoveCheckPtext(si, off_x, off_y);
                         }
@@ -3204,7 +3204,7 @@ namespace LayoutDesigner2
                 return;
             }
             //直線
-            if (type == 5)
+            if (type == DefineData.OBJECT_TYPE_LINE)
             {
                 GlobalData.EditInfo.line = Oname;
                 LineForm lineform = new LineForm();
@@ -3213,7 +3213,7 @@ namespace LayoutDesigner2
                 lineform.Dispose();
             }
             //矩形
-            else if (type == 3)
+            else if (type == DefineData.OBJECT_TYPE_RECT)
             {
                 GlobalData.EditInfo.rect = Oname;
                 RectForm rectform = new RectForm();
@@ -3222,7 +3222,7 @@ namespace LayoutDesigner2
                 rectform.Dispose();
             }
             //塗り潰し
-            else if (type == 4)
+            else if (type == DefineData.OBJECT_TYPE_FILL)
             {
                 GlobalData.EditInfo.fill = Oname;
                 FillForm fillform = new FillForm();
@@ -3231,7 +3231,7 @@ namespace LayoutDesigner2
                 fillform.Dispose();
             }
             //画像
-            else if (type == 6)
+            else if (type == DefineData.OBJECT_TYPE_IMAGE)
             {
                 GlobalData.EditInfo.image = Oname;
                 ImageForm imageform = new ImageForm();
@@ -3240,7 +3240,7 @@ namespace LayoutDesigner2
                 imageform.Dispose();
             }
             //１次元バーコード
-            else if (type == 7)
+            else if (type == DefineData.OBJECT_TYPE_BAR1)
             {
                 GlobalData.EditInfo.barcode1 = Oname;
                 Barcode1dForm barcode1dform = new Barcode1dForm();
@@ -3249,7 +3249,7 @@ namespace LayoutDesigner2
                 barcode1dform.Dispose();
             }
             //２次元バーコード
-            else if (type == 8)
+            else if (type == DefineData.OBJECT_TYPE_BAR2)
             {
                 GlobalData.EditInfo.barcode2 = Oname;
                 Barcode2dForm barcode2dform = new Barcode2dForm();
@@ -3258,7 +3258,7 @@ namespace LayoutDesigner2
                 barcode2dform.Dispose();
             }
             //テキスト
-            else if (type == 1)
+            else if (type == DefineData.OBJECT_TYPE_TEXT)
             {
                 GlobalData.EditInfo.text = Oname;
                 TextForm textform = new TextForm();
@@ -3267,7 +3267,7 @@ namespace LayoutDesigner2
                 textform.Dispose();
             }
             //プリンタテキスト
-            else if (type == 2)
+            else if (type == DefineData.OBJECT_TYPE_PTEXT)
             {
                 GlobalData.EditInfo.ptext = Oname;
                 PTextForm textform = new PTextForm();
@@ -3885,7 +3885,7 @@ namespace LayoutDesigner2
             for (int i = 0; i < GlobalData.ObjectViewList.Count; i++)
             {
                 si = (StructData.StorageObjectItem)GlobalData.ObjectViewList[i];
-                if (si.type != 9)
+                if (si.type != DefineData.OBJECT_TYPE_MACRO)
                 {
                     str_tmp = si.name;
                     checkedListBox1.Items.Add(str_tmp);
