@@ -218,9 +218,9 @@ namespace LayoutDesigner2
             }
             // Leaving the select tool while the selection list was shown: that entry no longer
             // exists, so the mouse-mask list is shown and the selection is dropped.
-            if (object_select_sw == false && index == 2)
+            if (object_select_sw == false && index == DefineData.CHECK_LIST_OBJECT_SELECT)
             {
-                comboBox2.SelectedIndex = 0;
+                comboBox2.SelectedIndex = DefineData.CHECK_LIST_MOUSE_MASK;
                 //選択オブジェクト初期化
                 GlobalData.ObjectSelectList.Clear();
                 ViewData.PlotData(0);
@@ -419,7 +419,7 @@ namespace LayoutDesigner2
 
             //ｺﾝﾎﾞﾎﾞｯｸｽ2初期化
             select_menu_init(false);
-            comboBox2.SelectedIndex = 0;
+            comboBox2.SelectedIndex = DefineData.CHECK_LIST_MOUSE_MASK;
             //checkedListBox1初期化
             checkedListBox1.Items.Clear();
 
@@ -892,7 +892,7 @@ namespace LayoutDesigner2
             {
                 // With Shift, the clicked item becomes the current item only outside
                 // selection-list mode (index 2). Without Shift, it always does.
-                if (comboBox2.SelectedIndex != 2 && GlobalData.MouseUI.move_chg_select != "")
+                if (comboBox2.SelectedIndex != DefineData.CHECK_LIST_OBJECT_SELECT && GlobalData.MouseUI.move_chg_select != "")
                 {
                     GlobalData.MouseUI.select = true; //追加
                     GlobalData.EditInfo.select_item = GlobalData.MouseUI.move_chg_select;
@@ -1423,7 +1423,7 @@ namespace LayoutDesigner2
                         }
                         ViewData.PlotData(0);
                         // The checked list is refreshed only while it shows the selection.
-                        if (this.comboBox2.SelectedIndex == 2)
+                        if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                         {
                             CheckListOut();
                         }
@@ -1447,7 +1447,7 @@ namespace LayoutDesigner2
                                 GlobalData.ObjectSelectList.Add(SelectObjectName);
                                 ViewData.PlotData(0);
                             }
-                            if (this.comboBox2.SelectedIndex == 2)
+                            if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                             {
                                 CheckListOut();
                             }
@@ -1513,7 +1513,7 @@ namespace LayoutDesigner2
                             if (move_chg_ret)
                             {
                                 ViewData.PlotData(0);
-                                if (this.comboBox2.SelectedIndex == 2)
+                                if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                                 {
                                     CheckListOut();
                                 }
@@ -3457,7 +3457,7 @@ namespace LayoutDesigner2
                 {
                     SelectMouseClear();
                     //全て選択を解除
-                    if (this.comboBox2.SelectedIndex == 2)
+                    if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                     {
                         for (int i = 0; i < checkedListBox1.Items.Count; i++)
                         {
@@ -3778,7 +3778,7 @@ namespace LayoutDesigner2
                 this.textBox1.Text = GlobalData.EditName_eng[EditType];
             }
             select_menu_init(true);
-            comboBox2.SelectedIndex = 2;
+            comboBox2.SelectedIndex = DefineData.CHECK_LIST_OBJECT_SELECT;
             //全て選択を解除
             for (int i = 0; i < checkedListBox1.Items.Count; i++)
             {
@@ -3904,7 +3904,7 @@ namespace LayoutDesigner2
             bool f = false;
 
             CheckedChange = true;
-            if (comboBox2.SelectedIndex == 0)
+            if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_MOUSE_MASK)
             {
                 for (i = 0; i < checkedListBox1.Items.Count; i++)
                 {
@@ -3920,7 +3920,7 @@ namespace LayoutDesigner2
                 }
             }
             else
-                if (comboBox2.SelectedIndex == 1)
+                if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_VIEW_MASK)
                 {
                     for (i = 0; i < checkedListBox1.Items.Count; i++)
                     {
@@ -3936,7 +3936,7 @@ namespace LayoutDesigner2
                     }
                 }
                 else
-                    if (comboBox2.SelectedIndex == 2)
+                    if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                     {
                         for (i = 0; i < checkedListBox1.Items.Count; i++)
                         {
@@ -3965,7 +3965,7 @@ namespace LayoutDesigner2
             }
             else
             {
-                comboBox2.SelectedIndex = 0;
+                comboBox2.SelectedIndex = DefineData.CHECK_LIST_MOUSE_MASK;
             }
         }
 
@@ -3983,7 +3983,7 @@ namespace LayoutDesigner2
             {
                 return;
             }
-            if (comboBox2.SelectedIndex == 0)
+            if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_MOUSE_MASK)
             {
                 // Mouse-mask changes need no redraw; the view-mask and selection modes redraw
                 // below.
@@ -4006,7 +4006,7 @@ namespace LayoutDesigner2
                     }
                 }
             }
-            else if (comboBox2.SelectedIndex == 1)
+            else if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_VIEW_MASK)
             {
                 GlobalData.ViewMaskList.Clear();
                 for (i = 0; i < checkedListBox1.Items.Count; i++)
@@ -4028,7 +4028,7 @@ namespace LayoutDesigner2
                 }
                 ViewData.PlotData(0);
             }
-            else if (comboBox2.SelectedIndex == 2)
+            else if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
             {
                 GlobalData.ObjectSelectList.Clear();
                 for (i = 0; i < checkedListBox1.Items.Count; i++)
@@ -4061,7 +4061,7 @@ namespace LayoutDesigner2
             if (EditType == 8)
             {
                 SelectMouseClear();
-                if (comboBox2.SelectedIndex == 2)
+                if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                 {
                     for (int i = 0; i < checkedListBox1.Items.Count; i++)
                     {
