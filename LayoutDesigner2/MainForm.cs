@@ -415,7 +415,7 @@ namespace LayoutDesigner2
             // Setting Text on a DropDownList combo selects the matching item and raises
             // SelectedIndexChanged, which sets Zoom to EditZoomList[3]. The handler redraws only
             // once edit_bitmap exists.
-            this.comboBox1.Text = (string)this.comboBox1.Items[3];
+            this.comboBox1.Text = (string)this.comboBox1.Items[DefineData.DEFAULT_ZOOM_SELECT];
 
             //ｺﾝﾎﾞﾎﾞｯｸｽ2初期化
             select_menu_init(false);
@@ -3642,7 +3642,7 @@ namespace LayoutDesigner2
             if (msg_ret == System.Windows.Forms.DialogResult.Yes)
             {
                 EditData2.TextSerialInit();
-                if (GlobalData.EditInfo.auto_save == 1)
+                if (GlobalData.EditInfo.auto_save == DefineData.AUTO_SAVE_ON)
                 {
                     FileData fd = new FileData();
                     fd.OverWrite();
