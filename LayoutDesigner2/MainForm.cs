@@ -1937,7 +1937,7 @@ namespace LayoutDesigner2
         /// <param name="e">PaintEventArgs e</param>
         private void pictureBoxLayout_Paint(object sender, PaintEventArgs e)
         {
-            int edix, ediy, ediw, ediwidth;
+            int edix, ediy, ediw, edih;
             if (EditType == 8)
             {
                 // Group move preview. The offset is the dragged item's preview position minus its
@@ -1980,10 +1980,10 @@ namespace LayoutDesigner2
                             GlobalData.ObjectViewList[i]).header_data;
                         if (EditData2.CheckObjectSelectTable(hd_tmp.ObjectName) != -1) //-1は該当なし
                         {
-                            string type_str = hd_tmp.ObjectName;
+                            string oname = hd_tmp.ObjectName;
                             if (hd_tmp.ObjectType == DefineData.OBJECT_TYPE_LINE)
                             {
-                                EditData2.get_item_line(type_str, ref tmp_start, ref tmp_end);
+                                EditData2.get_item_line(oname, ref tmp_start, ref tmp_end);
                                 int xs = tmp_start.X + off_x;
                                 int ys = tmp_start.Y + off_y;
                                 int xe = tmp_end.X + off_x;
@@ -1997,7 +1997,7 @@ namespace LayoutDesigner2
                             {
                                 if (hd_tmp.ObjectType != DefineData.OBJECT_TYPE_PTEXT)
                                 {
-                                    EditData2.get_item_rect(type_str, ref tmp_rect);
+                                    EditData2.get_item_rect(oname, ref tmp_rect);
                                     int xs = tmp_rect.X + off_x;
                                     int ys = tmp_rect.Y + off_y;
                                     int xe = tmp_rect.Width;
@@ -2019,11 +2019,11 @@ namespace LayoutDesigner2
                         edix = GlobalData.MouseUI.rect.X;
                         ediy = GlobalData.MouseUI.rect.Y;
                         ediw = GlobalData.MouseUI.rect.Width;
-                        ediwidth = GlobalData.MouseUI.rect.Height;
+                        edih = GlobalData.MouseUI.rect.Height;
                         //拡大率換算
                         view_point(ref edix, ref ediy);
-                        view_point(ref ediw, ref ediwidth);
-                        e.Graphics.DrawRectangle(System.Drawing.Pens.Magenta, edix, ediy, ediw, ediwidth);
+                        view_point(ref ediw, ref edih);
+                        e.Graphics.DrawRectangle(System.Drawing.Pens.Magenta, edix, ediy, ediw, edih);
                     }
                 }
             }
@@ -2050,11 +2050,11 @@ namespace LayoutDesigner2
                         edix = GlobalData.MouseUI.rect.X;
                         ediy = GlobalData.MouseUI.rect.Y;
                         ediw = GlobalData.MouseUI.rect.Width;
-                        ediwidth = GlobalData.MouseUI.rect.Height;
+                        edih = GlobalData.MouseUI.rect.Height;
                         //拡大率換算
                         view_point(ref edix, ref ediy);
-                        view_point(ref ediw, ref ediwidth);
-                        e.Graphics.DrawRectangle(System.Drawing.Pens.Magenta, edix, ediy, ediw, ediwidth);
+                        view_point(ref ediw, ref edih);
+                        e.Graphics.DrawRectangle(System.Drawing.Pens.Magenta, edix, ediy, ediw, edih);
                     }
                 }
                 else
@@ -2085,11 +2085,11 @@ namespace LayoutDesigner2
                             edix = GlobalData.MouseUI.rect.X;
                             ediy = GlobalData.MouseUI.rect.Y;
                             ediw = GlobalData.MouseUI.rect.Width;
-                            ediwidth = GlobalData.MouseUI.rect.Height;
+                            edih = GlobalData.MouseUI.rect.Height;
                             //拡大率換算
                             view_point(ref edix, ref ediy);
-                            view_point(ref ediw, ref ediwidth);
-                            e.Graphics.DrawRectangle(System.Drawing.Pens.Magenta, edix, ediy, ediw, ediwidth);
+                            view_point(ref ediw, ref edih);
+                            e.Graphics.DrawRectangle(System.Drawing.Pens.Magenta, edix, ediy, ediw, edih);
                         }
                     }
                 }
