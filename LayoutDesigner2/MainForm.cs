@@ -608,8 +608,8 @@ namespace LayoutDesigner2
                                     // gives ZoomWidth 2.0 and ZoomHeight 0.5. These are double
                                     // divisions, so a zero original size yields infinity or NaN
                                     // rather than an exception.
-                                    GlobalData.EditInfo.ZoomWidth = (double)od.OriginalWidth / (double)od.OriginalHeight;
-                                    GlobalData.EditInfo.ZoomHeight = (double)od.OriginalHeight / (double)od.OriginalWidth;
+                                    GlobalData.EditInfo.ZoomWidth = (double)od.OriginalWidth / od.OriginalHeight;
+                                    GlobalData.EditInfo.ZoomHeight = (double)od.OriginalHeight / od.OriginalWidth;
                                 }
                             }
                             int ox, oy;  //ﾏｳｽ開始位置座標
@@ -970,11 +970,11 @@ namespace LayoutDesigner2
                 {
                     if (r.Width > r.Height)
                     {
-                        r.Height = (int)((double)r.Width * GlobalData.EditInfo.ZoomHeight);
+                        r.Height = (int)(r.Width * GlobalData.EditInfo.ZoomHeight);
                     }
                     else
                     {
-                        r.Width = (int)((double)r.Height * GlobalData.EditInfo.ZoomWidth);
+                        r.Width = (int)(r.Height * GlobalData.EditInfo.ZoomWidth);
                     }
                 }
                 // SizeCheck sees the aspect-corrected size. After it passes, the right and bottom
@@ -1001,7 +1001,7 @@ namespace LayoutDesigner2
                 r.Height = r.Height - (orgy - magy);
                 if (GlobalData.EditInfo.AspecFlagt)
                 {
-                    r.Width = (int)((double)r.Height * GlobalData.EditInfo.ZoomWidth);
+                    r.Width = (int)(r.Height * GlobalData.EditInfo.ZoomWidth);
                 }
                 flg = EditData2.SizeCheck(r.Width, r.Height);
                 if (flg)
@@ -1025,7 +1025,7 @@ namespace LayoutDesigner2
                 r.Width = r.Width - (orgx - magx);
                 if (GlobalData.EditInfo.AspecFlagt)
                 {
-                    r.Height = (int)((double)r.Width * GlobalData.EditInfo.ZoomHeight);
+                    r.Height = (int)(r.Width * GlobalData.EditInfo.ZoomHeight);
                 }
                 flg = EditData2.SizeCheck(r.Width, r.Height);
                 if (flg)
