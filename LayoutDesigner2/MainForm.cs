@@ -3878,7 +3878,6 @@ namespace LayoutDesigner2
         /// </summary>
         private void ViewListOut()
         {
-            string str_tmp;
             StructData.StorageObjectItem si;
             checkedListBox1.Items.Clear();
 
@@ -3887,8 +3886,7 @@ namespace LayoutDesigner2
                 si = (StructData.StorageObjectItem)GlobalData.ObjectViewList[i];
                 if (si.type != DefineData.OBJECT_TYPE_MACRO)
                 {
-                    str_tmp = si.name;
-                    checkedListBox1.Items.Add(str_tmp);
+                    checkedListBox1.Items.Add(si.name);
                 }
             }
             CheckListOut();
