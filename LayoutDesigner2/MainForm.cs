@@ -3285,7 +3285,7 @@ namespace LayoutDesigner2
 
         private void panel1_Scroll(System.Object sender, System.Windows.Forms.ScrollEventArgs e)
         {
-            // Horizontal scrolling passes the delta straight to the ruler.
+            // move is the scroll bar's own step; only the vertical branch below uses it.
             int move = e.NewValue - e.OldValue;
 
             //水平方向へのスクロールの時は、目盛りを更新
