@@ -2555,8 +2555,8 @@ namespace LayoutDesigner2
             }
             if (this.openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                FileData lc = new FileData();
-                lc.FileLoad(this.openFileDialog1.FileName);
+                FileData fd = new FileData();
+                fd.FileLoad(this.openFileDialog1.FileName);
 
                 // The zoom combo follows the file's zoom. If that zoom is not in EditZoomList, the
                 // current selection stays.
