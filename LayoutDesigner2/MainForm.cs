@@ -595,7 +595,7 @@ namespace LayoutDesigner2
                         {
                             // The aspect lock is reset for every handle drag and turned on only
                             // for images whose Aspect is set.
-                            GlobalData.EditInfo.AspecFlagt = false;
+                            GlobalData.EditInfo.AspectFlag = false;
                             if (item_type == DefineData.OBJECT_TYPE_IMAGE)
                             {
                                 object tmp = new object();
@@ -603,7 +603,7 @@ namespace LayoutDesigner2
                                 StructData.SOP_OBJECT_IMAGE od = (StructData.SOP_OBJECT_IMAGE)((StructData.StorageObjectItem)tmp).variable_data;
                                 if (od.Aspect != 0)
                                 {
-                                    GlobalData.EditInfo.AspecFlagt = true;
+                                    GlobalData.EditInfo.AspectFlag = true;
                                     // The two ratios are reciprocals: an original 200×100 image
                                     // gives ZoomWidth 2.0 and ZoomHeight 0.5. These are double
                                     // divisions, so a zero original size yields infinity or NaN
@@ -966,7 +966,7 @@ namespace LayoutDesigner2
                 r.Width = r.Width - (orgx - magx);
                 r.Height = r.Height - (orgy - magy);
                 //ｵﾌﾞｼﾞｪｸﾄｻｲｽﾞがゼロになった場合を判定
-                if (GlobalData.EditInfo.AspecFlagt)
+                if (GlobalData.EditInfo.AspectFlag)
                 {
                     if (r.Width > r.Height)
                     {
@@ -999,7 +999,7 @@ namespace LayoutDesigner2
                 magy = orgy = r.Y + r.Height - 1;
                 magnet_point(ref magx, ref magy);
                 r.Height = r.Height - (orgy - magy);
-                if (GlobalData.EditInfo.AspecFlagt)
+                if (GlobalData.EditInfo.AspectFlag)
                 {
                     r.Width = (int)(r.Height * GlobalData.EditInfo.ZoomWidth);
                 }
@@ -1023,7 +1023,7 @@ namespace LayoutDesigner2
                 magy = r.Y + r.Height - 1;
                 magnet_point(ref magx, ref magy);
                 r.Width = r.Width - (orgx - magx);
-                if (GlobalData.EditInfo.AspecFlagt)
+                if (GlobalData.EditInfo.AspectFlag)
                 {
                     r.Height = (int)(r.Width * GlobalData.EditInfo.ZoomHeight);
                 }

@@ -701,7 +701,7 @@ namespace LayoutDesigner2 {
             public int multi_unique_no;
 
             // 編集情報追加分
-            public bool AspecFlagt;             // 物理ー論理の拡大縮小を1:1にするフラグ
+            public bool AspectFlag;             // 物理ー論理の拡大縮小を1:1にするフラグ
             public double ZoomWidth;            // 拡大縮小(幅)
             public double ZoomHeight;           // 拡大縮小(高さ)
             public String SQRC_JWT_URL;         // JWT URL
