@@ -519,7 +519,7 @@ namespace LayoutDesigner2
                     new_header.ObjectAngle = (uint)GlobalData.RectInfo.compo_angle;
                     new_rect.LineType = GlobalData.RectInfo.line_type;
                     new_rect.LinwWidth = GlobalData.RectInfo.line_width;
-                    new_rect.CornerType = GlobalData.RectInfo.coner_type;
+                    new_rect.CornerType = GlobalData.RectInfo.corner_type;
                     new_item = new StructData.StorageObjectItem();
                     new_item.type = type;
                     new_item.name = new_header.ObjectName;
@@ -569,7 +569,7 @@ namespace LayoutDesigner2
                     new_header.ObjectEndY = 0;
                     new_header.ObjectAngle = (uint)GlobalData.FillInfo.compo_angle;
                     new_fill.FillColor = GlobalData.FillInfo.color;
-                    new_fill.CornerType = GlobalData.FillInfo.coner_type;
+                    new_fill.CornerType = GlobalData.FillInfo.corner_type;
                     new_item = new StructData.StorageObjectItem();
                     new_item.type = type;
                     new_item.name = new_header.ObjectName;

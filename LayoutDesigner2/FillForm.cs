@@ -72,7 +72,7 @@ namespace LayoutDesigner2
             GlobalData.FillInfo.compo_name = GlobalData.EditInfo.fill;
             GlobalData.FillInfo.compo_angle = comboBoxAngle.SelectedIndex;
             GlobalData.FillInfo.color = (uint)comboBoxColor.SelectedIndex;
-            GlobalData.FillInfo.coner_type = (uint)comboBoxCorner.SelectedIndex;
+            GlobalData.FillInfo.corner_type = (uint)comboBoxCorner.SelectedIndex;
             GlobalData.MouseUI.rect = rect;
             DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.FILL, GlobalData.EditInfo.fill);
         }

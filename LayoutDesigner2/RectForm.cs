@@ -81,7 +81,7 @@ namespace LayoutDesigner2
             GlobalData.RectInfo.compo_angle = comboBoxAngle.SelectedIndex;
             GlobalData.RectInfo.line_type = (uint)comboBoxLineType.SelectedIndex;
             GlobalData.RectInfo.line_width = (uint)width;
-            GlobalData.RectInfo.coner_type = (uint)comboBoxCorner.SelectedIndex;
+            GlobalData.RectInfo.corner_type = (uint)comboBoxCorner.SelectedIndex;
             GlobalData.MouseUI.rect = rect;
             DialogCommon.Store(this, StructData.SOP_COMPONENT_TYPE.RECT, GlobalData.EditInfo.rect);
         }

@@ -609,7 +609,7 @@ namespace LayoutDesigner2 {
             public int compo_angle;
             public UInt32 line_type;
             public UInt32 line_width;
-            public UInt32 coner_type;
+            public UInt32 corner_type;
         };
 
         public struct _FillInfo
@@ -617,7 +617,7 @@ namespace LayoutDesigner2 {
             public String compo_name;
             public int compo_angle;
             public UInt32 color;
-            public UInt32 coner_type;
+            public UInt32 corner_type;
         };
 
         /// <summary>
