@@ -518,7 +518,7 @@ namespace LayoutDesigner2
                     new_header.ObjectEndY = 0;
                     new_header.ObjectAngle = (uint)GlobalData.RectInfo.compo_angle;
                     new_rect.LineType = GlobalData.RectInfo.line_type;
-                    new_rect.LinwWidth = GlobalData.RectInfo.line_width;
+                    new_rect.LineWidth = GlobalData.RectInfo.line_width;
                     new_rect.CornerType = GlobalData.RectInfo.corner_type;
                     new_item = new StructData.StorageObjectItem();
                     new_item.type = type;
@@ -620,7 +620,7 @@ namespace LayoutDesigner2
                     new_header.ObjectEndY = (uint)GlobalData.MouseUI.end_point.Y;
                     new_header.ObjectAngle = (uint)GlobalData.LineInfo.compo_angle;
                     new_line.LineType = GlobalData.LineInfo.line_type;
-                    new_line.LinwWidth = GlobalData.LineInfo.line_width;
+                    new_line.LineWidth = GlobalData.LineInfo.line_width;
                     new_item = new StructData.StorageObjectItem();
                     new_item.type = type;
                     new_item.name = new_header.ObjectName;

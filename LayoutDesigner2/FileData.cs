@@ -518,7 +518,7 @@ namespace LayoutDesigner2
             try
             {
                 rect.LineType = reader.ReadUInt32();       //0
-                rect.LinwWidth = reader.ReadUInt32();      //4
+                rect.LineWidth = reader.ReadUInt32();      //4
                 rect.CornerType = reader.ReadUInt32();
             }
             catch
@@ -535,7 +535,7 @@ namespace LayoutDesigner2
             try
             {
                 writer.Write(rect.LineType);       //0
-                writer.Write(rect.LinwWidth);      //4
+                writer.Write(rect.LineWidth);      //4
                 writer.Write(rect.CornerType);
             }
             catch
@@ -590,7 +590,7 @@ namespace LayoutDesigner2
             try
             {
                 line.LineType = reader.ReadUInt32();
-                line.LinwWidth = reader.ReadUInt32();
+                line.LineWidth = reader.ReadUInt32();
             }
             catch
             {
@@ -606,7 +606,7 @@ namespace LayoutDesigner2
             try
             {
                 writer.Write(line.LineType);
-                writer.Write(line.LinwWidth);
+                writer.Write(line.LineWidth);
             }
             catch
             {

@@ -47,7 +47,7 @@ namespace LayoutDesigner2
                 StructData.SOP_OBJECT_LINE line = (StructData.SOP_OBJECT_LINE)item.variable_data;
                 info.compo_angle = (int)header.ObjectAngle;
                 info.line_type = line.LineType;
-                info.line_width = line.LinwWidth;
+                info.line_width = line.LineWidth;
                 EditData2.get_item_line(GlobalData.EditInfo.line, ref start, ref end);
                 textBoxCompoName.Text = header.ObjectName;
             }

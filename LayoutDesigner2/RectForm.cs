@@ -21,7 +21,7 @@ namespace LayoutDesigner2
         {
             Rectangle rect = GlobalData.MouseUI.rect;
             StructData.SOP_OBJECT_RECTANGLE data = new StructData.SOP_OBJECT_RECTANGLE();
-            data.LinwWidth = 1;
+            data.LineWidth = 1;
 
             this.Text = DialogCommon.Lang("矩形", "Rectangle");
             labelName.Text = DialogCommon.Lang("名前", "Name");
@@ -54,7 +54,7 @@ namespace LayoutDesigner2
             DialogCommon.SetRect(rect, textBoxX, textBoxY, textBoxWidth, textBoxHeight);
             comboBoxAngle.SelectedIndex = angle_old;
             comboBoxLineType.SelectedIndex = (data.LineType < comboBoxLineType.Items.Count) ? (int)data.LineType : 0;
-            textBoxLineWidth.Text = data.LinwWidth.ToString();
+            textBoxLineWidth.Text = data.LineWidth.ToString();
             comboBoxCorner.SelectedIndex = (data.CornerType < comboBoxCorner.Items.Count) ? (int)data.CornerType : 0;
         }
 

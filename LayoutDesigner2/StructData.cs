@@ -181,18 +181,14 @@ namespace LayoutDesigner2 {
         public struct SOP_OBJECT_LINE
         {
             public UInt32 LineType;
-            /// <summary>
-            /// LinwWidth is spelled this way in both line and rectangle structs; renaming it would
-            /// break any code that refers to the name.
-            /// </summary>
-            public UInt32 LinwWidth;
+            public UInt32 LineWidth;
         };
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct SOP_OBJECT_RECTANGLE
         {
             public UInt32 LineType;
-            public UInt32 LinwWidth;
+            public UInt32 LineWidth;
             public UInt32 CornerType;
         };
 

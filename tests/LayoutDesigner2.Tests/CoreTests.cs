@@ -61,7 +61,7 @@ namespace LayoutDesigner2.Tests
             GlobalData.RectInfo.line_width = 5;
             GlobalData.MouseUI.rect = new Rectangle(10, 10, 60, 40);
             Assert.True(EditData2.ItemChg((uint)StructData.SOP_COMPONENT_TYPE.RECT, a));
-            Assert.Equal(5u, ((StructData.SOP_OBJECT_RECTANGLE)EditData2.ItemGet(a)).LinwWidth);
+            Assert.Equal(5u, ((StructData.SOP_OBJECT_RECTANGLE)EditData2.ItemGet(a)).LineWidth);
 
             EditData2.ItemMove(a, new Rectangle(30, 20, 60, 40));
             Assert.Equal(30u, Header(a).ObjectStartX);

@@ -64,9 +64,9 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(new object[] { "HH", "MS Gothic", 20u, 1u }, new object[] { t.Text, t.FontName, t.FontSize, t.FontBold });
             var p = (StructData.SOP_OBJECT_TEXT_PRINTER)Data(ptext);
             Assert.Equal(new object[] { "AB", 1u }, new object[] { p.Text, p.FontUnderline });
-            Assert.Equal(3u, ((StructData.SOP_OBJECT_RECTANGLE)Data(rect)).LinwWidth);
+            Assert.Equal(3u, ((StructData.SOP_OBJECT_RECTANGLE)Data(rect)).LineWidth);
             Assert.Equal((uint)DefineData.FILL_COLOR_REVERSE, ((StructData.SOP_OBJECT_FILL)Data(fill)).FillColor);
-            Assert.Equal(2u, ((StructData.SOP_OBJECT_LINE)Data(line)).LinwWidth);
+            Assert.Equal(2u, ((StructData.SOP_OBJECT_LINE)Data(line)).LineWidth);
             var im = (StructData.SOP_OBJECT_IMAGE)Data(image);
             Assert.Equal(new byte[] { 0, 0, 0, 255, 255, 255, 255, 255 }, im.OriginalData);
             Assert.Equal(new[] { 2, 1, 8 }, new[] { im.OriginalWidth, im.OriginalHeight, im.OriginalLineSize });

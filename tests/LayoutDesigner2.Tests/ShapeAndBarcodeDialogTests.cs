@@ -51,7 +51,7 @@ namespace LayoutDesigner2.Tests
             var item = Last();
             var rect = (StructData.SOP_OBJECT_RECTANGLE)item.variable_data;
             Assert.Equal((uint)StructData.SOP_COMPONENT_TYPE.RECT, item.type);
-            Assert.Equal(new uint[] { 10, 20, 100, 50, 3, 1 }, new[] { Header(item).ObjectStartX, Header(item).ObjectStartY, Header(item).ObjectWidth, Header(item).ObjectHeight, rect.LinwWidth, rect.CornerType });
+            Assert.Equal(new uint[] { 10, 20, 100, 50, 3, 1 }, new[] { Header(item).ObjectStartX, Header(item).ObjectStartY, Header(item).ObjectWidth, Header(item).ObjectHeight, rect.LineWidth, rect.CornerType });
 
             // Properties: MouseUI zeroed by SelectEndProc, the dialog loads the object itself.
             GlobalData.MouseUI.rect = Rectangle.Empty;
@@ -64,7 +64,7 @@ namespace LayoutDesigner2.Tests
             Assert.Equal((uint)StructData.ObjectInputType.EDIT_DATA, Header(changed).OperationType);
             Assert.Equal(200u, Header(changed).ObjectWidth);
             Assert.Equal(2u, ((StructData.SOP_OBJECT_RECTANGLE)changed.variable_data).LineType);
-            Assert.Equal(3u, ((StructData.SOP_OBJECT_RECTANGLE)changed.variable_data).LinwWidth);
+            Assert.Equal(3u, ((StructData.SOP_OBJECT_RECTANGLE)changed.variable_data).LineWidth);
         }
 
         [Fact]

@@ -190,7 +190,7 @@ namespace LayoutDesigner2.Tests
             });
             var line = (StructData.SOP_OBJECT_LINE)Last().variable_data;
             Assert.Equal("LINE000000", Last().name);
-            Assert.Equal(new uint[] { 1, 3, 0, 0, 100, 100 }, new[] { line.LineType, line.LinwWidth, Header().ObjectStartX, Header().ObjectStartY, Header().ObjectEndX, Header().ObjectEndY });
+            Assert.Equal(new uint[] { 1, 3, 0, 0, 100, 100 }, new[] { line.LineType, line.LineWidth, Header().ObjectStartX, Header().ObjectStartY, Header().ObjectEndX, Header().ObjectEndY });
 
             GlobalData.EditInfo.line = "LINE000000";
             GlobalData.MouseUI.start_point = GlobalData.MouseUI.end_point = Point.Empty;
@@ -199,7 +199,7 @@ namespace LayoutDesigner2.Tests
             EditData2.get_item_line("LINE000000", ref s, ref e);
             Assert.Equal(new[] { new Point(100, 0), new Point(0, 100) }, new[] { s, e });
             Assert.Equal(1u, Header().ObjectAngle);
-            Assert.Equal(3u, ((StructData.SOP_OBJECT_LINE)Last().variable_data).LinwWidth);
+            Assert.Equal(3u, ((StructData.SOP_OBJECT_LINE)Last().variable_data).LineWidth);
         }
 
         [Fact]
