@@ -82,9 +82,9 @@ namespace LayoutDesigner2
                 GlobalData.EditInfo.file_name = "NoTitle.sop";
             }
 
-            // A fresh document starts with edit_flg true. Every editing method below clears it
+            // A fresh document starts with saved_flg true. Every editing method below clears it
             // once a change is recorded.
-            GlobalData.EditInfo.edit_flg = true;
+            GlobalData.EditInfo.saved_flg = true;
 
             // Undo can never trim ObjectAllList below UndoLimitCount entries. Zero lets undo empty
             // the list completely.
@@ -229,7 +229,7 @@ namespace LayoutDesigner2
                 return;
 
             pos = ObjectNameCheck(obj_name);
-            // An unknown or already deleted name appends nothing, but edit_flg is still cleared
+            // An unknown or already deleted name appends nothing, but saved_flg is still cleared
             // below.
             if (pos != -1)
             {
@@ -282,9 +282,9 @@ namespace LayoutDesigner2
 
             }
 
-            if (GlobalData.EditInfo.edit_flg)
+            if (GlobalData.EditInfo.saved_flg)
             {
-                GlobalData.EditInfo.edit_flg = false;
+                GlobalData.EditInfo.saved_flg = false;
             }
         }
 
@@ -918,9 +918,9 @@ namespace LayoutDesigner2
                     break;
             }
 
-            if (GlobalData.EditInfo.edit_flg)
+            if (GlobalData.EditInfo.saved_flg)
             {
-                GlobalData.EditInfo.edit_flg = false;
+                GlobalData.EditInfo.saved_flg = false;
             }
 
             return (ret);
@@ -957,9 +957,9 @@ namespace LayoutDesigner2
         {
             ItemEdt((uint)StructData.SOP_COMPONENT_TYPE.NONE, obj_name);
 
-            if (GlobalData.EditInfo.edit_flg)
+            if (GlobalData.EditInfo.saved_flg)
             {
-                GlobalData.EditInfo.edit_flg = false;
+                GlobalData.EditInfo.saved_flg = false;
             }
         }
 
@@ -1056,9 +1056,9 @@ namespace LayoutDesigner2
             }
             new_item.header_data = new_header;
             GlobalData.ObjectAllList.Add(new_item);
-            if (GlobalData.EditInfo.edit_flg)
+            if (GlobalData.EditInfo.saved_flg)
             {
-                GlobalData.EditInfo.edit_flg = false;
+                GlobalData.EditInfo.saved_flg = false;
             }
         }
 

@@ -77,11 +77,11 @@ namespace LayoutDesigner2
         }
 
         /// <summary>
-        /// This saves over the current file name and then sets edit_flg when the save succeeded.
+        /// This saves over the current file name and then sets saved_flg when the save succeeded.
         /// </summary>
         public void OverWrite()
         {
-            GlobalData.EditInfo.edit_flg = FileSave(GlobalData.EditInfo.file_name);
+            GlobalData.EditInfo.saved_flg = FileSave(GlobalData.EditInfo.file_name);
         }
 
         /// <summary>

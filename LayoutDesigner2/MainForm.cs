@@ -459,7 +459,7 @@ namespace LayoutDesigner2
                 ViewListOut();
                 this.pictureBoxLayout.Refresh();
                 GlobalData.EditInfo.file_name = GlobalData.EditInfo.arg;
-                GlobalData.EditInfo.edit_flg = true;
+                GlobalData.EditInfo.saved_flg = true;
                 this.title_out();
             }
             //カーソル
@@ -2526,9 +2526,9 @@ namespace LayoutDesigner2
         private void 開くToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DialogResult msg_ret = System.Windows.Forms.DialogResult.Yes;
-            // The discard prompt appears only while edit_flg is false; a successful load sets it
+            // The discard prompt appears only while saved_flg is false; a successful load sets it
             // true. Cancelling the file dialog leaves the current layout untouched.
-            if (GlobalData.EditInfo.edit_flg == false)
+            if (GlobalData.EditInfo.saved_flg == false)
             {
                 if (GlobalData.SelectLang == "ja-JP")
                 {
@@ -2572,7 +2572,7 @@ namespace LayoutDesigner2
                 this.pictureBoxLayout.Refresh();
                 GlobalData.EditInfo.file_name = this.openFileDialog1.FileName;
                 this.title_out();
-                GlobalData.EditInfo.edit_flg = true;
+                GlobalData.EditInfo.saved_flg = true;
                 //[UNDO]ﾃﾞｰﾀ個数再設定
                 GlobalData.UndoLimitCount = GlobalData.ObjectAllList.Count;
                 this.toolStripButton10.Enabled = false;
@@ -2602,7 +2602,7 @@ namespace LayoutDesigner2
         {
             DialogResult msg_ret = System.Windows.Forms.DialogResult.Yes;
             // Yes saves with OverWrite and continues, No continues without saving, Cancel stops.
-            if (GlobalData.EditInfo.edit_flg == false)
+            if (GlobalData.EditInfo.saved_flg == false)
             {
                 if (GlobalData.SelectLang == "ja-JP")
                 {
@@ -3587,9 +3587,9 @@ namespace LayoutDesigner2
         void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             DialogResult msg_ret = System.Windows.Forms.DialogResult.Yes;
-            // The prompt appears only while edit_flg is false. Cancel keeps the window open
+            // The prompt appears only while saved_flg is false. Cancel keeps the window open
             // through e.Cancel; Yes saves first; No closes without saving.
-            if (GlobalData.EditInfo.edit_flg == false)
+            if (GlobalData.EditInfo.saved_flg == false)
             {
                 if (GlobalData.SelectLang == "ja-JP")
                 {

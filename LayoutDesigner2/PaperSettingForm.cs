@@ -185,7 +185,7 @@ namespace LayoutDesigner2
             if (!old_header.Equals(GlobalData.HeaderInfo) || !old_config.Equals(GlobalData.ConfigInfo))
             {
                 ViewData.PlotData(0);
-                GlobalData.EditInfo.edit_flg = false;
+                GlobalData.EditInfo.saved_flg = false;
             }
             this.Close();
         }

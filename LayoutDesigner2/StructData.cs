@@ -667,7 +667,7 @@ namespace LayoutDesigner2 {
         {
             public string file_name;
             public string arg;
-            public bool edit_flg;
+            public bool saved_flg;
             public string select_item;
             /// <summary>
             /// copy_item is typed object, so whatever pastes it must check its runtime type.

@@ -47,7 +47,7 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(16, GlobalData.ConfigInfo.grid);
             Assert.Equal(name, GlobalData.EditInfo.file_name);
             Assert.Empty(GlobalData.ObjectAllList);
-            Assert.True(GlobalData.EditInfo.edit_flg);
+            Assert.True(GlobalData.EditInfo.saved_flg);
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace LayoutDesigner2.Tests
             NewLayout();
             string a = AddRect(10, 10, 50, 40);
             Assert.Equal("RECT000000", a);
-            Assert.False(GlobalData.EditInfo.edit_flg);
+            Assert.False(GlobalData.EditInfo.saved_flg);
 
             GlobalData.RectInfo.line_width = 5;
             GlobalData.MouseUI.rect = new Rectangle(10, 10, 60, 40);

@@ -172,7 +172,7 @@ namespace LayoutDesigner2.Tests
             Assert.Equal(2, GlobalData.ObjectAllList.Count);
             // Save from the toolbar writes the file under its name.
             Click("toolStripButton3");
-            Assert.True(GlobalData.EditInfo.edit_flg);
+            Assert.True(GlobalData.EditInfo.saved_flg);
             EditData2.NewEdit();
             new FileData().FileLoad(file);
             Assert.NotEqual(-1, EditData2.ObjectNameCheck(b));

@@ -50,7 +50,7 @@ namespace LayoutDesigner2.Tests
             ViewData.ScreenSet((int)GlobalData.HeaderInfo.PageWidth, (int)GlobalData.HeaderInfo.PageHeight);
             string macro = AddMacro();
             string ptext = AddPtext();
-            GlobalData.EditInfo.edit_flg = true;
+            GlobalData.EditInfo.saved_flg = true;
 
             Paper(f =>
             {
@@ -80,7 +80,7 @@ namespace LayoutDesigner2.Tests
                 Assert.True(GlobalData.ConfigInfo.grid_view && GlobalData.ConfigInfo.magnet);
             };
             check();
-            Assert.False(GlobalData.EditInfo.edit_flg);
+            Assert.False(GlobalData.EditInfo.saved_flg);
             Assert.Equal(new Size(640, 960), GlobalData.EditInfo.edit_bitmap.Size);
             // A printer change limits printer-font zoom to 2x; SANEI to SANEI keeps the macro.
             Assert.Equal(2u, ((StructData.SOP_OBJECT_TEXT_PRINTER)EditData2.ItemGet(ptext)).WidthZoom);
@@ -116,7 +116,7 @@ namespace LayoutDesigner2.Tests
 
             Assert.Equal(new[] { message }, messages);
             Assert.Equal(before, GlobalData.HeaderInfo);
-            Assert.True(GlobalData.EditInfo.edit_flg);
+            Assert.True(GlobalData.EditInfo.saved_flg);
         }
 
         [Fact]

@@ -331,7 +331,7 @@ namespace LayoutDesigner2.Tests
                 Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(20, 40).ToArgb());    // frame of select_item
                 Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(100, 40).ToArgb());  // frame of ObjectSelectList
                 Assert.Equal(0, shown.GetPixel(100, 100).A);                          // empty paper shows the back layer
-                EditInfo.edit_flg = true;
+                EditInfo.saved_flg = true;
             }
         }
 
