@@ -8,9 +8,6 @@ namespace MeldaVan
     /// </summary>
     class BarcodeDataCD93
     {
-        //*********************//
-        //note1 
-        //*********************//
         static byte[] C93SPHRIA = new byte[]{
 		    0x00,0x00,
 		    0x00,0x00,
@@ -61,9 +58,6 @@ namespace MeldaVan
 		    0x00,0x00,
 		    0x00,0x00,
 		    0x00,0x00};
-        //*********************//
-        //note2
-        //*********************//
         static byte[] C93SPHRIB = new byte[]{
 		    0x00,
 		    0x00,
@@ -98,9 +92,6 @@ namespace MeldaVan
 		    0xfe,
 		    0xfc,
 		    0x00};
-        //*********************//
-        //note3
-        //*********************//
         static byte[] CODE93T={
 		    //0
 		    0x8a,
@@ -198,23 +189,14 @@ namespace MeldaVan
 		    0x99,
 		    0x00
 	    };
-        //*********************//
-        //note4
-        //*********************//
         static byte[] CODE93StarT={
 		    0xaf,
 		    0x00
 	    };
-        //*********************//
-        //note5
-        //*********************//
         static byte[] CODE93StopT={
 		    0xaf,
 		    0x40
 	    };
-        //*********************//
-        //note6
-        //*********************//
         static byte[] CODE93CnvT={
 			//NUL
 			0x2c,0x1e,
@@ -473,9 +455,6 @@ namespace MeldaVan
 			//DEL
 			0x2c,0x1d
 		};
-        //*********************//
-        //note7
-        //*********************//
         static byte[] CODE93HriT={
 		    0xA0, 0x55,
 		    0xA0, 0x41,
@@ -520,9 +499,6 @@ namespace MeldaVan
         static byte[] Hribuf=new byte[128];
         public static int Hribuf_length=0;
         static byte[] BcdDtbuf=new byte[128];
-        //*********************//
-        //note8,9
-        //*********************//
         static byte[] info_barcode_data=new byte[0x100];
         static byte info_barcode_data_length=0;
         static byte info_conv_length=0;
@@ -534,9 +510,6 @@ namespace MeldaVan
         static byte info_rs_n=0;
         static byte info_jis_cd1=0;
 
-        //*********************//
-        //note11
-        //*********************//
         static ushort BcCd93_CnvCd(ushort DtCnt)
         {
             ushort cnt=0;
@@ -563,9 +536,6 @@ namespace MeldaVan
             // the number of input bytes.
             return cnt;
         }
-        //*********************//
-        //note12,13
-        //*********************//
 
         static void Mojyu47(ushort DtCnt)
         {
@@ -594,9 +564,6 @@ namespace MeldaVan
                 DtCnt++;
             }
         }
-        //*********************//
-        //note14
-        //*********************//
         static ushort BcCd93_CnvHri(ushort DtCnt)
         {
             ushort cnt=0;
@@ -647,9 +614,6 @@ namespace MeldaVan
             cnt++;
             return cnt;
         }
-        //*********************//
-        //note15
-        //*********************//
         static void BcCd93_HriSp(ushort DtCnt)
         {
             ushort x;
@@ -693,9 +657,6 @@ namespace MeldaVan
                 }
             }
         }
-        //*********************//
-        //note16
-        //*********************//
         static bool BcCd93_Check(string str)
         {
                 if(str.Length==0){
@@ -729,9 +690,6 @@ namespace MeldaVan
                 info_barcode_data_length=(byte)inpp;
                 return true;
         }
-        //*********************//
-        //note17
-        //*********************//
         static void BcCd93_Inz(string str)
         {
             ushort DtCnt=BcCd93_CnvCd(info_barcode_data_length);
@@ -745,9 +703,6 @@ namespace MeldaVan
             info_width=(DtCnt*9)+9+BCD93GT_MODU10;
             info_width*=BarcodeDataJan.info_len;
         }
-        //*********************//
-        //note18
-        //*********************//
         static void BcCd93_Edit(ref byte[] bit_arry, ref int loc_x)
         {
             BarcodeDataJan.BcJan_PtnEdit(CODE93StarT[0],8,ref bit_arry, ref loc_x);
@@ -762,9 +717,6 @@ namespace MeldaVan
             BarcodeDataJan.BcJan_PtnEdit(CODE93StopT[1],2,ref bit_arry, ref loc_x);
 
         }
-        //*********************//
-        //note19
-        //*********************//
         public static bool barcode_cd93(int width, string cd93_str,ref byte[] bit_arry, ref int loc_x)
         {
             if (width<1 || width>4)

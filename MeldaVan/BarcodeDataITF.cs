@@ -71,9 +71,6 @@ namespace MeldaVan
             loc_x += len;
             return;
         }
-        //*********************//
-        //note10
-        //*********************//
         static void BcCd39_PtnEdit(ushort ptn,int narr,int wide,byte module,byte count,ref byte[] bit_arry, ref int loc_x)
         {
             byte length;
@@ -156,9 +153,6 @@ namespace MeldaVan
             BcCd39_PtnEdit(temp, info_narr, info_wide, module, count, ref bit_arry, ref loc_x);
             return;
         }
-//*********************//
-//note11
-//*********************//
         static bool BcItf_PtnMix(byte code1,byte code2, ref ushort ptn)
         {
             // A zero character byte ends encoding early.
@@ -198,9 +192,6 @@ namespace MeldaVan
             return true;
         }
 
-        //*********************//
-        //note12
-        //*********************//
         public static bool barcode_itf(int width, string itf_str, ref byte[] bit_arry, ref int loc_x)
         {
             if (width<1 || width>4)
