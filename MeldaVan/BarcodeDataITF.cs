@@ -57,16 +57,16 @@ namespace MeldaVan
         static void Bcsub_EditBuff(byte[] tbl,int cnt,byte len,ref byte[] bit_arry, ref int loc_x)
         {
             ushort x;
-            ushort ap = (ushort)loc_x;
+            ushort cnt_dot = (ushort)loc_x;
 
-            ushort ap2 = (ushort)(ap / 8);
-            byte bi = (byte)(ap % 8);
+            ushort dot = (ushort)(cnt_dot / 8);
+            byte bit = (byte)(cnt_dot % 8);
             for (byte i = (byte)((len + 7) / 8); i > 0; i--)
             {
                 x = tbl[cnt++];
-                x <<= (8 - bi);
-                bit_arry[ap2++] |= (byte)((x & 0xff00) >> 8);
-                bit_arry[ap2] |= (byte)(x & 0xff);
+                x <<= (8 - bit);
+                bit_arry[dot++] |= (byte)((x & 0xff00) >> 8);
+                bit_arry[dot] |= (byte)(x & 0xff);
             }
             loc_x += len;
             return;

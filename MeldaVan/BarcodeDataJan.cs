@@ -55,19 +55,19 @@ namespace MeldaVan
         /// </summary>
         private static void Bcsub_EditBuff(byte[] tbl, int cnt, byte len, ref byte[] bit_arry, ref int loc_x)
         {
-            ushort xx = (ushort)loc_x;
+            ushort cnt_dot = (ushort)loc_x;
             ushort x, y;
-            ushort xx2 = (ushort)(xx / 8);
-            byte xx3 = (byte)(xx % 8);
+            ushort dot = (ushort)(cnt_dot / 8);
+            byte bit = (byte)(cnt_dot % 8);
             // Rounds len up to whole source bytes. len=3 reads one byte and len=9 reads two.
             for (y = (byte)((len + 7) / 8); y > 0; y--)
             {
                 x = (ushort)tbl[cnt++];
-                // Shifting by 8-xx3 leaves the top xx3 bits of the high byte clear, so bits
+                // Shifting by 8-bit leaves the top 'bit' bits of the high byte clear, so bits
                 // already written in the current target byte are kept when ORed.
-                x <<= 8 - xx3;
-                bit_arry[xx2++] |= (byte)((x & 0xff00) >> 8);
-                bit_arry[xx2] |= (byte)(x & 0x00ff);
+                x <<= 8 - bit;
+                bit_arry[dot++] |= (byte)((x & 0xff00) >> 8);
+                bit_arry[dot] |= (byte)(x & 0x00ff);
             }
             // loc_x advances by len, not by whole bytes, so the next pattern starts right after
             // the last bit.

@@ -62,16 +62,16 @@ namespace MeldaVan
 
         private static void Bcsub_EditBuff(byte[] tbl, int cnt, byte len, ref byte[] bit_arry, ref int loc_x)
         {
-            ushort xx = (ushort)loc_x;
+            ushort cnt_dot = (ushort)loc_x;
             ushort x, y;
-            ushort xx2 = (ushort)(xx / 8);
-            byte xx3 = (byte)(xx % 8);
+            ushort dot = (ushort)(cnt_dot / 8);
+            byte bit = (byte)(cnt_dot % 8);
             for (y = (byte)((len + 7) / 8); y > 0; y--)
             {
                 x = (ushort)tbl[cnt++];
-                x <<= 8 - xx3;
-                bit_arry[xx2++] |= (byte)((x & 0xff00) >> 8);
-                bit_arry[xx2] |= (byte)(x & 0x00ff);
+                x <<= 8 - bit;
+                bit_arry[dot++] |= (byte)((x & 0xff00) >> 8);
+                bit_arry[dot] |= (byte)(x & 0x00ff);
             }
             loc_x = (loc_x + len);
         }
