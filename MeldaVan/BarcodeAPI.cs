@@ -983,7 +983,7 @@ namespace MeldaVan
 			System.IntPtr pQrData;
 			int wk_cell_size = 1;
 			int wk_symbolsize;
-			int width = 0;
+			int array_len = 0;
 
 			// The range check allows 0 to 7. The encoder decides what each level means for QR
 			// versus MicroQR.
@@ -1012,26 +1012,26 @@ namespace MeldaVan
 						 type							// mode
 						,wk_symbolsize					// symbol
 						,ecc_lv						// ecc_lv
-						,0								// ecc_per
-						,0								// masking
-						,0								// structured_len
-						,-1								// structured_num
-						,0								// ecinext
-						,0								// areacmd
-						,0								// eciassign
+						,0								// industrial standard
+						,0								// application indicator 1
+						,0								// application indicator 2
+						,-1								// mask pattern
+						,0								// encode mode
+						,0								// append
+						,0								// append blocks
 						,arg_str						// data
 						,arg_str.Length					// data_len
-						,ref width);					// width
+						,ref array_len);				// array length
 
 			if(pQrData == (IntPtr)0) {
 				return null;
 			}
 
 			// The QR buffer starts with the side length in modules, followed by side*side cells in
-			// row order. The copy length is the width the encoder reported, and the drawing loop
-			// reads index side*rows+colum+1, so width must be at least side*side+1.
-			short[] pQrArray = new short[width];
-			Marshal.Copy(pQrData, pQrArray, 0, width);
+			// row order. The copy length is the array length the encoder reported, and the drawing
+			// loop reads index side*rows+colum+1, so it must be at least side*side+1.
+			short[] pQrArray = new short[array_len];
+			Marshal.Copy(pQrData, pQrArray, 0, array_len);
 			DllWrapper.Free_2dCode( pQrData );		// 生データ用領域開放
 
 			//描画サイズ取得
