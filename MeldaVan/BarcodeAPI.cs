@@ -1116,7 +1116,7 @@ namespace MeldaVan
         public System.Drawing.Bitmap DrawMaxiCode(string str)
         {
             //マトリクスデータ
-            short pktDat;
+            short row_cells;
 
             //マトリクスセルサイズ
             int mtrx_cell_size = 7;
@@ -1169,7 +1169,7 @@ namespace MeldaVan
             //コード作成
 
             //データ位置
-            int wk_data = 0;
+            int data_pos = 0;
             //列位置
             int x_pos1;
             //奇数行のずらし幅
@@ -1182,20 +1182,20 @@ namespace MeldaVan
                 x_offset = 0;
                 if (pos_y % 2 == 0)
                 {
-                    pktDat = 30;
+                    row_cells = 30;
                 }
                 else
                 {
                     //x位置はサイズ分ずれている
-                    pktDat = 29;
+                    row_cells = 29;
                     x_offset = mtrx_cell_size / 2;
                 }
 
                 int pos_x;
-                // wk_data advances on every module, including the skipped finder modules, so the
+                // data_pos advances on every module, including the skipped finder modules, so the
                 // encoder output is read as one flat 30/29-per-row grid. The x_pos1 index also
                 // advances on a skip, so later modules keep their horizontal place.
-                for (pos_x = x_pos1 = 0; pos_x < pktDat; pos_x++, wk_data++)
+                for (pos_x = x_pos1 = 0; pos_x < row_cells; pos_x++, data_pos++)
                 {
 
                     //中央のファインダーパターン部分はスキップ
@@ -1260,7 +1260,7 @@ namespace MeldaVan
                     }
 
                     //条件に合致しない場合そのまま書く
-                    if (wkArray[wk_data] == 1)
+                    if (wkArray[data_pos] == 1)
                     {
                         System.Drawing.Point point = new System.Drawing.Point();
                         point.X = x_pos1 * mtrx_cell_size + x_offset;
@@ -1272,7 +1272,7 @@ namespace MeldaVan
 
                         x_pos1++;
                     }
-                    else if (wkArray[wk_data] == 0)
+                    else if (wkArray[data_pos] == 0)
                     {
                         x_pos1++;
                     }
