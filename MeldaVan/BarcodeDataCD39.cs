@@ -21,19 +21,19 @@ namespace MeldaVan
         struct struct_cd39_data
         {
             public byte code;
-            public byte ptn1;
-            public byte ptn2;
+            public byte ptn_low;
+            public byte ptn_high;
 
-            public struct_cd39_data(char code, byte ptn1, byte ptn2)
+            public struct_cd39_data(char code, byte ptn_low, byte ptn_high)
             {
                 this.code = (byte)code;
-                this.ptn1 = ptn1;
-                this.ptn2 = ptn2;
+                this.ptn_low = ptn_low;
+                this.ptn_high = ptn_high;
             }
         };
 
 
-        static struct_cd39_data[] cd39_str =
+        static struct_cd39_data[] cd39_start_stop =
 	    {
 		    new struct_cd39_data('*'	, 0x00 ,0x4a),
 		    new struct_cd39_data('\0'		, 0x00 	,0x00)
@@ -42,7 +42,7 @@ namespace MeldaVan
 
 
         /// <summary>
-        /// Each entry gives a 9-element pattern: ptn2 followed by the top bit of ptn1, with a set
+        /// Each entry gives a 9-element pattern: ptn_high followed by the top bit of ptn_low, with a set
         /// bit meaning a wide element. Three elements of each nine are wide. For example, '1' gives
         /// 0x9080, which is 100100001.
         /// </summary>
@@ -227,7 +227,7 @@ namespace MeldaVan
             byte chr;
             ushort ptn;
 
-            ptn = (ushort)(cd39_str[0].ptn2 << 8 | cd39_str[0].ptn1);
+            ptn = (ushort)(cd39_start_stop[0].ptn_high << 8 | cd39_start_stop[0].ptn_low);
             x = y = 9;
             BcCd39_PtnEdit(ptn, info_narr, info_wide, x, y, ref bit_arry, ref loc_x);
             // A narrow space separates every character from the next, including after the stop
@@ -249,14 +249,14 @@ namespace MeldaVan
                 // This check has already passed, so the match always succeeds. If the input has a
                 // NUL, the loop above stops on that NUL and uses the zero pattern, drawing nine
                 // narrow elements.
-                ptn = (ushort)(cd39_data[cnt2].ptn2 << 8 | cd39_data[cnt2].ptn1);
+                ptn = (ushort)(cd39_data[cnt2].ptn_high << 8 | cd39_data[cnt2].ptn_low);
 
                 x = y = 9;
                 BcCd39_PtnEdit(ptn, info_narr, info_wide, x, y, ref bit_arry, ref loc_x);
                 loc_x = loc_x + info_narr;
             }
 
-            ptn = (ushort)(cd39_str[0].ptn2 << 8 | cd39_str[0].ptn1);
+            ptn = (ushort)(cd39_start_stop[0].ptn_high << 8 | cd39_start_stop[0].ptn_low);
             x = y = 9;
             BcCd39_PtnEdit(ptn, info_narr, info_wide, x, y, ref bit_arry, ref loc_x);
             loc_x = loc_x + info_narr;
