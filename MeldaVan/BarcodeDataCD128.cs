@@ -76,8 +76,8 @@ namespace MeldaVan
 	    static int info_bar_width;
 	    static int info_len;
 
-	    static int info_cd128_type1;
-	    static int info_cd128_type2;
+	    static int info_cd128_start_type;
+	    static int info_cd128_cur_type;
 	    static int info_cd128_cont;
 	    static int info_cd128_typec_count;
 
@@ -159,8 +159,8 @@ namespace MeldaVan
 					    return false;
 				    }
 
-				    info_cd128_type2 = tmp;
-				    info_cd128_type1 = tmp;
+				    info_cd128_cur_type = tmp;
+				    info_cd128_start_type = tmp;
 				    info_barcode_data[cnt2++] = x;
 				    info_cd128_cont = 0;
 				    info_cd128_typec_count = 0;
@@ -180,29 +180,29 @@ namespace MeldaVan
 					    switch( x   )
 					    {
 					    case (byte)'A':
-						    info_cd128_type2 = CD128_TYPEA;
+						    info_cd128_cur_type = CD128_TYPEA;
 						    break;
 
 					    case (byte)'B':
-						    info_cd128_type2 = CD128_TYPEB;
+						    info_cd128_cur_type = CD128_TYPEB;
 						    break;
 
 					    case (byte)'C':
-						    info_cd128_type2 = CD128_TYPEC;
+						    info_cd128_cur_type = CD128_TYPEC;
 						    break;
 
 					    case (byte)'S':
 						    // For 'S', bit 6 records a one-character shift. The set swaps between
 						    // A and B here and swaps back after the next data character.
 						    info_cd128_cont |= 0x40;
-						    switch( info_cd128_type2 )
+						    switch( info_cd128_cur_type )
 						    {
 						    case CD128_TYPEA:
-							    info_cd128_type2 = CD128_TYPEB;
+							    info_cd128_cur_type = CD128_TYPEB;
 							    break;
 
 						    case CD128_TYPEB:
-							    info_cd128_type2 = CD128_TYPEA;
+							    info_cd128_cur_type = CD128_TYPEA;
 							    break;
 						    }
 
@@ -218,7 +218,7 @@ namespace MeldaVan
 							    // In set C the digits go in pairs, so a '{' is refused while a
 							    // pair is half done. info_cd128_typec_count holds only the parity
 							    // of the digit count.
-							    if((info_cd128_type2 == CD128_TYPEC) && ((info_cd128_typec_count & 1) != 0))
+							    if((info_cd128_cur_type == CD128_TYPEC) && ((info_cd128_typec_count & 1) != 0))
 							    {
 								    return false;
 							    }
@@ -227,7 +227,7 @@ namespace MeldaVan
 						    }
 						    else
 						    {
-							    switch( info_cd128_type2   )
+							    switch( info_cd128_cur_type   )
 							    {
 							    case CD128_TYPEA:
 								    if(x != 0xff && x	>= 0x60)
@@ -260,14 +260,14 @@ namespace MeldaVan
 							    {
 								    info_cd128_cont &= ~0x40;
 
-								    switch( info_cd128_type2   )
+								    switch( info_cd128_cur_type   )
 								    {
 								    case CD128_TYPEA:
-									    info_cd128_type2 = CD128_TYPEB;
+									    info_cd128_cur_type = CD128_TYPEB;
 									    break;
 
 								    case CD128_TYPEB:
-									    info_cd128_type2 = CD128_TYPEA;
+									    info_cd128_cur_type = CD128_TYPEA;
 									    break;
 								    }
 							    }
@@ -288,7 +288,7 @@ namespace MeldaVan
 		    // The text may not end on a '{' still waiting for its control letter, nor halfway
 		    // through a set C digit pair.
 		    if (((info_cd128_cont & BIT7) != 0) ||
-		        ((info_cd128_type2 == CD128_TYPEC) && ((info_cd128_typec_count & 1) != 0)))
+		        ((info_cd128_cur_type == CD128_TYPEC) && ((info_cd128_typec_count & 1) != 0)))
 		    {
 			    return false;
 		    }
@@ -322,7 +322,7 @@ namespace MeldaVan
 			    return CD128_ERRCONT;
 		    }
 
-		    switch( info_cd128_type2   )
+		    switch( info_cd128_cur_type   )
 		    {
 		    case CD128_TYPEA:
 			    ret = cd128_cont[cnt].typ_a;
@@ -363,7 +363,7 @@ namespace MeldaVan
 		    BcdDtbuf[cnt2++] = x;
 
 
-		    info_cd128_type2   = info_cd128_type1;
+		    info_cd128_cur_type   = info_cd128_start_type;
 		    info_cd128_cont    = 0;
 		    info_cd128_typec_count = 0;
 
@@ -386,27 +386,27 @@ namespace MeldaVan
                         switch (x)
                         {
                             case (byte)'A':
-                                info_cd128_type2 = CD128_TYPEA;
+                                info_cd128_cur_type = CD128_TYPEA;
                                 break;
 
                             case (byte)'B':
-                                info_cd128_type2 = CD128_TYPEB;
+                                info_cd128_cur_type = CD128_TYPEB;
                                 break;
 
                             case (byte)'C':
-                                info_cd128_type2 = CD128_TYPEC;
+                                info_cd128_cur_type = CD128_TYPEC;
                                 break;
 
                             case (byte)'S':
                                 info_cd128_cont |= 0x40;
-                                switch (info_cd128_type2)
+                                switch (info_cd128_cur_type)
                                 {
                                     case CD128_TYPEA:
-                                        info_cd128_type2 = CD128_TYPEB;
+                                        info_cd128_cur_type = CD128_TYPEB;
                                         break;
 
                                     case CD128_TYPEB:
-                                        info_cd128_type2 = CD128_TYPEA;
+                                        info_cd128_cur_type = CD128_TYPEA;
                                         break;
                                 }
                                 break;
@@ -414,7 +414,7 @@ namespace MeldaVan
                         break;
 
                     default:
-                        switch (info_cd128_type2)
+                        switch (info_cd128_cur_type)
                         {
                             case CD128_TYPEA:
                                 if (x == 0xff)
@@ -452,14 +452,14 @@ namespace MeldaVan
                         if ((info_cd128_cont & 0x40) != 0)
                         {
                             info_cd128_cont &= ~0x40;
-                            switch (info_cd128_type2)
+                            switch (info_cd128_cur_type)
                             {
                                 case CD128_TYPEA:
-                                    info_cd128_type2 = CD128_TYPEB;
+                                    info_cd128_cur_type = CD128_TYPEB;
                                     break;
 
                                 case CD128_TYPEB:
-                                    info_cd128_type2 = CD128_TYPEA;
+                                    info_cd128_cur_type = CD128_TYPEA;
                                     break;
                             }
                         }
