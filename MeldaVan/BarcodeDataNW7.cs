@@ -144,7 +144,7 @@ namespace MeldaVan
         {
             byte xx;
             int ii, cnt;
-            ushort dot;
+            ushort ptn;
             for (ii = 0; ii < str.Length; ii++)
             {
                 xx = (byte)str[ii];
@@ -157,8 +157,8 @@ namespace MeldaVan
                 }
                 // Each character is 7 elements taken from the top bits of ptn, placed into the
                 // high byte for BcCd39_PtnEdit.
-                dot = (ushort)(nw7_data[cnt].ptn << 8);
-                BarcodeDataCD39.BcCd39_PtnEdit(dot, info_nw7_narr, info_nw7_wide, 7, 7, ref bit_arry, ref loc_x);
+                ptn = (ushort)(nw7_data[cnt].ptn << 8);
+                BarcodeDataCD39.BcCd39_PtnEdit(ptn, info_nw7_narr, info_nw7_wide, 7, 7, ref bit_arry, ref loc_x);
                 // Adds the narrow inter-character gap after every character, including the last.
                 loc_x += info_nw7_narr;
             }
