@@ -158,7 +158,7 @@ namespace MeldaVan
                     // The width is doubled to give the byte offset of that width's 16-bit mask in
                     // bc_nw_dotptn. The widest value is 10 dots, which needs 2 bytes.
                     int y = (x << 1);
-                    Bcsub_EditBuff(bc_nw_dotptn, y, (byte)x, ref bit_arry, ref loc_x);
+                    Bcsub_EditBuff(bc_nw_dotptn, y, x, ref bit_arry, ref loc_x);
                 }
                 else
                 {
@@ -202,7 +202,7 @@ namespace MeldaVan
                 {
                     y = cd39_data[cnt2].code;
 
-                    if (x == (byte)y)
+                    if (x == y)
                     {
                         break;
                     }

@@ -333,7 +333,7 @@ namespace MeldaVan
                 {
                     return false;
                 }
-                info_barcode_data[y] = (byte)x;
+                info_barcode_data[y] = x;
             }
             // The terminator is required by Bcsub_SearchNull and the check-digit append, which
             // write at this index.
@@ -387,7 +387,7 @@ namespace MeldaVan
             int x;
             for (x = 0; x < 7; x++)
             {
-                info_upce[x] = (byte)info_barcode_data[x];
+                info_upce[x] = info_barcode_data[x];
             }
             // The branches are tested in this order, 5..9 then 4 then 3, and every remaining value
             // falls to the last branch.
@@ -397,7 +397,7 @@ namespace MeldaVan
                 info_barcode_data[7] = 0x30;
                 info_barcode_data[8] = 0x30;
                 info_barcode_data[9] = 0x30;
-                info_barcode_data[10] = (byte)info_upce[6];
+                info_barcode_data[10] = info_upce[6];
                 info_barcode_data[11] = 0;
                 return;
             }
@@ -408,7 +408,7 @@ namespace MeldaVan
                 info_barcode_data[7] = 0x30;
                 info_barcode_data[8] = 0x30;
                 info_barcode_data[9] = 0x30;
-                info_barcode_data[10] = (byte)info_upce[5];
+                info_barcode_data[10] = info_upce[5];
                 info_barcode_data[11] = 0;
                 return;
             }
@@ -419,19 +419,19 @@ namespace MeldaVan
                 info_barcode_data[6] = 0x30;
                 info_barcode_data[7] = 0x30;
                 info_barcode_data[8] = 0x30;
-                info_barcode_data[9] = (byte)info_upce[4];
-                info_barcode_data[10] = (byte)info_upce[5];
+                info_barcode_data[9] = info_upce[4];
+                info_barcode_data[10] = info_upce[5];
                 info_barcode_data[11] = 0;
                 return;
             }
-            info_barcode_data[3] = (byte)info_upce[6];
+            info_barcode_data[3] = info_upce[6];
             info_barcode_data[4] = 0x30;
             info_barcode_data[5] = 0x30;
             info_barcode_data[6] = 0x30;
             info_barcode_data[7] = 0x30;
-            info_barcode_data[8] = (byte)info_upce[3];
-            info_barcode_data[9] = (byte)info_upce[4];
-            info_barcode_data[10] = (byte)info_upce[5];
+            info_barcode_data[8] = info_upce[3];
+            info_barcode_data[9] = info_upce[4];
+            info_barcode_data[10] = info_upce[5];
             info_barcode_data[11] = 0;
         }
 
@@ -448,7 +448,7 @@ namespace MeldaVan
             }
             for (x = 0; x < 7; x++)
             {
-                info_barcode_data[x] = (byte)info_upce[x];
+                info_barcode_data[x] = info_upce[x];
             }
         }
 

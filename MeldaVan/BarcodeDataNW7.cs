@@ -93,7 +93,7 @@ namespace MeldaVan
                         break;
                 }
                 // Reaching the sentinel means no match was found.
-                if ((0 == (byte)nw7_data[y].code))
+                if ((0 == nw7_data[y].code))
                 {
                     return false;
                 }
