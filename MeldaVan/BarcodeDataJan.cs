@@ -219,8 +219,8 @@ namespace MeldaVan
         /// </summary>
         private static byte BcJan_CalDgtM10W3()
         {
-            ushort ii, iii, jj, kk, idx;
-            ushort ai = 0, aii = 0;
+            ushort ii, dgt, jj, kk, idx;
+            ushort odd_sum = 0, even_sum = 0;
             kk = Bcsub_SearchNull();
             ii = kk;
             switch (info_barcode_type)
@@ -265,23 +265,23 @@ namespace MeldaVan
                 {
                     // Weight-3 positions are the even offsets counted from the right end. The
                     // check digit is then the last character.
-                    ai += (byte)(info_barcode_data[idx--] & 0x0f);
+                    odd_sum += (byte)(info_barcode_data[idx--] & 0x0f);
                 }
                 else
                 {
-                    aii += (byte)(info_barcode_data[idx--] & 0x0f);
+                    even_sum += (byte)(info_barcode_data[idx--] & 0x0f);
                 }
             }
-            iii = (byte)((ai * 3 + aii) % 10 & 0xff);
-            if ((iii != 0))
+            dgt = (byte)((odd_sum * 3 + even_sum) % 10 & 0xff);
+            if ((dgt != 0))
             {
                 // A remainder of 0 stays 0, so the digit is always in 0..9 and never 10.
-                iii = (byte)((10 - iii) & 0xff);
+                dgt = (byte)((10 - dgt) & 0xff);
             }
-            iii |= 0x30;
-            info_barcode_data[ii++] = (byte)iii;
+            dgt |= 0x30;
+            info_barcode_data[ii++] = (byte)dgt;
             info_barcode_data[ii] = 0;
-            return ((byte)iii);
+            return ((byte)dgt);
         }
 
         /* ｼｭﾙｲ ﾁｪｯｸ */
