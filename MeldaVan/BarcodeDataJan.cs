@@ -272,11 +272,11 @@ namespace MeldaVan
                     even_sum += (byte)(info_barcode_data[idx--] & 0x0f);
                 }
             }
-            dgt = (byte)((odd_sum * 3 + even_sum) % 10 & 0xff);
+            dgt = (byte)((odd_sum * BCDGT_WAIT3 + even_sum) % BCDGT_MODU10 & 0xff);
             if ((dgt != 0))
             {
                 // A remainder of 0 stays 0, so the digit is always in 0..9 and never 10.
-                dgt = (byte)((10 - dgt) & 0xff);
+                dgt = (byte)((BCDGT_MODU10 - dgt) & 0xff);
             }
             dgt |= 0x30;
             info_barcode_data[ii++] = (byte)dgt;
