@@ -71,7 +71,7 @@ namespace MeldaVan
             loc_x += len;
             return;
         }
-        static void BcCd39_PtnEdit(ushort ptn,int narr,int wide,byte module,byte count,ref byte[] bit_arry, ref int loc_x)
+        static void BcItf_PtnEdit(ushort ptn,int narr,int wide,byte module,byte count,ref byte[] bit_arry, ref int loc_x)
         {
             byte length;
             byte edit;
@@ -135,7 +135,7 @@ namespace MeldaVan
             // The start pattern is 4 narrow elements, bar then space. The stop pattern is wide
             // bar, narrow space, narrow bar.
             ushort temp = (ushort)((itf_srt[0] & 0xFF) << 8);
-            BcCd39_PtnEdit(temp, info_narr, info_wide, module, count,ref bit_arry, ref loc_x);
+            BcItf_PtnEdit(temp, info_narr, info_wide, module, count,ref bit_arry, ref loc_x);
             for(int i=0;i<str.Length;i+=2)
             {
                 byte code1 = (byte)str[i];
@@ -145,12 +145,12 @@ namespace MeldaVan
                 // first digit's 5 as bars interleaved with the second digit's 5 as spaces.
                 module = 0x0b;
                 count = 0x0a;
-                BcCd39_PtnEdit(ptn, info_narr, info_wide, module, count,ref bit_arry, ref loc_x);
+                BcItf_PtnEdit(ptn, info_narr, info_wide, module, count,ref bit_arry, ref loc_x);
             }
             temp = (ushort)((itf_stp[0] & 0xFF) << 8);
             module = 0x03;
             count = 0x03;
-            BcCd39_PtnEdit(temp, info_narr, info_wide, module, count, ref bit_arry, ref loc_x);
+            BcItf_PtnEdit(temp, info_narr, info_wide, module, count, ref bit_arry, ref loc_x);
             return;
         }
         static bool BcItf_PtnMix(byte code1,byte code2, ref ushort ptn)
