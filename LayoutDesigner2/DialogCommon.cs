@@ -95,7 +95,7 @@ namespace LayoutDesigner2
             {
                 EditData2.ItemChg((uint)type, name);
             }
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             form.DialogResult = DialogResult.OK;
             form.Close();
         }

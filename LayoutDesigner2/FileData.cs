@@ -93,7 +93,7 @@ namespace LayoutDesigner2
             FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
             ConvertFromSop(fs);
             fs.Dispose();
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             return -1;
         }
 

@@ -223,7 +223,7 @@ namespace LayoutDesigner2
                 comboBox2.SelectedIndex = DefineData.CHECK_LIST_MOUSE_MASK;
                 //選択オブジェクト初期化
                 GlobalData.ObjectSelectList.Clear();
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             }
             else
             {
@@ -896,7 +896,7 @@ namespace LayoutDesigner2
                 {
                     GlobalData.MouseUI.select = true; //追加
                     GlobalData.EditInfo.select_item = GlobalData.MouseUI.move_chg_select;
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                     GlobalData.MouseUI.move_chg_select = "";
                 }
             }
@@ -1141,7 +1141,7 @@ namespace LayoutDesigner2
                     EditData2.ItemMove(GlobalData.MouseUI.move_chg_select, r);
                 }
             }
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             ViewListOut();
             GlobalData.MouseUI.select = false;
             GlobalData.MouseUI.move_chg_select = "";
@@ -1421,7 +1421,7 @@ namespace LayoutDesigner2
                                 }
                             }
                         }
-                        ViewData.PlotData(0);
+                        ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                         // The checked list is refreshed only while it shows the selection.
                         if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                         {
@@ -1445,7 +1445,7 @@ namespace LayoutDesigner2
                             if (!select_ret)
                             {
                                 GlobalData.ObjectSelectList.Add(SelectObjectName);
-                                ViewData.PlotData(0);
+                                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                             }
                             if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                             {
@@ -1512,7 +1512,7 @@ namespace LayoutDesigner2
                             GlobalData.EditInfo.multi_unique_no = GlobalData.EditInfo.multi_unique_no & 0x0000FFFF;
                             if (move_chg_ret)
                             {
-                                ViewData.PlotData(0);
+                                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                                 if (this.comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
                                 {
                                     CheckListOut();
@@ -2124,7 +2124,7 @@ namespace LayoutDesigner2
             if (EditType == 8)
             {
                 EditData2.MoveMultiObject(off_x, off_y);
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 ViewListOut();
             }
             else
@@ -2144,7 +2144,7 @@ namespace LayoutDesigner2
                             r.Width = e_p.X + off_x;
                             r.Height = e_p.Y + off_y;
                             EditData2.ItemMove(GlobalData.EditInfo.select_item, r);
-                            ViewData.PlotData(0);
+                            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                             ViewListOut();
                         }
                         else
@@ -2154,7 +2154,7 @@ namespace LayoutDesigner2
                             r.X = r.X + off_x;
                             r.Y = r.Y + off_y;
                             EditData2.ItemMove(GlobalData.EditInfo.select_item, r);
-                            ViewData.PlotData(0);
+                            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                             ViewListOut();
                         }
                     }
@@ -2187,7 +2187,7 @@ namespace LayoutDesigner2
                 GlobalData.EditInfo.multi_unique_no++;
                 GlobalData.EditInfo.multi_unique_no = GlobalData.EditInfo.multi_unique_no & 0x0000FFFF;
                 GlobalData.ObjectSelectList.Clear();
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 ViewListOut();
             }
             else
@@ -2195,7 +2195,7 @@ namespace LayoutDesigner2
                 if (GlobalData.EditInfo.select_item != "")
                 {
                     EditData2.ItemDel(GlobalData.EditInfo.select_item);
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                     ViewListOut();
                     GlobalData.MouseUI.select = false;
                     GlobalData.EditInfo.select_item = "";
@@ -2263,7 +2263,7 @@ namespace LayoutDesigner2
                     int idx = EditData2.ObjectNameCheck(GlobalData.EditInfo.select_item);
                     GlobalData.EditInfo.copy_item = (StructData.StorageObjectItem)GlobalData.ObjectAllList[idx];
                     EditData2.ItemDel(GlobalData.EditInfo.select_item);
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                     ViewListOut();
                     GlobalData.MouseUI.select = false;
                     GlobalData.EditInfo.select_item = "";
@@ -2457,7 +2457,7 @@ namespace LayoutDesigner2
                     GlobalData.EditInfo.copy_item = null;
                     GlobalData.ObjectSelectList.Clear();
                     GlobalData.ObjectCopyList.Clear();
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                     ViewListOut();
                 }
             }
@@ -2510,7 +2510,7 @@ namespace LayoutDesigner2
                     {
                         EditData2.ItemPaste(paste_point.X, paste_point.Y);
                         GlobalData.EditInfo.select_item = "";
-                        ViewData.PlotData(0);
+                        ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                         ViewListOut();
                         GlobalData.EditInfo.copy_item = null;
                     }
@@ -2623,7 +2623,7 @@ namespace LayoutDesigner2
             }
             EditData2.HeaderInit();
             EditData2.NewEdit();
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             ViewListOut();
             this.title_out();
             // A new layout always starts in the line tool.
@@ -3133,7 +3133,7 @@ namespace LayoutDesigner2
                 this.panel1.AutoScrollPosition = new Point(0, 0);
                 this.panel1.VerticalScroll.Maximum = pictureBoxLayout.Height - 1;
                 this.panel1.VerticalScroll.LargeChange = this.panel1.Height;
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 ViewListOut();
                 this.pictureBoxLayout.Refresh();
                 this.pictureBoxLayout.Focus();
@@ -3465,7 +3465,7 @@ namespace LayoutDesigner2
                         }
                     }
                     GlobalData.ObjectSelectList.Clear();
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 }
                 else if (e.KeyCode == Keys.Delete)
                 {
@@ -3510,7 +3510,7 @@ namespace LayoutDesigner2
                 if (e.KeyCode == Keys.Escape)
                 {
                     SelectMouseClear();
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 }
                 else if (e.KeyCode == Keys.Delete)
                 {
@@ -3647,7 +3647,7 @@ namespace LayoutDesigner2
                     FileData fd = new FileData();
                     fd.OverWrite();
                 }
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 ViewListOut();
             }
         }
@@ -3786,7 +3786,7 @@ namespace LayoutDesigner2
             }
             //選択オブジェクト初期化
             GlobalData.ObjectSelectList.Clear();
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
         }
 
         /// <summary>
@@ -3798,7 +3798,7 @@ namespace LayoutDesigner2
             SelectMouseClear();
             if (EditData2.ObjectDelete())
             {
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 ViewListOut();
             }
             //[UNDO]取り消し不可
@@ -4024,7 +4024,7 @@ namespace LayoutDesigner2
                         }
                     }
                 }
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             }
             else if (comboBox2.SelectedIndex == DefineData.CHECK_LIST_OBJECT_SELECT)
             {
@@ -4046,7 +4046,7 @@ namespace LayoutDesigner2
                         }
                     }
                 }
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             }
         }
 
@@ -4066,14 +4066,14 @@ namespace LayoutDesigner2
                         checkedListBox1.SetItemChecked(i, false);
                     }
                     GlobalData.ObjectSelectList.Clear();
-                    ViewData.PlotData(0);
+                    ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 }
             }
             else
             {
                 GlobalData.EditInfo.select_item = "";
                 SelectMouseClear();
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             }
         }
 

@@ -184,7 +184,7 @@ namespace LayoutDesigner2
             }
             if (!old_header.Equals(GlobalData.HeaderInfo) || !old_config.Equals(GlobalData.ConfigInfo))
             {
-                ViewData.PlotData(0);
+                ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
                 GlobalData.EditInfo.saved_flg = false;
             }
             this.Close();

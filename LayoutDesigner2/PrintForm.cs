@@ -118,7 +118,7 @@ namespace LayoutDesigner2
                 FileData fd = new FileData();
                 fd.OverWrite();
             }
-            ViewData.PlotData(0);
+            ViewData.PlotData(DefineData.SELECT_VIEW_EDIT);
             this.Close();
         }
 
