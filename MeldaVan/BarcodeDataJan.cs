@@ -63,7 +63,7 @@ namespace MeldaVan
             for (y = (byte)((len + 7) / 8); y > 0; y--)
             {
                 x = (ushort)tbl[cnt++];
-                // Shifting by 8-bit leaves the top 'bit' bits of the high byte clear, so bits
+                // Shifting by (8 - bit) leaves the top 'bit' bits of the high byte clear, so bits
                 // already written in the current target byte are kept when ORed.
                 x <<= 8 - bit;
                 bit_arry[dot++] |= (byte)((x & 0xff00) >> 8);
